@@ -1,0 +1,779 @@
+using Microsoft.Win32;
+using System;
+
+namespace AppManager
+{
+    /// <summary>
+    /// Static helpers over the five standard registry hives. Every public method catches all
+    /// exceptions, so a denied, missing or malformed target ends silently: no change for the void
+    /// methods, false from Exist and null from GetValue.
+    /// </summary>
+    public class RegWork
+    {
+        /// <summary>
+        /// Each member selects the matching Registry root field in every switch below. A value
+        /// outside these five hits no case, so Create, Delete and SetValue do nothing, Exist
+        /// returns false and GetValue returns null.
+        /// </summary>
+        public enum RegistryMode
+        {
+            ClassesRoot,
+            CurrentUser,
+            LocalMachine,
+            Users,
+            CurrentConfig
+        }
+        /// <summary>
+        /// Adds a value (valueName true) or a subkey (valueName false) under path, but only when
+        /// Exist reports it absent. An existing value is never overwritten here; SetValue changes
+        /// existing values.
+        /// </summary>
+        public static void Create(RegistryMode mode, bool valueName, bool appman, string name, object value, string path = "")
+        {
+            try
+            {
+                // When appman is true, any path the caller passed is discarded. The same appman
+                // flag goes on to Exist, so the check and the write look at the same key.
+                if(appman)
+                {
+                    path = @"Software\AppManager";
+                }
+                // The when guards split each hive into a value case and a subkey case. The pairs
+                // are mutually exclusive, so case order does not matter.
+                switch(mode)
+                {
+                    case RegistryMode.ClassesRoot when valueName:
+                        // An Exist failure of any kind reads as absent, so the write is still
+                        // attempted. A genuine access failure then lands in the catch below.
+                        if(Exist(mode, true, appman, name, path) == false)
+                        {
+                            // CreateSubKey opens path for writing, creating it and any missing
+                            // parent keys first. Writes under LocalMachine or ClassesRoot normally
+                            // need an elevated process, and a denial is swallowed by the catch.
+                            using(RegistryKey key = Registry.ClassesRoot.CreateSubKey(path))
+                            {
+                                // The registry kind comes from the runtime type of value. For
+                                // example, an int is stored as a DWORD and a string as REG_SZ.
+                                key.SetValue(name, value);
+                            }
+                        }
+                        break;
+                    case RegistryMode.ClassesRoot when valueName == false:
+                        if(Exist(mode, false, appman, name, path) == false)
+                        {
+                            using(RegistryKey key = Registry.ClassesRoot.CreateSubKey(path))
+                            {
+                                // The key returned by this call is not kept or disposed here; only
+                                // the creation matters.
+                                key.CreateSubKey(name);
+                            }
+                        }
+                        break;
+                    case RegistryMode.CurrentUser when valueName:
+                        if(Exist(mode, true, appman, name, path) == false)
+                        {
+                            using(RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+                            {
+                                key.SetValue(name, value);
+                            }
+                        }
+                        break;
+                    case RegistryMode.CurrentUser when valueName == false:
+                        if(Exist(mode, false, appman, name, path) == false)
+                        {
+                            using(RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+                            {
+                                key.CreateSubKey(name);
+                            }
+                        }
+                        break;
+                    case RegistryMode.LocalMachine when valueName:
+                        if(Exist(mode, true, appman, name, path) == false)
+                        {
+                            using(RegistryKey key = Registry.LocalMachine.CreateSubKey(path))
+                            {
+                                key.SetValue(name, value);
+                            }
+                        }
+                        break;
+                    case RegistryMode.LocalMachine when valueName == false:
+                        if(Exist(mode, false, appman, name, path) == false)
+                        {
+                            using(RegistryKey key = Registry.LocalMachine.CreateSubKey(path))
+                            {
+                                key.CreateSubKey(name);
+                            }
+                        }
+                        break;
+                    case RegistryMode.Users when valueName:
+                        if(Exist(mode, true, appman, name, path) == false)
+                        {
+                            using(RegistryKey key = Registry.Users.CreateSubKey(path))
+                            {
+                                key.SetValue(name, value);
+                            }
+                        }
+                        break;
+                    case RegistryMode.Users when valueName == false:
+                        if(Exist(mode, false, appman, name, path) == false)
+                        {
+                            using(RegistryKey key = Registry.Users.CreateSubKey(path))
+                            {
+                                key.CreateSubKey(name);
+                            }
+                        }
+                        break;
+                    case RegistryMode.CurrentConfig when valueName:
+                        if(Exist(mode, true, appman, name, path) == false)
+                        {
+                            using(RegistryKey key = Registry.CurrentConfig.CreateSubKey(path))
+                            {
+                                key.SetValue(name, value);
+                            }
+                        }
+                        break;
+                    case RegistryMode.CurrentConfig when valueName == false:
+                        if(Exist(mode, false, appman, name, path) == false)
+                        {
+                            using(RegistryKey key = Registry.CurrentConfig.CreateSubKey(path))
+                            {
+                                key.CreateSubKey(name);
+                            }
+                        }
+                        break;
+                }
+            }
+            catch(Exception)
+            {
+                
+            }
+        }
+        /// <summary>
+        /// Reports whether name exists under path in the given hive, as a value when value is true
+        /// or as a direct subkey when false. Only the immediate children of path are searched, not
+        /// deeper levels.
+        /// </summary>
+        public static bool Exist(RegistryMode mode, bool value, bool appman, string name, string path = "")
+        {
+            try
+            {
+                string vle = "";
+                string key = "";
+                
+                // The appman override is applied again here, so a direct caller gets the same path
+                // rule as Create and Delete.
+                if(appman)
+                {
+                    path = @"Software\AppManager";
+                }
+                
+                if(value)
+                {
+                    switch(mode)
+                    {
+                        case RegistryMode.ClassesRoot:
+                            // The key is opened read-only, so a check needs only read access. When
+                            // path does not exist, the method returns false.
+                            using(RegistryKey regEditor = Registry.ClassesRoot.OpenSubKey(path))
+                            {
+                                string[] _values = regEditor?.GetValueNames();
+                                // A key with no values answers false without scanning.
+                                if(_values.Length == 0)
+                                {
+                                    return false;
+                                }
+                                else
+                                {
+                                    // Matching uses string ==, which is ordinal and
+                                    // case-sensitive. A name that differs from the stored one only
+                                    // by letter case is reported absent.
+                                    foreach(string _value in _values)
+                                    {
+                                        if(_value == name)
+                                        {
+                                            vle = name;
+                                            break;
+                                        }
+                                    }
+                                    // vle stays empty unless a match was found. An empty name,
+                                    // which addresses the default value, passes this test and so
+                                    // counts as present whenever the key holds at least one value.
+                                    if((vle == "" && name != "") || vle == null)
+                                    {
+                                        return false;
+                                    }
+                                    else
+                                    {
+                                        return true;
+                                    }
+                                }
+                            }
+                        case RegistryMode.CurrentUser:
+                            using(RegistryKey regEditor2 = Registry.CurrentUser.OpenSubKey(path))
+                            {
+                                string[] _value2 = regEditor2?.GetValueNames();
+                                if(_value2.Length == 0)
+                                {
+                                    return false;
+                                }
+                                else
+                                {
+                                    foreach(string value_2 in _value2)
+                                    {
+                                        if(value_2 == name)
+                                        {
+                                            vle = name;
+                                            break;
+                                        }
+                                    }
+                                    if((vle == "" && name != "") || vle == null)
+                                    {
+                                        return false;
+                                    }
+                                    else
+                                    {
+                                        return true;
+                                    }
+                                }
+                            }
+                        case RegistryMode.LocalMachine:
+                            using(RegistryKey regEditor3 = Registry.LocalMachine.OpenSubKey(path))
+                            {
+                                string[] _value3 = regEditor3?.GetValueNames();
+                                if(_value3.Length == 0)
+                                {
+                                    return false;
+                                }
+                                else
+                                {
+                                    foreach(string value_3 in _value3)
+                                    {
+                                        if(value_3 == name)
+                                        {
+                                            vle = name;
+                                            break;
+                                        }
+                                    }
+                                    if((vle == "" && name != "") || vle == null)
+                                    {
+                                        return false;
+                                    }
+                                    else
+                                    {
+                                        return true;
+                                    }
+                                }
+                            }
+                        case RegistryMode.Users:
+                            using(RegistryKey regEditor4 = Registry.Users.OpenSubKey(path))
+                            {
+                                string[] _value4 = regEditor4?.GetValueNames();
+                                if(_value4.Length == 0)
+                                {
+                                    return false;
+                                }
+                                else
+                                {
+                                    foreach(string value_4 in _value4)
+                                    {
+                                        if(value_4 == name)
+                                        {
+                                            vle = name;
+                                            break;
+                                        }
+                                    }
+                                    if((vle == "" && name != "") || vle == null)
+                                    {
+                                        return false;
+                                    }
+                                    else
+                                    {
+                                        return true;
+                                    }
+                                }
+                            }
+                        case RegistryMode.CurrentConfig:
+                            using(RegistryKey regEditor5 = Registry.CurrentConfig.OpenSubKey(path))
+                            {
+                                string[] _value5 = regEditor5?.GetValueNames();
+                                if(_value5.Length == 0)
+                                {
+                                    return false;
+                                }
+                                else
+                                {
+                                    foreach(string value_5 in _value5)
+                                    {
+                                        if(value_5 == name)
+                                        {
+                                            vle = name;
+                                            break;
+                                        }
+                                    }
+                                    if((vle == "" && name != "") || vle == null)
+                                    {
+                                        return false;
+                                    }
+                                    else
+                                    {
+                                        return true;
+                                    }
+                                }
+                            }
+                        // Not reachable for defined enum members, because every one returns inside
+                        // its case.
+                        default:
+                            return false;
+                    }
+                }
+                else
+                {
+                    // Subkey branch: the same search as above, using GetSubKeyNames instead of
+                    // GetValueNames.
+                    switch(mode)
+                    {
+                        case RegistryMode.ClassesRoot:
+                            using(RegistryKey regEditor6 = Registry.ClassesRoot.OpenSubKey(path))
+                            {
+                                string[] _key6 = regEditor6?.GetSubKeyNames();
+                                // A key with no subkeys answers false without scanning.
+                                if(_key6.Length == 0)
+                                {
+                                    return false;
+                                }
+                                else
+                                {
+                                    foreach(string key_6 in _key6)
+                                    {
+                                        if(key_6 == name)
+                                        {
+                                            key = name;
+                                            break;
+                                        }
+                                    }
+                                    // As in the value branch, an empty name counts as present
+                                    // whenever the key has at least one subkey.
+                                    if((key == "" && name != "") || key == null)
+                                    {
+                                        return false;
+                                    }
+                                    else
+                                    {
+                                        return true;
+                                    }
+                                }
+                            }
+                        case RegistryMode.CurrentUser:
+                            using(RegistryKey regEditor7 = Registry.CurrentUser.OpenSubKey(path))
+                            {
+                                string[] _key7 = regEditor7?.GetSubKeyNames();
+                                if(_key7.Length == 0)
+                                {
+                                    return false;
+                                }
+                                else
+                                {
+                                    foreach(string key_7 in _key7)
+                                    {
+                                        if(key_7 == name)
+                                        {
+                                            key = name;
+                                            break;
+                                        }
+                                    }
+                                    if((key == "" && name != "") || key == null)
+                                    {
+                                        return false;
+                                    }
+                                    else
+                                    {
+                                        return true;
+                                    }
+                                }
+                            }
+                        case RegistryMode.LocalMachine:
+                            using(RegistryKey regEditor8 = Registry.LocalMachine.OpenSubKey(path))
+                            {
+                                string[] _key8 = regEditor8?.GetSubKeyNames();
+                                if(_key8.Length == 0)
+                                {
+                                    return false;
+                                }
+                                else
+                                {
+                                    foreach(string key_8 in _key8)
+                                    {
+                                        if(key_8 == name)
+                                        {
+                                            key = name;
+                                            break;
+                                        }
+                                    }
+                                    if((key == "" && name != "") || key == null)
+                                    {
+                                        return false;
+                                    }
+                                    else
+                                    {
+                                        return true;
+                                    }
+                                }
+                            }
+                        case RegistryMode.Users:
+                            using(RegistryKey regEditor9 = Registry.Users.OpenSubKey(path))
+                            {
+                                string[] _key9 = regEditor9?.GetSubKeyNames();
+                                if(_key9.Length == 0)
+                                {
+                                    return false;
+                                }
+                                else
+                                {
+                                    foreach(string key_9 in _key9)
+                                    {
+                                        if(key_9 == name)
+                                        {
+                                            key = name;
+                                            break;
+                                        }
+                                    }
+                                    if((key == "" && name != "") || key == null)
+                                    {
+                                        return false;
+                                    }
+                                    else
+                                    {
+                                        return true;
+                                    }
+                                }
+                            }
+                        case RegistryMode.CurrentConfig:
+                            using(RegistryKey regEditor10 = Registry.CurrentConfig.OpenSubKey(path))
+                            {
+                                string[] _key10 = regEditor10?.GetSubKeyNames();
+                                if(_key10.Length == 0)
+                                {
+                                    return false;
+                                }
+                                else
+                                {
+                                    foreach(string key_10 in _key10)
+                                    {
+                                        if(key_10 == name)
+                                        {
+                                            key = name;
+                                            break;
+                                        }
+                                    }
+                                    if((key == "" && name != "") || key == null)
+                                    {
+                                        return false;
+                                    }
+                                    else
+                                    {
+                                        return true;
+                                    }
+                                }
+                            }
+                        default:
+                            return false;
+                    }
+                }
+            }
+            catch(Exception)
+            {
+                // Any error while reading, including denied access, is reported as absent rather
+                // than thrown.
+                return false;
+            }
+        }
+        /// <summary>
+        /// Removes a value (valueName true) or a subkey (valueName false) named name under path.
+        /// Nothing happens unless Exist finds it first. tree decides whether a subkey with children
+        /// can go.
+        /// </summary>
+        public static void Delete(RegistryMode mode, bool valueName, string name, bool tree, bool appman, string path = "")
+        {
+            try
+            {
+                // As in Create, appman replaces any caller-supplied path with the application's
+                // key.
+                if(appman)
+                {
+                    path = @"Software\AppManager";
+                }
+                switch(mode)
+                {
+                    case RegistryMode.ClassesRoot when valueName:
+                        // The existence check prevents the exception DeleteValue and DeleteSubKey
+                        // raise for a missing name, so deleting something already gone is a no-op.
+                        if(Exist(mode, true, appman, name, path))
+                        {
+                            // The key must be opened writable (second argument true), or the
+                            // delete calls throw.
+                            using(RegistryKey key = Registry.ClassesRoot.OpenSubKey(path, true))
+                            {
+                                key.DeleteValue(name);
+                            }
+                        }
+                        break;
+                    case RegistryMode.ClassesRoot when valueName == false:
+                        if(Exist(mode, false, appman, name, path))
+                        {
+                            using(RegistryKey key = Registry.ClassesRoot.OpenSubKey(path, true))
+                            {
+                                if(tree)
+                                {
+                                    // Removes name together with all of its descendant subkeys and
+                                    // values.
+                                    key.DeleteSubKeyTree(name);
+                                }
+                                else
+                                {
+                                    // DeleteSubKey throws when the subkey still has child subkeys.
+                                    // The catch then swallows it, so nothing is removed unless
+                                    // tree is true.
+                                    key.DeleteSubKey(name);
+                                }
+                            }
+                        }
+                        break;
+                    case RegistryMode.CurrentUser when valueName:
+                        if(Exist(mode, true, appman, name, path))
+                        {
+                            using(RegistryKey key = Registry.CurrentUser.OpenSubKey(path, true))
+                            {
+                                key.DeleteValue(name);
+                            }
+                        }
+                        break;
+                    case RegistryMode.CurrentUser when valueName == false:
+                        if(Exist(mode, false, appman, name, path))
+                        {
+                            using(RegistryKey key = Registry.CurrentUser.OpenSubKey(path, true))
+                            {
+                                if(tree)
+                                {
+                                    key.DeleteSubKeyTree(name);
+                                }
+                                else
+                                {
+                                    key.DeleteSubKey(name);
+                                }
+                            }
+                        }
+                        break;
+                    case RegistryMode.LocalMachine when valueName:
+                        if(Exist(mode, true, appman, name, path))
+                        {
+                            using(RegistryKey key = Registry.LocalMachine.OpenSubKey(path, true))
+                            {
+                                key.DeleteValue(name);
+                            }
+                        }
+                        break;
+                    case RegistryMode.LocalMachine when valueName == false:
+                        if(Exist(mode, false, appman, name, path))
+                        {
+                            using(RegistryKey key = Registry.LocalMachine.OpenSubKey(path, true))
+                            {
+                                if(tree)
+                                {
+                                    key.DeleteSubKeyTree(name);
+                                }
+                                else
+                                {
+                                    key.DeleteSubKey(name);
+                                }
+                            }
+                        }
+                        break;
+                    case RegistryMode.Users when valueName:
+                        if(Exist(mode, true, appman, name, path))
+                        {
+                            using(RegistryKey key = Registry.Users.OpenSubKey(path, true))
+                            {
+                                key.DeleteValue(name);
+                            }
+                        }
+                        break;
+                    case RegistryMode.Users when valueName == false:
+                        if(Exist(mode, false, appman, name, path))
+                        {
+                            using(RegistryKey key = Registry.Users.OpenSubKey(path, true))
+                            {
+                                if(tree)
+                                {
+                                    key.DeleteSubKeyTree(name);
+                                }
+                                else
+                                {
+                                    key.DeleteSubKey(name);
+                                }
+                            }
+                        }
+                        break;
+                    case RegistryMode.CurrentConfig when valueName:
+                        if(Exist(mode, true, appman, name, path))
+                        {
+                            using(RegistryKey key = Registry.CurrentConfig.OpenSubKey(path, true))
+                            {
+                                key.DeleteValue(name);
+                            }
+                        }
+                        break;
+                    case RegistryMode.CurrentConfig when valueName == false:
+                        if(Exist(mode, false, appman, name, path))
+                        {
+                            using(RegistryKey key = Registry.CurrentConfig.OpenSubKey(path, true))
+                            {
+                                if(tree)
+                                {
+                                    key.DeleteSubKeyTree(name);
+                                }
+                                else
+                                {
+                                    key.DeleteSubKey(name);
+                                }
+                            }
+                        }
+                        break;
+                }
+            }
+            catch(Exception)
+            {
+                
+            }
+        }
+        /// <summary>
+        /// Returns the stored value boxed in its registry kind, such as a string for REG_SZ or an
+        /// int for a DWORD. It also returns null when the key or value is missing or any error
+        /// occurs, so callers cannot tell these cases apart.
+        /// </summary>
+        public static object GetValue(RegistryMode mode, string name, bool appman, string path="")
+        {
+            try
+            {
+                // As in Create, appman replaces any caller-supplied path with the application's
+                // key.
+                if(appman)
+                {
+                    path = @"Software\AppManager";
+                }
+                switch(mode)
+                {
+                    case RegistryMode.ClassesRoot:
+                        using(RegistryKey regEditor = Registry.ClassesRoot.OpenSubKey(path))
+                        {
+                            // The null-conditional turns a missing key into a null result instead
+                            // of an exception.
+                            return regEditor?.GetValue(name);
+                        }
+                    case RegistryMode.CurrentUser:
+                        using(RegistryKey regEditor2 = Registry.CurrentUser.OpenSubKey(path))
+                        {
+                            return regEditor2?.GetValue(name);
+                        }
+                    case RegistryMode.LocalMachine:
+                        using(RegistryKey regEditor3 = Registry.LocalMachine.OpenSubKey(path))
+                        {
+                            return regEditor3?.GetValue(name);
+                        }
+                    case RegistryMode.Users:
+                        using(RegistryKey regEditor4 = Registry.Users.OpenSubKey(path))
+                        {
+                            return regEditor4?.GetValue(name);
+                        }
+                    case RegistryMode.CurrentConfig:
+                        using(RegistryKey regEditor5 = Registry.CurrentConfig.OpenSubKey(path))
+                        {
+                            return regEditor5?.GetValue(name);
+                        }
+                    default:
+                        return null;
+                }
+            }
+            catch(Exception)
+            {
+                // Read failures such as denied access also come back as null.
+                return null;
+            }
+        }        
+        /// <summary>
+        /// Updates a value that already exists; new values go through Create. value is dynamic,
+        /// which is why the project references Microsoft.CSharp.
+        /// </summary>
+        public static void SetValue(RegistryMode mode, string name, dynamic value, bool appman, string path = "")
+        {
+            try
+            {
+                // As in Create, appman replaces any caller-supplied path with the application's
+                // key.
+                if(appman)
+                {
+                    path = @"Software\AppManager";
+                }
+                switch(mode)
+                {
+                    case RegistryMode.ClassesRoot:
+                        // Opened writable. A missing key gives a null reg, so the call ends in the
+                        // catch and writes nothing.
+                        using(RegistryKey reg = Registry.ClassesRoot.OpenSubKey(path, true))
+                        {
+                            // When the value is absent, GetValue returns null and ToString throws,
+                            // so a missing value is never created here. The write is skipped when
+                            // the stored text already equals value, which avoids rewriting an
+                            // unchanged setting.
+                            if(reg.GetValue(name).ToString() != value)
+                            {
+                                // The stored kind follows the runtime type of value, so passing a
+                                // different type than before can change the value's registry kind.
+                                reg.SetValue(name, value);
+                            }
+                        }
+                        break;
+                    case RegistryMode.CurrentUser:
+                        using(RegistryKey reg = Registry.CurrentUser.OpenSubKey(path, true))
+                        {
+                            if(reg.GetValue(name).ToString() != value)
+                            {
+                                reg.SetValue(name, value);
+                            }
+                        }
+                        break;
+                    case RegistryMode.LocalMachine:
+                        using(RegistryKey reg = Registry.LocalMachine.OpenSubKey(path, true))
+                        {
+                            if(reg.GetValue(name).ToString() != value)
+                            {
+                                reg.SetValue(name, value);
+                            }
+                        }
+                        break;
+                    case RegistryMode.Users:
+                        using(RegistryKey reg = Registry.Users.OpenSubKey(path, true))
+                        {
+                            if(reg.GetValue(name).ToString() != value)
+                            {
+                                reg.SetValue(name, value);
+                            }
+                        }
+                        break;
+                    case RegistryMode.CurrentConfig:
+                        using(RegistryKey reg = Registry.CurrentConfig.OpenSubKey(path, true))
+                        {
+                            if(reg.GetValue(name).ToString() != value)
+                            {
+                                reg.SetValue(name, value);
+                            }
+                        }
+                        break;
+                }
+            }
+            catch(Exception)
+            {
+                
+            }
+        }
+    }
+}
