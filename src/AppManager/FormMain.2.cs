@@ -841,7 +841,7 @@ namespace AppManager
                     Cursor = Cursors.WaitCursor;
                     OneAPL_TOPMOST_LastRowIDX = -1;
                     btnWinSize_Click(sender, e);
-                    while (btnWinSize.Enabled == false || FixErrorColor() == false) { }
+                    while (btnWinSize.Enabled == false || FixErrorColor("") == false) { }
                     if (btnRefresh.Enabled == true)
                     {
                         CheckProcess();

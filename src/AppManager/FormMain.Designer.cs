@@ -4,6 +4,16 @@ namespace AppManager
 {
     public partial class FormMain : System.Windows.Forms.Form
     {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
 
         [System.Obsolete]
         private void InitializeComponent()
@@ -1605,5 +1615,133 @@ namespace AppManager
             this.PerformLayout();
 
         }
+    
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem 一つ前面へToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 一つ背面へToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem この行を削除ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 全行削除ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator5;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem2;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator7;
+        private System.Windows.Forms.ToolStripMenuItem オフタイマーToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator6;
+        private System.Windows.Forms.ToolStripMenuItem 一つのアプリだけを最前面にToolStripMenuItem;
+        private System.Windows.Forms.ImageList iconImageList;
+        private System.Windows.Forms.ListView listViewMem;
+        private System.Windows.Forms.Button btnRefresh;
+        private System.Windows.Forms.Button btnSmall;
+        private System.Windows.Forms.Button btnOrder;
+        private System.Windows.Forms.TextBox txtXs;
+        private System.Windows.Forms.TextBox txtYs;
+        private System.Windows.Forms.TextBox txtWidth;
+        private System.Windows.Forms.TextBox txtHeight;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.Button btnExec;
+        private System.Windows.Forms.Button btnBootUp;
+        private System.Windows.Forms.Button btnSave;
+        private System.Windows.Forms.Label label5;
+        private System.Windows.Forms.TextBox txtName;
+        private System.Windows.Forms.DataGridView dataGridView;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn Enable;
+        private System.Windows.Forms.DataGridViewImageColumn ICON_Image;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ID;
+        private System.Windows.Forms.DataGridViewTextBoxColumn ProcessName;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Xs;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Ys;
+        private new System.Windows.Forms.DataGridViewTextBoxColumn Width;
+        private System.Windows.Forms.DataGridViewTextBoxColumn Heigh;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn Zoomed;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn Iconic;
+        private System.Windows.Forms.DataGridViewCheckBoxColumn OffTimer;
+        private System.Windows.Forms.DataGridViewTextBoxColumn DragAndDrop;
+        private System.Windows.Forms.GroupBox frameDontSleep;
+        private System.Windows.Forms.Label lblSleepTime;
+        private System.Windows.Forms.NumericUpDown numericUpDown_ForSleepTIme;
+        private System.Windows.Forms.CheckBox cbSleepTime;
+        private System.Windows.Forms.GroupBox frameMySetting;
+        private System.Windows.Forms.Button btnBackUpFile;
+        private System.Windows.Forms.RadioButton radioButton3_Setting;
+        private System.Windows.Forms.RadioButton radioButton2_Setting;
+        private System.Windows.Forms.RadioButton radioButton1_Setting;
+        private System.Windows.Forms.GroupBox frameMyPosition;
+        private System.Windows.Forms.Button btnWinSize;
+        private System.Windows.Forms.GroupBox frameLCD_Protection;
+        private System.Windows.Forms.CheckBox cbHideTaskbarByDefault;
+        private System.Windows.Forms.Button btnHide_TaskBar;
+        private System.Windows.Forms.Button btnQuickExec;
+        private System.Windows.Forms.CheckBox cbMyProcess;
+        private System.Windows.Forms.GroupBox frameMyProcess;
+        private System.Windows.Forms.GroupBox frameBtns;
+        private System.Windows.Forms.GroupBox frameBtnSet;
+        private System.Windows.Forms.Button btnMyPosition;
+        private System.Windows.Forms.Button btnOneAPL;
+        private System.Windows.Forms.Button btnDelete;
+        private System.Windows.Forms.Button btnToFront;
+        private System.Windows.Forms.Button btnToBack;
+        private System.Windows.Forms.Button btnDeleteAllItems;
+        private System.Windows.Forms.Button btnHide;
+        private System.Windows.Forms.Button btnShow;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip2;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator10;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
+        private System.Windows.Forms.ToolStripMenuItem 画面の明るさ設定toolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem toolStrip音声ガイドを設定MenuItem_002;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator9;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem1;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem7;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;
+        private System.Windows.Forms.ToolStripMenuItem 液晶保護実行ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem タスクバーを非表示にして液晶保護実行toolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem リスト内のアプリの起動と復元ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem ワンタッチ実行ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator8;
+        private System.Windows.Forms.ToolStripMenuItem 専念モードを再実行ToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem6;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
+        private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator11;
+        private System.Windows.Forms.ToolStripMenuItem 今開いているメニューを閉じるToolStripMenuItem;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
+        private System.Windows.Forms.ToolStripSeparator toolStripSeparator4;
+        private System.Windows.Forms.ToolStripMenuItem アプリを終了するToolStripMenuItem;
+        private System.Windows.Forms.ContextMenuStrip contextMenuStrip3;
+        private System.Windows.Forms.ToolStripMenuItem アプリの画面へ戻るToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem 今開いているメニューを閉じるToolStripMenuItem1;
+        private System.Windows.Forms.CheckBox cbTaskTrayOption;
+        private System.Windows.Forms.GroupBox frameTaskTrayOption;
+        private System.Windows.Forms.Button btnToTaskTray;
+        private System.Windows.Forms.GroupBox frameStartUp;
+        private System.Windows.Forms.Button btnStartUp;
+        private System.Windows.Forms.PictureBox pictureBox_Arrow;
+        private System.Windows.Forms.Label label_Back;
+        private System.Windows.Forms.Label label_Front;
+        private System.Windows.Forms.Button btnStartTimer;
+        private System.Windows.Forms.Button btnTroubleshooting;
+        private System.Windows.Forms.Button btnRecovery;
+        private System.Windows.Forms.CheckBox cbAdvancedSearch;
+        private System.Windows.Forms.Button btntBrightness;
+        private System.Windows.Forms.Button btnLauncher;
+        private System.Windows.Forms.Button btnLoadData;
+        private System.Windows.Forms.TabControl tabLauncher;
+        private System.Windows.Forms.TabPage tabPage1;
+        private System.Windows.Forms.Button btnResizeIcons;
+        private System.Windows.Forms.Button btnSaveData;
+        private System.Windows.Forms.Button btnDeleteDataInCurrentTab;
+        public System.Windows.Forms.CheckBox chkQuickExecMode;
+        private System.Windows.Forms.CheckBox chkEnabledSpeak;
+        private System.Windows.Forms.Button btnMiniWin;
+        private System.Windows.Forms.Button btnPurchase;
+        public System.Windows.Forms.CheckBox chkExecMode_HWND_TOPMOST;
+        private System.Windows.Forms.Button btnCurFolderOpen;
+        private System.Windows.Forms.CheckBox chkAllFormDisabledSpeak;
+        private System.Windows.Forms.CheckBox chkDisabledWhiteDialog;
+        private System.Windows.Forms.CheckBox chkNotifyIcon_ShowPanel_RightClick;
+        private System.Windows.Forms.Button btnLauncherData_Fix_and_BackUp;
     }
 }

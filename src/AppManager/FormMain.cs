@@ -100,7 +100,7 @@ namespace AppManager
             _displayWatcher = new AppTool.DisplayChangeWatcher(this, debounceMs: 200);
             _displayWatcher.MonitorCountChanged += DisplayWatcher_MonitorCountChanged;
             // 初期ベースライン確立
-            _displayWatcher.RefreshAndRaiseIfChanged(force: true);
+            _displayWatcher.RefreshAndRaiseIfChanged(forceRaise: true);
         }
 
         #region // --- ここから追記: モニタ枚数の保持/UI連携 ---

@@ -49,6 +49,13 @@ namespace AppManager.Properties {
             }
         }
         
+        internal static System.Drawing.Icon APL_ICON_002 {
+            get {
+                object obj = ResourceManager.GetObject("APL_ICON_002", resourceCulture);
+                return ((System.Drawing.Icon)(obj));
+            }
+        }
+        
         internal static System.Drawing.Icon _1 {
             get {
                 object obj = ResourceManager.GetObject("_1", resourceCulture);

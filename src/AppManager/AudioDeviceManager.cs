@@ -1,0 +1,7 @@
+namespace AudioMediaManager
+{
+    // 音声デバイスの一覧
+    public class AudioDeviceManager
+    {
+    }
+}
