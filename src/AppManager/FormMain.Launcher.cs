@@ -9,8 +9,9 @@ namespace AppManager
     // ランチャ（アイコンで起動）の処理
     public partial class FormMain
     {
-        public static string dataFilePath = AppTool.GetRootFolder() + "\\Data\\launcherData.dat";
-        private string dataFolderPath = AppTool.GetRootFolder() + "\\Data\\launcherData";
+        // FormMain_Load が Data フォルダの下に決める
+        public static string dataFilePath;      // launcherData.dat（アイコンの一覧、JSON）
+        private string dataFolderPath;          // launcherData（アイコン画像 .png の置き場）
         public static CancellationTokenSource cancellationTokenSource = new CancellationTokenSource();
 
         private System.Windows.Forms.Timer holdTimer;

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Microsoft.Win32;
 
 namespace AppManager
 {
@@ -14,8 +15,89 @@ namespace AppManager
 
         public MonitorPanelManager MonitorPanelMgr;
 
+        [Obsolete]
         private void FormMain_Load(object sender, EventArgs e)
         {
+            // システム Config ファイル（SystemData_Main.xml）の読み込み
+            GlobalObject_002.DataPath = AppTool.GetRootFolder() + "\\Data";
+            FileManager.CheckExistDirectoryAndCreate(GlobalObject_002.DataPath);
+            GlobalObject_002.SysFileName = GlobalObject_002.DataPath + "\\SystemData_Main.xml";
+            try
+            {
+                GlobalObject_002.Instance.Read_002(GlobalObject_002.SysFileName);
+            }
+            catch (Exception)
+            {
+                System.Console.Beep();
+            }
+            SerializeVar sv = GlobalObject_002.Instance.SerializeVar;
+
+            // 選択中のリスト（SystemData_N.xml）を読み込んで表示する
+            string num = sv.Select_Setting_Num;
+            radioButton1_Setting.Text = sv.Setting_1_Name;
+            radioButton2_Setting.Text = sv.Setting_2_Name;
+            radioButton3_Setting.Text = sv.Setting_3_Name;
+            if (num == "2") radioButton2_Setting.Checked = true;
+            else if (num == "3") radioButton3_Setting.Checked = true;
+            else radioButton1_Setting.Checked = true;
+            sv.Select_Setting_Num = num;
+            GlobalObject.DataPath = GlobalObject_002.DataPath;
+            GlobalObject.SysFileName = GlobalObject.DataPath + @"\SystemData_" + num + ".xml";
+            try
+            {
+                GlobalObject.Instance.SystemData.Read(GlobalObject.SysFileName);
+            }
+            catch (Exception)
+            {
+                System.Console.Beep();
+            }
+            dataGridView_Rows_Clear_And_ColumnsSet();
+            DispList(-1);
+
+            // 保存した設定を画面に戻す（変更イベントが保存し直すので、先に値を取っておく）
+            bool sleepUnEnabled = sv.Sleep_UnEnabled;
+            int sleepHour = sv.Sleep_Hour;
+            bool quickExecMode = sv.Form_Main_chkQuickExecMode;
+            bool execModeTopMost = sv.Form_Main_chkExecMode_HWND_TOPMOST;
+            if (sleepHour >= numericUpDown_ForSleepTIme.Minimum && sleepHour <= numericUpDown_ForSleepTIme.Maximum)
+            {
+                numericUpDown_ForSleepTIme.Value = sleepHour;
+            }
+            cbSleepTime.Checked = sleepUnEnabled;
+            cbHideTaskbarByDefault.Checked = sv.cbHideTaskbarByDefault;
+            chkQuickExecMode.Checked = quickExecMode;
+            chkExecMode_HWND_TOPMOST.Checked = execModeTopMost;
+            btnStartUp.Text = sv.cbStartUp_Checked ? "✔ スタートアップに登録済み" : "スタートアップに登録する";
+
+            // ランチャーモードで開く（デザイナーの btnLauncher の表示に合わせる）
+            btnLauncher.Text = "【 マ ニ ア ッ ク ・ ラ ン チ ャ ー ・ モ ー ド  】";
+            btnLauncher_Click(sender, e);
+            tabLauncher.DragEnter += tabLauncher_DragEnter;
+            tabLauncher.DragOver += tabLauncher_DragOver;
+            tabLauncher.DragDrop += tabLauncher_DragDrop;
+            foreach (TabPage page in tabLauncher.TabPages)
+            {
+                page.DragEnter += tabPage_DragEnter;
+                page.DragOver += tabPage_DragOver;
+                page.DragDrop += tabPage_DragDrop;
+            }
+            dataFilePath = System.IO.Path.Combine(AppTool.GetRootFolder(), "Data", "launcherData.dat");
+            dataFolderPath = System.IO.Path.Combine(AppTool.GetRootFolder(), "Data", "launcherData");
+            FileManager.CheckExistDirectoryAndCreate(dataFolderPath);
+            UpdateLauncherData();
+
+            // モニターごとのパネルと黒い画面
+            MonitorPanelMgr = new MonitorPanelManager();
+            MonitorPanelMgr.Start();
+
+            // 電源・セッションの監視
+            HookPowerModeChanged_OnMain_UserFunc();
+            SystemEvents.PowerModeChanged += SystemEvents_PowerModeChanged;
+            SystemEvents.SessionEnding += SystemEvents_SessionEnding;
+            SystemEvents.SessionSwitch += SystemEvents_SessionSwitch;
+
+            // アイドル監視
+            _idleCheckTimer.Start();
         }
     }
 }

@@ -18,8 +18,10 @@ namespace AppManager
         public string Form_Main_Skip_Update_Versions = "";
         public string Form_Main_Update_Versions = "";
 
-        // 電源・セッション
+        // 電源・セッション（今回の起動中だけの状態は保存しない）
+        [XmlIgnore]
         public bool Form_Main_SystemEvents_SessionEnding_FLG;
+        [XmlIgnore]
         public bool AudioMediaManager_All_Stop_Flag;
         public bool Sleep_UnEnabled;
         public int Sleep_Hour = 1;
@@ -31,6 +33,7 @@ namespace AppManager
         public string Setting_3_Name = "ユーザー設定３";
 
         // オフタイマー・液晶保護
+        [XmlIgnore]
         public bool gBoolOffTimer;
         public bool FormBlack_TopMost;
 
