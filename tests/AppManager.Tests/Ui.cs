@@ -71,14 +71,14 @@ namespace AppManager.Tests
         /// Arms an answer for the next form of type T that opens (for example a modal dialog):
         /// once it is visible, answer(form) runs on the UI thread inside the dialog's loop.
         /// </summary>
-        public static void WhenShown<T>(Action<T> answer) where T : Form
+        public static void WhenShown<T>(Action<T> answer, Func<T, bool> match = null) where T : Form
         {
             Run(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 50 };
                 timer.Tick += (s, e) =>
                 {
-                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    var form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (match == null || match(f)));
                     if (form == null) return;
                     timer.Stop();
                     timer.Dispose();
@@ -86,6 +86,27 @@ namespace AppManager.Tests
                 };
                 timer.Start();
             });
+        }
+    }
+
+    public static class Reflect
+    {
+        private const System.Reflection.BindingFlags Any =
+            System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static |
+            System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
+
+        /// <summary>A field of the program's own (a designer control, for example).</summary>
+        public static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, Any).GetValue(target);
+        }
+
+        /// <summary>Calls a method of the program's own, such as an event handler.</summary>
+        public static object Call(object target, string name, params object[] args)
+        {
+            var method = target.GetType().GetMethods(Any)
+                .First(m => m.Name == name && m.GetParameters().Length == args.Length);
+            return method.Invoke(target, args);
         }
     }
 
@@ -104,6 +125,11 @@ namespace AppManager.Tests
             Folder = Path.Combine(Path.GetTempPath(), "AppManagerTest_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(DataFolder);
             seedDataFolder?.Invoke(DataFolder);
+            Start();
+        }
+
+        private void Start()
+        {
             Directory.SetCurrentDirectory(Folder);
 #pragma warning disable CS0618
             Main = Ui.Run(() =>
@@ -114,6 +140,13 @@ namespace AppManager.Tests
             });
 #pragma warning restore CS0618
             Ui.Pump(200);
+        }
+
+        /// <summary>Closes every form and starts the program again in the same folder.</summary>
+        public void Restart()
+        {
+            Dispose();
+            Start();
         }
 
         public void Dispose()
