@@ -48,6 +48,37 @@ intptr_t SendMessageTimeout(HANDLE hWnd, int msg, intptr_t wParam, intptr_t lPar
     return 0;
 }
 
+unsigned int GetWindowThreadProcessId(HANDLE hWnd, unsigned int *processId)
+{
+    *processId = 0;
+    return 0;
+}
+
+BOOL ClientToScreen(HANDLE hWnd, int *point) { return 0; }
+BOOL ScreenToClient(HANDLE hWnd, int *point) { return 0; }
+
+/* ---------- kernel32 ---------- */
+
+/* no process to open, so nothing to allocate, read or write */
+HANDLE OpenProcess(unsigned int access, BOOL inheritHandle, unsigned int processId) { return 0; }
+void *VirtualAllocEx(HANDLE process, void *address, size_t size, unsigned int allocationType, unsigned int protect) { return 0; }
+BOOL VirtualFreeEx(HANDLE process, void *address, size_t size, unsigned int freeType) { return 1; }
+
+BOOL ReadProcessMemory(HANDLE process, const void *address, void *buffer, size_t size, size_t *read)
+{
+    memset(buffer, 0, size);
+    *read = 0;
+    return 0;
+}
+
+BOOL WriteProcessMemory(HANDLE process, void *address, const void *buffer, size_t size, size_t *written)
+{
+    *written = 0;
+    return 0;
+}
+
+BOOL CloseHandle(HANDLE handle) { return 1; }
+
 /* ---------- dwmapi ---------- */
 
 int DwmSetWindowAttribute(HANDLE hWnd, int attr, unsigned int *value, int size) { return 0; }
