@@ -19,31 +19,30 @@ namespace AppManager.Tests
         {
             using (var app = new TestApp())
             {
-                string[] ids = Ui.Run(() =>
+                string older = Ui.Run(() =>
                 {
                     FormOption.Instance.Show();
                     Find<Button>(FormOption.Instance, "btnRestore_Desktop_Icon_Positions").PerformClick();
                     var f = Application.OpenForms.OfType<FormDesktopLayoutManager>().Single();
                     var list = Find<ListView>(f, "listViewLayouts");
                     Find<Button>(f, "btnSave").PerformClick();
-                    string older = (string)list.SelectedItems[0].Tag;
+                    string first = (string)list.SelectedItems[0].Tag;
                     Find<Button>(f, "btnSave").PerformClick();
-                    string newer = (string)list.SelectedItems[0].Tag;
 
                     list.Items[1].Selected = true;
                     Find<Button>(f, "btnRestore").PerformClick();
-                    Assert.Equal(older, list.Items[0].Tag);
+                    Assert.Equal(first, list.Items[0].Tag);
 
                     Find<TextBox>(f, "txtName").Text = "仕事用";
                     Find<Button>(f, "btnRename").PerformClick();
                     list.Items[1].Selected = true;
                     Find<Button>(f, "btnDelete").PerformClick();
-                    return new[] { older, newer };
+                    return first;
                 });
 
                 var items = new DesktopLayoutStore(Path.Combine(app.DataFolder, "DesktopLayoutHistory.xml")).Load().Items;
                 var kept = Assert.Single(items);
-                Assert.Equal(ids[0], kept.Id);
+                Assert.Equal(older, kept.Id);
                 Assert.Equal("仕事用", kept.DisplayName);
                 Assert.False(kept.IsAllDisplays);
             }
