@@ -40,6 +40,11 @@ namespace AppManager
         public List<DesktopIconPos> Icons { get; set; } = new List<DesktopIconPos>();
 
         public List<DesktopLayoutPerDisplay> Displays { get; set; } = new List<DesktopLayoutPerDisplay>();
+
+        // 保存時のアイコンの大きさ（DesktopIconZoomHelper_UserFunc の表示モードと間隔）
+        public int ZoomViewMode { get; set; } = -1;
+        public int ZoomSpacingX { get; set; }
+        public int ZoomSpacingY { get; set; }
     }
 
     /// <summary>

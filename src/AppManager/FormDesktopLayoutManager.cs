@@ -49,9 +49,13 @@ namespace AppLauncher_003
         private void btnSave_Click(object sender, EventArgs e)
         {
             List<DesktopIconInterop.DesktopIcon> icons = DesktopIconInterop.GetAllDesktopIcons();
+            DesktopIconZoomHelper_UserFunc.DesktopIconZoomState zoom = DesktopIconZoomHelper_UserFunc.CaptureCurrentZoom_UserFunc();
 
             DesktopLayoutEntry entry = new DesktopLayoutEntry
             {
+                ZoomViewMode = zoom.ViewMode,
+                ZoomSpacingX = zoom.SpacingX,
+                ZoomSpacingY = zoom.SpacingY,
                 MonitorId = _targetMonitorId,
                 DeviceName = _targetScreen.DeviceName,
                 DisplayName = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
@@ -70,9 +74,13 @@ namespace AppLauncher_003
         private void btnSaveAll_Click(object sender, EventArgs e)
         {
             List<DesktopIconInterop.DesktopIcon> icons = DesktopIconInterop.GetAllDesktopIcons();
+            DesktopIconZoomHelper_UserFunc.DesktopIconZoomState zoom = DesktopIconZoomHelper_UserFunc.CaptureCurrentZoom_UserFunc();
 
             DesktopLayoutEntry entry = new DesktopLayoutEntry
             {
+                ZoomViewMode = zoom.ViewMode,
+                ZoomSpacingX = zoom.SpacingX,
+                ZoomSpacingY = zoom.SpacingY,
                 MonitorId = DesktopLayoutStore.AllDisplaysKey,
                 DisplayName = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
                 IsAllDisplays = true
@@ -115,10 +123,14 @@ namespace AppLauncher_003
                 targets.AddRange(ToScreenPoints_UserFunc(entry.Icons, _targetScreen));
             }
 
-            // アイコンの大きさ（間隔）は位置を書き込む前の状態に揃える
-            DesktopIconZoomHelper_UserFunc.DesktopIconZoomState zoom = DesktopIconZoomHelper_UserFunc.CaptureCurrentZoom_UserFunc();
+            // 保存時のアイコンの大きさ（間隔）に戻してから位置を書き込む
+            DesktopIconZoomHelper_UserFunc.RestoreZoom_UserFunc(new DesktopIconZoomHelper_UserFunc.DesktopIconZoomState
+            {
+                ViewMode = entry.ZoomViewMode,
+                SpacingX = entry.ZoomSpacingX,
+                SpacingY = entry.ZoomSpacingY
+            });
             DesktopIconInterop.ApplyIconPositions(targets);
-            DesktopIconZoomHelper_UserFunc.RestoreZoom_UserFunc(zoom);
 
             // 画面の外に出たアイコンを仮想画面の中に戻す
             DesktopIconRecovery.ClampAllIconsIntoVirtualScreen();
