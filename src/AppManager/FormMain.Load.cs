@@ -67,6 +67,7 @@ namespace AppManager
             cbHideTaskbarByDefault.Checked = sv.cbHideTaskbarByDefault;
             chkQuickExecMode.Checked = quickExecMode;
             chkExecMode_HWND_TOPMOST.Checked = execModeTopMost;
+            ShowSpeakSwitches_UserFunc();
             btnStartUp.Text = sv.cbStartUp_Checked ? "✔ スタートアップに登録済み" : "スタートアップに登録する";
 
             // ランチャーモードで開く（デザイナーの btnLauncher の表示に合わせる）
