@@ -308,9 +308,9 @@ namespace AppManager
 
         private void radioButton3_2_CheckedChanged(object sender, EventArgs e)
         {
-            BrightnessSet_END = HIGH_Brightness;
+            BrightnessSet_END = APLEND_Recommend_Brightness;
             var brightness = new BrightnessController();
-            brightness.SetBrightness(HIGH_Brightness);
+            brightness.SetBrightness(APLEND_Recommend_Brightness);
         }
 
         /// <summary>
