@@ -95,18 +95,24 @@ namespace AppManager
             }
         }
 
-        // ファイルが無い時は、初期値でファイルを作る
+        // ファイルが無い時は、初期値でファイルを作る。保存しない（起動中だけの）値はそのまま引き継ぐ
         public void Read_002(string path)
         {
+            SerializeVar old = SerializeVar;
             if (!File.Exists(path))
             {
                 SerializeVar = new SerializeVar();
                 Write_and_Backup_002(path, true);
-                return;
             }
-            var ser = new XmlSerializer(typeof(SerializeVar));
-            using (var fs = File.OpenRead(path))
-                SerializeVar = (SerializeVar)ser.Deserialize(fs);
+            else
+            {
+                var ser = new XmlSerializer(typeof(SerializeVar));
+                using (var fs = File.OpenRead(path))
+                    SerializeVar = (SerializeVar)ser.Deserialize(fs);
+            }
+            SerializeVar.Form_Main_SystemEvents_SessionEnding_FLG = old.Form_Main_SystemEvents_SessionEnding_FLG;
+            SerializeVar.AudioMediaManager_All_Stop_Flag = old.AudioMediaManager_All_Stop_Flag;
+            SerializeVar.gBoolOffTimer = old.gBoolOffTimer;
         }
 
         // noBackup が False の時は、書いた後に path + ".bak" へ控えを作る

@@ -74,10 +74,12 @@ namespace AppManager.Tests
             g.Write_and_Backup_002(file, false);
             Assert.True(File.Exists(file + ".bak"));
 
-            g.SerializeVar = new SerializeVar();
+            g.SerializeVar = new SerializeVar { gBoolOffTimer = true };
             g.Read_002(file);
             Assert.Equal("仕事用", g.SerializeVar.Setting_2_Name);
-            Assert.False(g.SerializeVar.gBoolOffTimer);
+            Assert.DoesNotContain("gBoolOffTimer", File.ReadAllText(file));
+            Assert.True(g.SerializeVar.gBoolOffTimer);
+            g.SerializeVar.gBoolOffTimer = false;
         }
     }
 }
