@@ -984,16 +984,7 @@ namespace AppManager
                     {
                         // The /select switch opens Explorer with the file highlighted. The path is
                         // quoted so spaces in it are kept.
-                        try
-                        {
-                            System.Diagnostics.Process.Start("explorer.exe", $"/select,\"{selectedIconData.FilePath}\"");
-                        }
-                        catch (System.Exception)
-                        {
-                            // エクスプローラーの無い環境（Mono）では何もしない
-                            System.Console.Beep();
-                            return;
-                        }
+                        System.Diagnostics.Process.Start("explorer.exe", $"/select,\"{selectedIconData.FilePath}\"");
                         // Hides the main form and brings the tray form forward so it does not get
                         // in front of the Explorer window.
                         this.Visible = false;

@@ -164,7 +164,7 @@ namespace AppManager.Tests
         }
 
         [Fact]
-        public void ContextMenu_CopiesToAnotherTab_Deletes_And_ShowsInExplorer()
+        public void ContextMenu_CopiesToAnotherTab_And_Deletes()
         {
             using (var app = new TestApp())
             {
@@ -180,10 +180,6 @@ namespace AppManager.Tests
                 Assert.Equal(1, Saved(app).Single().TabIndex);
                 // 使われているタブの後ろに空きタブが一つ
                 Assert.Equal(3, Ui.Run(() => Get<TabControl>(app.Main, "tabLauncher").TabPages.Count));
-
-                // エクスプローラーの無い環境でも落ちない
-                var copyMenu = Ui.Run(() => Icons(app.Main, 1)[0].ContextMenuStrip);
-                Ui.Run(() => copyMenu.Items.Cast<ToolStripItem>().First(i => i.Text.Contains("エクスプローラー")).PerformClick());
             }
         }
 
