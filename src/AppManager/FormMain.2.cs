@@ -562,8 +562,8 @@ namespace AppManager
                             conF.DoFade("位置とサイズ情報を更新しました");
                             conF.Dispose();
                             #endregion ベルを鳴らす
-                            this.Visible = true;
                         }
+                        this.Visible = true;
                     }
                     else if (rt == DialogResult.No)
                     {
