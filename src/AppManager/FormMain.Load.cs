@@ -46,6 +46,8 @@ namespace AppManager
             try
             {
                 GlobalObject.Instance.SystemData.Read(GlobalObject.SysFileName);
+                // 「リスト情報を 起動時に復帰」（btnRecovery）が読む、起動時のリスト
+                GlobalObject.Instance.SystemData.Write(GlobalObject.DataPath + @"\SystemData_0.xml");
             }
             catch (Exception)
             {

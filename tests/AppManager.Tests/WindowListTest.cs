@@ -24,19 +24,14 @@ namespace AppManager.Tests
             return new ProcessInfo { Enable = enable, Name = name, FileName = file, Xs = 10, Ys = 20, Width = 300, Height = 200 };
         }
 
-        // Seeds Data\SystemData_1.xml (and _0 when given), starts the program and switches to the list view.
-        private static TestApp Start(ProcessInfo[] rows, ProcessInfo[] recovery = null)
+        // Seeds Data\SystemData_1.xml, starts the program and switches to the list view.
+        private static TestApp Start(ProcessInfo[] rows)
         {
             var app = new TestApp(data =>
             {
                 var sd = new SystemData();
                 sd.Parameter.ProcessInfoList.AddRange(rows);
                 sd.Write(Path.Combine(data, "SystemData_1.xml"));
-                if (recovery != null)
-                {
-                    sd.Parameter.ProcessInfoList = recovery.ToList();
-                    sd.Write(Path.Combine(data, "SystemData_0.xml"));
-                }
             });
             Click(app.Main, "btnLauncher");
             return app;
@@ -276,10 +271,11 @@ namespace AppManager.Tests
         }
 
         [Fact]
-        public void Recovery_ShowsTheListOfSystemData0()
+        public void Recovery_ShowsTheListAsItWasAtStart()
         {
-            using (var app = Start(new[] { Row("zz_now") }, recovery: new[] { Row("zz_r1"), Row("zz_r2") }))
+            using (var app = Start(new[] { Row("zz_r1"), Row("zz_r2") }))
             {
+                Ui.Run(() => List.RemoveAt(0));
                 WhenMessageBox(DialogResult.Yes);
                 Click(app.Main, "btnRecovery");
 
