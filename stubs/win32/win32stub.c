@@ -48,6 +48,10 @@ intptr_t SendMessageTimeout(HANDLE hWnd, int msg, intptr_t wParam, intptr_t lPar
     return 0;
 }
 
+/* display power notification: a dummy registration handle */
+HANDLE RegisterPowerSettingNotification(HANDLE hRecipient, const void *powerSettingGuid, int flags) { return (HANDLE)1; }
+BOOL UnregisterPowerSettingNotification(HANDLE handle) { return 1; }
+
 /* ---------- dwmapi ---------- */
 
 int DwmSetWindowAttribute(HANDLE hWnd, int attr, unsigned int *value, int size) { return 0; }
@@ -56,3 +60,13 @@ int DwmSetWindowAttribute(HANDLE hWnd, int attr, unsigned int *value, int size) 
 
 /* STATUS_NOT_IMPLEMENTED: no version to report */
 int RtlGetVersion(void *versionInfo) { return (int)0xC0000002; }
+
+/* ---------- kernel32 ---------- */
+
+/* the previous state: ES_CONTINUOUS */
+unsigned int SetThreadExecutionState(unsigned int esFlags) { return 0x80000000u; }
+
+/* ---------- shell32 ---------- */
+
+/* ABM_GETSTATE: no state bits; ABM_SETSTATE: nothing to do */
+uintptr_t SHAppBarMessage(unsigned int dwMessage, void *data) { return 0; }

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AppManager;
+using Xunit;
+
+namespace AppManager.Tests
+{
+    // Jobs 11, 21, 22, 58: the black screen, its release, and the off-timer's countdown.
+    public class LcdProtectionTest
+    {
+        internal static T Field<T>(object owner, string name)
+        {
+            var type = owner as Type ?? owner.GetType();
+            var f = type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+            return (T)f.GetValue(owner is Type ? null : owner);
+        }
+
+        internal static void Call(object owner, string name, params object[] args)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(owner, args);
+        }
+
+        // Mono's MessageBox is a form of its own; answer the next one from inside its loop.
+        internal static void AnswerMessageBox(DialogResult answer)
+        {
+            Ui.Run(() =>
+            {
+                var timer = new Timer { Interval = 50 };
+                timer.Tick += (s, e) =>
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
+                    if (box == null) return;
+                    timer.Stop();
+                    timer.Dispose();
+                    box.DialogResult = answer;
+                };
+                timer.Start();
+            });
+        }
+
+        [Fact]
+        public void BlackScreenCoversTheScreenAndReleasesOnEscOrDoubleClick()
+        {
+            using (var app = new TestApp())
+            {
+                Ui.Run(() => Field<Button>(app.Main, "btnExec").PerformClick());
+                Ui.Run(() =>
+                {
+                    var black = FormBlack.Instance;
+                    Assert.True(black.Visible);
+                    Assert.Equal(Screen.PrimaryScreen.WorkingArea, black.Bounds);
+                    Call(black, "FormBlack_KeyDown", black, new KeyEventArgs(Keys.Escape));
+                    Assert.False(black.Visible);
+                    Assert.True(app.Main.Visible);
+                });
+
+                // The floating panel's 液晶保護; a left double-click releases and keeps the app away.
+                Ui.Run(() => Field<Button>(FormToTaskTray.Instance, "btnExecFormBlack").PerformClick());
+                Ui.Run(() =>
+                {
+                    var black = FormBlack.Instance;
+                    Assert.True(black.Visible);
+                    Call(black, "FormBlack_MouseDoubleClick", black, new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0));
+                    Assert.False(black.Visible);
+                    Assert.False(app.Main.Visible);
+                });
+            }
+        }
+
+        [Fact]
+        public void HideTaskBarRunCoversTheWholeScreenOnTop()
+        {
+            using (var app = new TestApp())
+            {
+                Ui.Run(() => Field<Button>(app.Main, "btnHide_TaskBar").PerformClick());
+                Ui.Run(() =>
+                {
+                    var black = FormBlack.Instance;
+                    Assert.True(black.Visible);
+                    Assert.True(black.TopMost);
+                    Assert.Equal(Screen.PrimaryScreen.Bounds, black.Bounds);
+                });
+            }
+        }
+
+        [Fact]
+        public void OffTimerClosesAnEntryOnceItsTermHasPassedAndNotBefore()
+        {
+            using (var app = new TestApp())
+            {
+                Ui.Run(() =>
+                {
+                    var list = GlobalObject.Instance.SystemData.Parameter.ProcessInfoList;
+                    list.Clear();
+                    // A term of 0:00 is due at once; a time two hours on is not.
+                    list.Add(new ProcessInfo { Name = "appmgr_test_term", Enable = true, EnableOffTimer = true, EnableOffTimerTerm = true, OffTime = DateTime.Today });
+                    list.Add(new ProcessInfo { Name = "appmgr_test_later", Enable = true, EnableOffTimer = true, EnableOffTimerTime = true, OffTime = DateTime.Now.AddHours(2) });
+                });
+                AnswerMessageBox(DialogResult.Yes);
+#pragma warning disable CS0618
+                Ui.Run(() => app.Main.btnStartTimer_Click(null, EventArgs.Empty));
+#pragma warning restore CS0618
+                Ui.Pump(2500);
+
+                Ui.Run(() =>
+                {
+                    Assert.True(FormBlack.Instance.Visible);
+                    var handedOn = Field<HashSet<ProcessInfo>>(typeof(FormBlack), "_offTimerClosedEntries");
+                    Assert.Equal(new[] { "appmgr_test_term" }, handedOn.Select(p => p.Name).ToArray());
+                    Assert.True(GlobalObject_002.Instance.SerializeVar.gBoolOffTimer);
+                });
+            }
+        }
+    }
+}
