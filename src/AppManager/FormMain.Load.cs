@@ -71,6 +71,12 @@ namespace AppManager
             chkExecMode_HWND_TOPMOST.Checked = execModeTopMost;
             ShowSpeakSwitches_UserFunc();
             btnStartUp.Text = sv.cbStartUp_Checked ? "✔ スタートアップに登録済み" : "スタートアップに登録する";
+            cbImplement_Measures_to_Prevent_BurnIn_on_External_Displays = sv.cbImplement_Measures_to_Prevent_BurnIn_on_External_Displays;
+            cbPreventing_Hotkey_Malfunctions_when_an_External_Display_is_Connected = sv.cbPreventing_Hotkey_Malfunctions_when_an_External_Display_is_Connected;
+
+            // 起動時のタスクバーの状態（「デフォルトでタスクバーを非表示にする」）を記録して、そうする
+            sv.AppStarted_TaskBarAutoHide = sv.cbHideTaskbarByDefault;
+            new ShowTaskBar().ShowTaskBar_INIT();
 
             // ランチャーモードで開く（デザイナーの btnLauncher の表示に合わせる）
             btnLauncher.Text = "【 マ ニ ア ッ ク ・ ラ ン チ ャ ー ・ モ ー ド  】";
@@ -99,7 +105,9 @@ namespace AppManager
             SystemEvents.SessionEnding += SystemEvents_SessionEnding;
             SystemEvents.SessionSwitch += SystemEvents_SessionSwitch;
 
-            // アイドル監視
+            // アイドル監視（MonitorPanelManager.Start が設定を読み直すので、読み直した値を使う）
+            int idleMinutes = GlobalObject_002.Instance.SerializeVar.FormOption_numericUpDown_For_FormBlackScreen;
+            if (idleMinutes > 0) IdleThreshold = TimeSpan.FromMinutes(idleMinutes);
             _idleCheckTimer.Start();
         }
     }

@@ -60,7 +60,8 @@ namespace AppManager
         public bool cbDo_not_Use_the_FormMonitorPanel_Func;
         public bool cbDo_not_Reset_Display_Brightness_Flag;
         public bool cbHideTaskbarByDefault;
-        public bool AppStarted_TaskBarAutoHide;
+        [XmlIgnore]
+        public bool AppStarted_TaskBarAutoHide;     // 起動時に決めるタスクバーの「自動的に隠す」
         public bool cbImplement_Measures_to_Prevent_BurnIn_on_External_Displays;
         public bool cbPreventing_Hotkey_Malfunctions_when_an_External_Display_is_Connected;
         public string SetDefaultClockSizePreset = "Small";
@@ -113,6 +114,7 @@ namespace AppManager
             SerializeVar.Form_Main_SystemEvents_SessionEnding_FLG = old.Form_Main_SystemEvents_SessionEnding_FLG;
             SerializeVar.AudioMediaManager_All_Stop_Flag = old.AudioMediaManager_All_Stop_Flag;
             SerializeVar.gBoolOffTimer = old.gBoolOffTimer;
+            SerializeVar.AppStarted_TaskBarAutoHide = old.AppStarted_TaskBarAutoHide;
         }
 
         // noBackup が False の時は、書いた後に path + ".bak" へ控えを作る

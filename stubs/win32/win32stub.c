@@ -57,6 +57,10 @@ unsigned int GetWindowThreadProcessId(HANDLE hWnd, unsigned int *processId)
 BOOL ClientToScreen(HANDLE hWnd, int *point) { return 0; }
 BOOL ScreenToClient(HANDLE hWnd, int *point) { return 0; }
 
+/* display power notification: a dummy registration handle */
+HANDLE RegisterPowerSettingNotification(HANDLE hRecipient, const void *powerSettingGuid, int flags) { return (HANDLE)1; }
+BOOL UnregisterPowerSettingNotification(HANDLE handle) { return 1; }
+
 /* ---------- kernel32 ---------- */
 
 /* no process to open, so nothing to allocate, read or write */
@@ -79,6 +83,9 @@ BOOL WriteProcessMemory(HANDLE process, void *address, const void *buffer, size_
 
 BOOL CloseHandle(HANDLE handle) { return 1; }
 
+/* the previous state: ES_CONTINUOUS */
+unsigned int SetThreadExecutionState(unsigned int esFlags) { return 0x80000000u; }
+
 /* ---------- dwmapi ---------- */
 
 int DwmSetWindowAttribute(HANDLE hWnd, int attr, unsigned int *value, int size) { return 0; }
@@ -87,3 +94,8 @@ int DwmSetWindowAttribute(HANDLE hWnd, int attr, unsigned int *value, int size) 
 
 /* STATUS_NOT_IMPLEMENTED: no version to report */
 int RtlGetVersion(void *versionInfo) { return (int)0xC0000002; }
+
+/* ---------- shell32 ---------- */
+
+/* ABM_GETSTATE: no state bits; ABM_SETSTATE: nothing to do */
+uintptr_t SHAppBarMessage(unsigned int dwMessage, void *data) { return 0; }
