@@ -50,6 +50,8 @@ namespace AppManager
         // バージョン情報を取得する固定URL
         private const string VersionInfoUrlBase =
             "http://updates.example/public/AppVersion/AppManager_Version.json";
+        // App.config の appSettings「VersionInfoUrl」があれば、固定URLの代わりにそちらを使う
+        private static string VersionInfoUrl = System.Configuration.ConfigurationManager.AppSettings["VersionInfoUrl"] ?? VersionInfoUrlBase;
 
         private string currentVersion = AssemblyInfo.GetAssemblyVersion();
         bool VerCheckFlg = false;
@@ -175,7 +177,7 @@ namespace AppManager
                 long timestamp = GetUnixTimeMilliseconds();
                 // The millisecond timestamp makes every request URL unique, so a cached copy of
                 // the JSON is not reused.
-                string urlWithTimestamp = $"{VersionInfoUrlBase}?_={timestamp}";
+                string urlWithTimestamp = $"{VersionInfoUrl}?_={timestamp}";
 
                 using (HttpClient client = new HttpClient())
                 {

@@ -974,6 +974,7 @@ namespace AppManager
             {
                 // The click handlers are added on every call, so calling this twice would run each
                 // handler twice.
+                if (notifyIcon == null) setComponents();    // 無ければ作る（再作成時も）
                 if (notifyIcon != null)
                 {
                     notifyIcon.ContextMenuStrip = contextMenuStrip2;

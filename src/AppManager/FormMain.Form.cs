@@ -389,7 +389,7 @@ namespace AppManager
                 // The flag is set before Application.Exit so that the closing handler, which reads
                 // it, lets the form really close instead of hiding it to the tray.
                 _allowRealClose_UserFunc = true;
-                Application.Exit ();
+                ExecuteAppExit_UserFunc ( sender, e, bTrue001 );
             }
             catch ( System.Exception ex )
             {
