@@ -161,8 +161,7 @@ namespace AppManager.Tests
                 Ui.Run(() => panel.btnTopMost.PerformClick());
                 Assert.True(Ui.Run(() => !panel.TopMost && panel.Opacity == 0.5 && panel.btnTopMost.Text == "最前面へ"));
 
-                var onEnter = typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance);
-                Ui.Run(() => { Cursor.Position = panel.PointToScreen(new System.Drawing.Point(5, 5)); onEnter.Invoke(panel, new object[] { EventArgs.Empty }); });
+                Ui.Run(() => { Cursor.Position = panel.PointToScreen(new System.Drawing.Point(5, 5)); Raise(panel, "OnMouseEnter", EventArgs.Empty); });
                 Assert.Equal(1, Ui.Run(() => panel.Opacity));
             }
         }

@@ -39,8 +39,8 @@ namespace AppManager.Tests
             {
                 Ui.Run(() => FormCheckUpdate.Instance.CheckVersion(false));
                 Assert.NotNull(WaitForPopup());
-                Ui.Run(() => typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(IgnoreButton(), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) }));
+                var ignore = IgnoreButton();
+                Ui.Run(() => TrayTest.Raise(ignore, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
                 var saved = File.ReadAllText(Path.Combine(app.DataFolder, "SystemData_Main.xml"));
                 Assert.Contains("<Form_Main_Skip_Update_Versions>1.0.1<", saved);
                 Assert.Contains("<Form_Main_Update_Versions>1.0.0.0,<", saved);
