@@ -95,6 +95,9 @@ namespace AppManager
             FileManager.CheckExistDirectoryAndCreate(dataFolderPath);
             UpdateLauncherData();
 
+            // タスクトレイのアイコン（メニューとクリック）
+            InitializeNotifyIcon_UserFunc();
+
             // モニターごとのパネルと黒い画面
             MonitorPanelMgr = new MonitorPanelManager();
             MonitorPanelMgr.Start();
