@@ -18,6 +18,9 @@ namespace AppManager
         [Obsolete]
         private void FormMain_Load(object sender, EventArgs e)
         {
+            // 前に起動したままの同じアプリは終了させる（一つだけ動かす）
+            TerminateExistingProcesses();
+
             // システム Config ファイル（SystemData_Main.xml）の読み込み
             GlobalObject_002.DataPath = AppTool.GetRootFolder() + "\\Data";
             FileManager.CheckExistDirectoryAndCreate(GlobalObject_002.DataPath);
