@@ -159,35 +159,10 @@ namespace AppManager
             return Encoding.Unicode.GetString(text);
         }
 
-        /// <summary>
-        /// Progman の下の SHELLDLL_DefView にあるリストビュー、無ければ WorkerW などの
-        /// トップレベルウィンドウを順に見て、最初に DefView を持つもののリストビュー。
-        /// </summary>
+        // デスクトップのリストビュー（探し方は DesktopIconZoomHelper_UserFunc と同じ）
         private static IntPtr FindDesktopListView_UserFunc()
         {
-            IntPtr progman = FindWindow("Progman", "Program Manager");
-            if (progman != IntPtr.Zero)
-            {
-                IntPtr defView = FindWindowEx(progman, IntPtr.Zero, "SHELLDLL_DefView", null);
-                if (defView != IntPtr.Zero)
-                {
-                    return FindWindowEx(defView, IntPtr.Zero, "SysListView32", null);
-                }
-            }
-
-            IntPtr listView = IntPtr.Zero;
-            EnumWindows((topHwnd, lParam) =>
-            {
-                IntPtr defView = FindWindowEx(topHwnd, IntPtr.Zero, "SHELLDLL_DefView", null);
-                if (defView != IntPtr.Zero)
-                {
-                    listView = FindWindowEx(defView, IntPtr.Zero, "SysListView32", null);
-                    return false;
-                }
-                return true;
-            }, IntPtr.Zero);
-
-            return listView;
+            return DesktopIconZoomHelper_UserFunc.FindDesktopHandles_UserFunc().ListView;
         }
 
         /// <summary>
@@ -247,17 +222,6 @@ namespace AppManager
         // =========================
         // Win32
         // =========================
-
-        private delegate bool EnumWindowsProc(IntPtr hWnd, IntPtr lParam);
-
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
-
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        private static extern IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow);
-
-        [DllImport("user32.dll")]
-        private static extern bool EnumWindows(EnumWindowsProc lpEnumFunc, IntPtr lParam);
 
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         private static extern IntPtr SendMessage(IntPtr hWnd, int Msg, IntPtr wParam, IntPtr lParam);

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Serialization;
 using AppManager;
 
 namespace AppLauncher_003
@@ -276,26 +274,12 @@ namespace AppLauncher_003
             return deviceName;
         }
 
-        // MonitorIdDisplayMapStore が保存したモニター名（MonitorId → 表示名）。読めなければ空
+        // MonitorIdDisplayMapStore が保存したモニター名（MonitorId → 表示名）
         private static Dictionary<string, string> LoadMonitorDisplayNames_UserFunc()
         {
             Dictionary<string, string> names = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            try
-            {
-                string path = AppTool.GetRootFolder() + @"\Data\MonitorIdDisplayMap.xml";
-                if (!File.Exists(path)) return names;
-
-                using (FileStream f = File.OpenRead(path))
-                {
-                    XmlSerializer serializer = new XmlSerializer(typeof(MonitorIdDisplayMapRoot));
-                    MonitorIdDisplayMapRoot root = (MonitorIdDisplayMapRoot)serializer.Deserialize(f);
-                    foreach (MonitorIdDisplayMapItem item in root.Items)
-                        names[item.MonitorId] = item.DisplayName;
-                }
-            }
-            catch
-            {
-            }
+            foreach (MonitorIdDisplayMapItem item in MonitorIdDisplayMapStore.LoadCore(MonitorIdDisplayMapStore.GetPath()).Items)
+                names[item.MonitorId] = item.DisplayName;
             return names;
         }
 

@@ -878,6 +878,9 @@ namespace AppManager
             // Unhooked first, because SystemEvents is static and would keep calling this form
             // after it is disposed.
             UnhookPowerModeChanged_OnMain_UserFunc();
+            SystemEvents.PowerModeChanged -= SystemEvents_PowerModeChanged;
+            SystemEvents.SessionEnding -= SystemEvents_SessionEnding;
+            SystemEvents.SessionSwitch -= SystemEvents_SessionSwitch;
             // The tray window is changed only on a normal close, not when the session is ending.
             if (SystemEvents_SessionEnding_FLG == false)
             {

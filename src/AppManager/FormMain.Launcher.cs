@@ -428,31 +428,26 @@ namespace AppManager
         // 状態ラベルはアイコンの子なので、アイコンの座標に直してアイコンの処理へ回す
         private void StatusLabel_MouseDown(object sender, MouseEventArgs e)
         {
-            var label = sender as Label;
-            var pb = label?.Parent as PictureBox;
-            if (pb != null)
-            {
-                PictureBox_MouseDown(pb, ToPictureBoxMouseEventArgs(label, e));
-            }
+            ForwardToPictureBox(sender, e, PictureBox_MouseDown);
         }
 
         private void StatusLabel_MouseMove(object sender, MouseEventArgs e)
         {
-            var label = sender as Label;
-            var pb = label?.Parent as PictureBox;
-            if (pb != null)
-            {
-                PictureBox_MouseMove(pb, ToPictureBoxMouseEventArgs(label, e));
-            }
+            ForwardToPictureBox(sender, e, PictureBox_MouseMove);
         }
 
         private void StatusLabel_MouseUp(object sender, MouseEventArgs e)
+        {
+            ForwardToPictureBox(sender, e, PictureBox_MouseUp);
+        }
+
+        private static void ForwardToPictureBox(object sender, MouseEventArgs e, MouseEventHandler handler)
         {
             var label = sender as Label;
             var pb = label?.Parent as PictureBox;
             if (pb != null)
             {
-                PictureBox_MouseUp(pb, ToPictureBoxMouseEventArgs(label, e));
+                handler(pb, ToPictureBoxMouseEventArgs(label, e));
             }
         }
 

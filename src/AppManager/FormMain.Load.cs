@@ -77,8 +77,8 @@ namespace AppManager
             cbImplement_Measures_to_Prevent_BurnIn_on_External_Displays = sv.cbImplement_Measures_to_Prevent_BurnIn_on_External_Displays;
             cbPreventing_Hotkey_Malfunctions_when_an_External_Display_is_Connected = sv.cbPreventing_Hotkey_Malfunctions_when_an_External_Display_is_Connected;
 
-            // 起動時のタスクバーの状態（「デフォルトでタスクバーを非表示にする」）を記録して、そうする
-            sv.AppStarted_TaskBarAutoHide = sv.cbHideTaskbarByDefault;
+            // 起動時のタスクバーの「自動的に隠す」を記録する（「デフォルトでタスクバーを非表示にする」なら隠す）
+            sv.AppStarted_TaskBarAutoHide = sv.cbHideTaskbarByDefault || new ShowTaskBar().IsAutoHide_UserFunc();
             new ShowTaskBar().ShowTaskBar_INIT();
 
             // ランチャーモードで開く（デザイナーの btnLauncher の表示に合わせる）

@@ -39,7 +39,7 @@ namespace AppManager
         [DllImport("user32.dll")]
         private static extern IntPtr GetWindow(IntPtr hWnd, uint uCmd);
 
-        private const uint GW_HWNDPREV = 3;
+        private const uint GW_HWNDNEXT = 2;
 
         private const int SW_SHOWNORMAL = 1;
         private const int SW_MAXIMIZE = 3;
@@ -56,16 +56,17 @@ namespace AppManager
         private const uint MOD_CONTROL = 0x0002;
         private const uint VK_L = 0x4C;
 
-        // 重なり順（最前面が 0、上に重なるウィンドウの数）を求める
+        // 重なり順（後ろに重なるウィンドウの数：最背面が 0 で、前面ほど大きい）を求める。
+        // リストは背面から前面の順（SortProcessList は小さい順）
         private static bool GetWindowZOrder(IntPtr hWnd, out int zOrder)
         {
             zOrder = 0;
             if (hWnd == IntPtr.Zero) return false;
-            IntPtr h = GetWindow(hWnd, GW_HWNDPREV);
+            IntPtr h = GetWindow(hWnd, GW_HWNDNEXT);
             while (h != IntPtr.Zero)
             {
                 zOrder++;
-                h = GetWindow(h, GW_HWNDPREV);
+                h = GetWindow(h, GW_HWNDNEXT);
             }
             return true;
         }

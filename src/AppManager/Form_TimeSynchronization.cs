@@ -86,6 +86,7 @@ namespace AppManager
         private void chkStartUpClock_CheckedChanged(object sender, EventArgs e)
         {
             GlobalObject_002.Instance.SerializeVar.Form_TimeSynchronization_StartUpClock = chkStartUpClock.Checked;
+            GlobalObject_002.Instance.Write_and_Backup_002(GlobalObject_002.SysFileName, true);
         }
     }
 }

@@ -27,7 +27,7 @@ namespace AppManager
     {
         private static readonly object _lock = new object();
 
-        private static string GetPath()
+        internal static string GetPath()
         {
             // This reassigns GlobalObject.DataPath on every call and creates the folder if needed.
             GlobalObject.DataPath = AppTool.GetRootFolder() + @"\Data";
@@ -73,7 +73,7 @@ namespace AppManager
             }
         }
 
-        private static MonitorIdDisplayMapRoot LoadCore(string path)
+        internal static MonitorIdDisplayMapRoot LoadCore(string path)
         {
             try
             {

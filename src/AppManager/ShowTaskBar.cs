@@ -62,6 +62,21 @@ namespace AppManager
             SetState_UserFunc(ABS_ALWAYSONTOP);
         }
 
+        // 今、タスクバーが「自動的に隠す」になっているか
+        public bool IsAutoHide_UserFunc()
+        {
+            try
+            {
+                var data = new APPBARDATA();
+                data.cbSize = (uint)Marshal.SizeOf(typeof(APPBARDATA));
+                return (SHAppBarMessage(ABM_GETSTATE, ref data).ToUInt32() & ABS_AUTOHIDE) != 0;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
         // 今と同じ状態なら何もしない（設定し直すとタスクバーが並べ直されてちらつく）
         private void SetState_UserFunc(int state)
         {
@@ -72,8 +87,7 @@ namespace AppManager
                 data.hWnd = FindWindow("Shell_TrayWnd", null);
                 if (data.hWnd == IntPtr.Zero) return;
 
-                int now = (int)SHAppBarMessage(ABM_GETSTATE, ref data).ToUInt32();
-                if ((now & ABS_AUTOHIDE) == (state & ABS_AUTOHIDE)) return;
+                if (IsAutoHide_UserFunc() == ((state & ABS_AUTOHIDE) != 0)) return;
 
                 data.lParam = (IntPtr)state;
                 SHAppBarMessage(ABM_SETSTATE, ref data);
