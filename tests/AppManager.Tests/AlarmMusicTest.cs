@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -10,28 +8,27 @@ namespace AppManager.Tests
 {
     public class AlarmMusicTest
     {
-        private static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-        }
-
         [Fact]
         public void PanelAlarmOpensTheClockOnTopAndTheAlarmRings()
         {
             using (var app = new TestApp())
             {
-                if (DateTime.Now.Second >= 57) Thread.Sleep(4000);
-                Ui.Run(() =>
+                var clock = Ui.Run(() =>
                 {
                     FormToTaskTray.Instance.btnExecAlarm.PerformClick();
-                    var clock = Form_TimeSynchronization.Instance;
-                    Assert.True(clock.Visible && clock.TopMost);
+                    var f = Form_TimeSynchronization.Instance;
+                    Assert.True(f.Visible && f.TopMost);
                     Assert.True(Form_ON_OFF_Music.Instance.StartFLG);
-                    Field<DateTimePicker>(clock, "dtpAlarm").Value = DateTime.Now;
-                    Field<CheckBox>(clock, "chkAlarm").Checked = true;
+                    Reflect.Field<CheckBox>(f, "chkAlarm").Checked = true;
+                    return f;
                 });
-                Ui.Pump(1200);
-                Ui.Run(() => Assert.Equal(Color.Orange, Field<Label>(Form_TimeSynchronization.Instance, "labelClock").BackColor));
+                // The alarm is set to the current minute again on each step, so a minute boundary does no harm.
+                for (int i = 0; i < 200 && Ui.Run(() => Reflect.Field<Label>(clock, "labelClock").BackColor != Color.Orange); i++)
+                {
+                    Ui.Run(() => Reflect.Field<DateTimePicker>(clock, "dtpAlarm").Value = DateTime.Now);
+                    Ui.Pump(50);
+                }
+                Ui.Run(() => Assert.Equal(Color.Orange, Reflect.Field<Label>(clock, "labelClock").BackColor));
             }
         }
 
@@ -45,12 +42,12 @@ namespace AppManager.Tests
                     FormToTaskTray.Instance.btnMusic.PerformClick();
                     var music = Form_ON_OFF_Music.Instance;
                     Assert.True(music.Visible);
-                    Field<ComboBox>(music, "cmbOffTimer").Text = "0:01";
+                    Reflect.Field<ComboBox>(music, "cmbOffTimer").Text = "0:01";
                     music.btnOK.PerformClick();
                     Assert.False(music.btnOK.Enabled);
                     Assert.Equal("残り 00:01", FormToTaskTray.Instance.btnMusic.Text);
                 });
-                Ui.Pump(2500);
+                for (int i = 0; i < 200 && !Ui.Run(() => Form_ON_OFF_Music.Instance.btnOK.Enabled); i++) Ui.Pump(50);
                 Ui.Run(() =>
                 {
                     Assert.True(Form_ON_OFF_Music.Instance.btnOK.Enabled);
@@ -69,7 +66,7 @@ namespace AppManager.Tests
                 {
                     FormToTaskTray.Instance.btnMusic.PerformClick();
                     var music = Form_ON_OFF_Music.Instance;
-                    var combo = Field<ComboBox>(music, "cmbOffTimer");
+                    var combo = Reflect.Field<ComboBox>(music, "cmbOffTimer");
                     combo.Text = "abc";
                     music.btnOK.PerformClick();
                     Assert.True(music.btnOK.Enabled);
@@ -79,13 +76,13 @@ namespace AppManager.Tests
                     combo.Text = "1分";
                     music.btnOK.PerformClick();
                     Assert.False(music.btnOK.Enabled);
-                    Field<Button>(music, "btnCancel").PerformClick();
+                    Reflect.Field<Button>(music, "btnCancel").PerformClick();
                     Assert.True(music.btnOK.Enabled);
 
                     music.btnOK.PerformClick();
                     GlobalObject_002.Instance.SerializeVar.AudioMediaManager_All_Stop_Flag = true;
                 });
-                Ui.Pump(1200);
+                for (int i = 0; i < 200 && !Ui.Run(() => Form_ON_OFF_Music.Instance.btnOK.Enabled); i++) Ui.Pump(50);
                 Ui.Run(() =>
                 {
                     Assert.True(Form_ON_OFF_Music.Instance.btnOK.Enabled);
@@ -107,13 +104,12 @@ namespace AppManager.Tests
                     var music = Form_ON_OFF_Music.Instance;
                     music.btnOK.PerformClick();
                     music.CheckVolumeLimiterAndHighlight(true);
-                    Field<Button>(music, "btnPlayer").PerformClick();
+                    Reflect.Field<Button>(music, "btnPlayer").PerformClick();
                     Form_OFF_Music_Snooze.Instance.Show();
 
                     // Application.Exit at the end of the exit path is cancelled, so the test's UI loop lives on
                     app.Main.FormClosing += (s, e) => { if (e.CloseReason == CloseReason.ApplicationExitCall) e.Cancel = true; };
-                    typeof(FormMain).GetMethod("ExecuteAppExit_UserFunc", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(app.Main, new object[] { null, EventArgs.Empty, false });
+                    Reflect.Call(app.Main, "ExecuteAppExit_UserFunc", null, EventArgs.Empty, false);
 
                     Assert.True(music.IsDisposed);
                     Assert.False(Form_TimeSynchronization.Instance.Visible);

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -15,14 +14,8 @@ namespace AppManager.Tests
     public class LauncherTest
     {
         // ---- helpers ----
-        private static T Get<T>(FormMain main, string field) =>
-            (T)typeof(FormMain).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(main);
-
-        private static void Call(FormMain main, string method, params object[] args) =>
-            typeof(FormMain).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, args);
-
         private static List<PictureBox> Icons(FormMain main, int tab) => Ui.Run(() =>
-            Get<TabControl>(main, "tabLauncher").TabPages[tab].Controls.OfType<PictureBox>().Where(pb => pb.Tag is IconData).ToList());
+            Reflect.Field<TabControl>(main, "tabLauncher").TabPages[tab].Controls.OfType<PictureBox>().Where(pb => pb.Tag is IconData).ToList());
 
         private static List<IconData> Saved(TestApp app) =>
             Newtonsoft.Json.JsonConvert.DeserializeObject<List<IconData>>(File.ReadAllText(Path.Combine(app.DataFolder, "launcherData.dat")));
@@ -45,15 +38,15 @@ namespace AppManager.Tests
 
         private static void Drop(FormMain main, params string[] files) => Ui.Run(() =>
         {
-            var page = Get<TabControl>(main, "tabLauncher").SelectedTab;
+            var page = Reflect.Field<TabControl>(main, "tabLauncher").SelectedTab;
             Point screen = page.PointToScreen(new Point(100, 100));
             var args = new DragEventArgs(new DataObject(DataFormats.FileDrop, files), 0, screen.X, screen.Y, DragDropEffects.Copy, DragDropEffects.Copy);
-            Call(main, "tabPage_DragEnter", page, args);
-            Call(main, "tabPage_DragDrop", page, args);
+            Reflect.Call(main, "tabPage_DragEnter", page, args);
+            Reflect.Call(main, "tabPage_DragDrop", page, args);
         });
 
         private static void Mouse(FormMain main, string handler, PictureBox pb, int x = 10, int y = 10) =>
-            Ui.Run(() => Call(main, handler, pb, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)));
+            Ui.Run(() => Reflect.Call(main, handler, pb, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)));
 
         // 300ms 押して (dx, dy) 動かして離す
         private static void HoldAndMove(FormMain main, PictureBox pb, int dx, int dy)
@@ -71,28 +64,17 @@ namespace AppManager.Tests
             return File.Exists(path);
         }
 
-        private static FormMain Restart(TestApp app)
-        {
-            Ui.Run(() => { foreach (var form in Application.OpenForms.Cast<Form>().ToArray()) form.Dispose(); });
-            Directory.SetCurrentDirectory(app.Folder);
-#pragma warning disable CS0618
-            var main = Ui.Run(() => { var m = new FormMain(); m.Show(); return m; });
-#pragma warning restore CS0618
-            Ui.Pump(200);
-            return main;
-        }
-
         // ---- jobs ----
         [Fact]
         public void LauncherButton_SwitchesBetweenListAndLauncher()
         {
             using (var app = new TestApp())
             {
-                var tab = Ui.Run(() => Get<TabControl>(app.Main, "tabLauncher"));
+                var tab = Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher"));
                 Assert.True(Ui.Run(() => tab.Visible));
-                Ui.Run(() => Get<Button>(app.Main, "btnLauncher").PerformClick());
+                Ui.Run(() => Reflect.Field<Button>(app.Main, "btnLauncher").PerformClick());
                 Assert.False(Ui.Run(() => tab.Visible));
-                Ui.Run(() => Get<Button>(app.Main, "btnLauncher").PerformClick());
+                Ui.Run(() => Reflect.Field<Button>(app.Main, "btnLauncher").PerformClick());
                 Assert.True(Ui.Run(() => tab.Visible));
             }
         }
@@ -110,8 +92,8 @@ namespace AppManager.Tests
                 Assert.True(File.Exists(Path.Combine(app.DataFolder, "launcherData", "tool.png")));
                 Assert.Equal(2, Saved(app).Count);
 
-                var main = Restart(app);
-                Assert.Equal(icons.Select(pb => pb.Location), Icons(main, 0).Select(pb => pb.Location));
+                app.Restart();
+                Assert.Equal(icons.Select(pb => pb.Location), Icons(app.Main, 0).Select(pb => pb.Location));
             }
         }
 
@@ -159,7 +141,8 @@ namespace AppManager.Tests
 
                 Point moved = Icons(app.Main, 0)[0].Location;
                 Assert.Equal(new Point(before.X + 220, before.Y + 96), moved);
-                Assert.Equal(moved, Icons(Restart(app), 0)[0].Location);
+                app.Restart();
+                Assert.Equal(moved, Icons(app.Main, 0)[0].Location);
             }
         }
 
@@ -173,13 +156,13 @@ namespace AppManager.Tests
                 Ui.Run(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == "【 タブ ２ 】にコピー").PerformClick());
                 Assert.Single(Icons(app.Main, 1));
 
-                Ui.Run(() => Get<TabControl>(app.Main, "tabLauncher").SelectedIndex = 0);
+                Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher").SelectedIndex = 0);
                 Ui.Run(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == "このランチャーアイテムを削除する").PerformClick());
                 Assert.Empty(Icons(app.Main, 0));
                 Assert.Single(Icons(app.Main, 1));
                 Assert.Equal(1, Saved(app).Single().TabIndex);
                 // 使われているタブの後ろに空きタブが一つ
-                Assert.Equal(3, Ui.Run(() => Get<TabControl>(app.Main, "tabLauncher").TabPages.Count));
+                Assert.Equal(3, Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher").TabPages.Count));
             }
         }
 
@@ -209,7 +192,7 @@ namespace AppManager.Tests
                 Assert.Equal(doc, File.ReadAllText(ran).Trim());
 
                 // ゴミ箱に重ねるとつながりが外れる
-                var trash = Ui.Run(() => Get<TabControl>(app.Main, "tabLauncher").TabPages[0].Controls.OfType<PictureBox>().Single(c => "TrashIcon".Equals(c.Tag)));
+                var trash = Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher").TabPages[0].Controls.OfType<PictureBox>().Single(c => "TrashIcon".Equals(c.Tag)));
                 HoldAndMove(app.Main, pb, trash.Left - pb.Left, trash.Top - pb.Top);
                 Ui.Pump(200);
                 Assert.Equal("", Saved(app).Single(d => d.FilePath == doc).Status);
@@ -226,7 +209,7 @@ namespace AppManager.Tests
                     Newtonsoft.Json.JsonConvert.SerializeObject(new[] { new IconData { FilePath = doc, Location = new Point(10, 50) } }));
                 Assert.Empty(Icons(app.Main, 0));
 
-                Ui.Run(() => Call(app.Main, "tabLauncher_KeyDown", Get<TabControl>(app.Main, "tabLauncher"), new KeyEventArgs(Keys.F5)));
+                Ui.Run(() => Reflect.Call(app.Main, "tabLauncher_KeyDown", Reflect.Field<TabControl>(app.Main, "tabLauncher"), new KeyEventArgs(Keys.F5)));
                 Assert.Single(Icons(app.Main, 0));
             }
         }
@@ -238,7 +221,7 @@ namespace AppManager.Tests
             {
                 Drop(app.Main, MakeDoc(app));
                 File.Delete(Path.Combine(app.DataFolder, "launcherData.dat"));
-                Ui.Run(() => Get<Button>(app.Main, "btnSaveData").PerformClick());
+                Ui.Run(() => Reflect.Field<Button>(app.Main, "btnSaveData").PerformClick());
                 Assert.Single(Saved(app));
             }
         }
@@ -249,10 +232,10 @@ namespace AppManager.Tests
             using (var app = new TestApp())
             {
                 Drop(app.Main, MakeDoc(app), MakeTool(app));
-                Ui.Run(() => Get<Button>(app.Main, "btnDeleteDataInCurrentTab").PerformClick());
+                Ui.Run(() => Reflect.Field<Button>(app.Main, "btnDeleteDataInCurrentTab").PerformClick());
                 Assert.Empty(Icons(app.Main, 0));
                 Assert.Empty(Saved(app));
-                Assert.True(Ui.Run(() => Get<TabControl>(app.Main, "tabLauncher").TabPages[0].Controls.Cast<Control>().Any(c => "TrashIcon".Equals(c.Tag))));
+                Assert.True(Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher").TabPages[0].Controls.Cast<Control>().Any(c => "TrashIcon".Equals(c.Tag))));
             }
         }
 
@@ -272,7 +255,7 @@ namespace AppManager.Tests
                 });
                 File.WriteAllText(data, json);
 
-                Ui.Run(() => Get<Button>(app.Main, "btnLauncherData_Fix_and_BackUp").PerformClick());
+                Ui.Run(() => Reflect.Field<Button>(app.Main, "btnLauncherData_Fix_and_BackUp").PerformClick());
 
                 Assert.Equal(json, File.ReadAllText(Directory.GetFiles(app.DataFolder, "launcherData_backup_*.dat").Single()));
                 Assert.Equal(new[] { 0, 1 }, Saved(app).Select(d => d.TabIndex));
@@ -287,7 +270,7 @@ namespace AppManager.Tests
             using (var app = new TestApp())
             {
                 Directory.Delete(app.DataFolder, true);
-                Ui.Run(() => Get<Button>(app.Main, "btnCurFolderOpen").PerformClick());
+                Ui.Run(() => Reflect.Field<Button>(app.Main, "btnCurFolderOpen").PerformClick());
                 Assert.True(Directory.Exists(app.DataFolder));
             }
         }
@@ -297,7 +280,7 @@ namespace AppManager.Tests
         {
             using (var app = new TestApp())
             {
-                var button = Ui.Run(() => Get<Button>(app.Main, "btnMiniWin"));
+                var button = Ui.Run(() => Reflect.Field<Button>(app.Main, "btnMiniWin"));
                 Ui.Run(() => button.PerformClick());
                 Assert.Equal(new Size(800, 300), Ui.Run(() => app.Main.Size));
                 Ui.Run(() => button.PerformClick());

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using AppManager;
 using Xunit;
@@ -11,59 +10,29 @@ namespace AppManager.Tests
     // Jobs 11, 21, 22, 58: the black screen, its release, and the off-timer's countdown.
     public class LcdProtectionTest
     {
-        internal static T Field<T>(object owner, string name)
-        {
-            var type = owner as Type ?? owner.GetType();
-            var f = type.GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-            return (T)f.GetValue(owner is Type ? null : owner);
-        }
-
-        internal static void Call(object owner, string name, params object[] args)
-        {
-            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(owner, args);
-        }
-
-        // Mono's MessageBox is a form of its own; answer the next one from inside its loop.
-        internal static void AnswerMessageBox(DialogResult answer)
-        {
-            Ui.Run(() =>
-            {
-                var timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name.Contains("MessageBox"));
-                    if (box == null) return;
-                    timer.Stop();
-                    timer.Dispose();
-                    box.DialogResult = answer;
-                };
-                timer.Start();
-            });
-        }
-
         [Fact]
         public void BlackScreenCoversTheScreenAndReleasesOnEscOrDoubleClick()
         {
             using (var app = new TestApp())
             {
-                Ui.Run(() => Field<Button>(app.Main, "btnExec").PerformClick());
+                Ui.Run(() => Reflect.Field<Button>(app.Main, "btnExec").PerformClick());
                 Ui.Run(() =>
                 {
                     var black = FormBlack.Instance;
                     Assert.True(black.Visible);
                     Assert.Equal(Screen.PrimaryScreen.WorkingArea, black.Bounds);
-                    Call(black, "FormBlack_KeyDown", black, new KeyEventArgs(Keys.Escape));
+                    Reflect.Call(black, "FormBlack_KeyDown", black, new KeyEventArgs(Keys.Escape));
                     Assert.False(black.Visible);
                     Assert.True(app.Main.Visible);
                 });
 
                 // The floating panel's 液晶保護; a left double-click releases and keeps the app away.
-                Ui.Run(() => Field<Button>(FormToTaskTray.Instance, "btnExecFormBlack").PerformClick());
+                Ui.Run(() => Reflect.Field<Button>(FormToTaskTray.Instance, "btnExecFormBlack").PerformClick());
                 Ui.Run(() =>
                 {
                     var black = FormBlack.Instance;
                     Assert.True(black.Visible);
-                    Call(black, "FormBlack_MouseDoubleClick", black, new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0));
+                    Reflect.Call(black, "FormBlack_MouseDoubleClick", black, new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0));
                     Assert.False(black.Visible);
                     Assert.False(app.Main.Visible);
                 });
@@ -75,7 +44,7 @@ namespace AppManager.Tests
         {
             using (var app = new TestApp())
             {
-                Ui.Run(() => Field<Button>(app.Main, "btnHide_TaskBar").PerformClick());
+                Ui.Run(() => Reflect.Field<Button>(app.Main, "btnHide_TaskBar").PerformClick());
                 Ui.Run(() =>
                 {
                     var black = FormBlack.Instance;
@@ -99,16 +68,16 @@ namespace AppManager.Tests
                     list.Add(new ProcessInfo { Name = "appmgr_test_term", Enable = true, EnableOffTimer = true, EnableOffTimerTerm = true, OffTime = DateTime.Today });
                     list.Add(new ProcessInfo { Name = "appmgr_test_later", Enable = true, EnableOffTimer = true, EnableOffTimerTime = true, OffTime = DateTime.Now.AddHours(2) });
                 });
-                AnswerMessageBox(DialogResult.Yes);
+                Ui.AnswerMessageBox(DialogResult.Yes);
 #pragma warning disable CS0618
                 Ui.Run(() => app.Main.btnStartTimer_Click(null, EventArgs.Empty));
 #pragma warning restore CS0618
-                Ui.Pump(2500);
+                var handedOn = Reflect.Field<HashSet<ProcessInfo>>(typeof(FormBlack), "_offTimerClosedEntries");
+                for (int i = 0; i < 200 && !Ui.Run(() => handedOn.Any(p => p.Name == "appmgr_test_term")); i++) Ui.Pump(50);
 
                 Ui.Run(() =>
                 {
                     Assert.True(FormBlack.Instance.Visible);
-                    var handedOn = Field<HashSet<ProcessInfo>>(typeof(FormBlack), "_offTimerClosedEntries");
                     Assert.Equal(new[] { "appmgr_test_term" }, handedOn.Select(p => p.Name).ToArray());
                     Assert.True(GlobalObject_002.Instance.SerializeVar.gBoolOffTimer);
                 });

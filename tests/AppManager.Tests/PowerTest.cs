@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using AppManager;
 using Xunit;
-using static AppManager.Tests.LcdProtectionTest;
 
 namespace AppManager.Tests
 {
@@ -16,8 +15,7 @@ namespace AppManager.Tests
     {
         private static void SendMessage(FormMain main, int msg, IntPtr wParam, IntPtr lParam)
         {
-            var m = Message.Create(main.Handle, msg, wParam, lParam);
-            typeof(FormMain).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { m });
+            Reflect.Call(main, "WndProc", Message.Create(main.Handle, msg, wParam, lParam));
         }
 
         // WM_POWERBROADCAST / PBT_POWERSETTINGCHANGE for GUID_CONSOLE_DISPLAY_STATE
@@ -42,11 +40,11 @@ namespace AppManager.Tests
         {
             using (var app = new TestApp())
             {
-                Ui.Run(() => Field<Button>(app.Main, "btnExec").PerformClick());
+                Ui.Run(() => Reflect.Field<Button>(app.Main, "btnExec").PerformClick());
                 Ui.Run(() => SendDisplayState(app.Main, 0));
                 Ui.Run(() => Assert.Equal(0.0, FormBlack.Instance.Opacity));
                 Ui.Run(() => SendDisplayState(app.Main, 1));
-                Ui.Pump(1500);
+                for (int i = 0; i < 200 && !Ui.Run(() => FormBlack.Instance.Visible && FormBlack.Instance.Opacity == 1.0); i++) Ui.Pump(50);
                 Ui.Run(() =>
                 {
                     Assert.True(FormBlack.Instance.Visible);
@@ -74,23 +72,23 @@ namespace AppManager.Tests
                 var until = stateType.GetField("_untilUtc", BindingFlags.Static | BindingFlags.NonPublic);
                 Ui.Run(() =>
                 {
-                    Field<NumericUpDown>(app.Main, "numericUpDown_ForSleepTIme").Value = 2;
-                    Field<CheckBox>(app.Main, "cbSleepTime").Checked = true;
+                    Reflect.Field<NumericUpDown>(app.Main, "numericUpDown_ForSleepTIme").Value = 2;
+                    Reflect.Field<CheckBox>(app.Main, "cbSleepTime").Checked = true;
                 });
-                Ui.Pump(1500);
+                for (int i = 0; i < 200 && (DateTime)until.GetValue(null) == DateTime.MinValue; i++) Ui.Pump(50);
                 var end = (DateTime)until.GetValue(null);
                 Assert.InRange(end, DateTime.UtcNow.AddHours(2).AddMinutes(-1), DateTime.UtcNow.AddHours(2));
 
                 until.SetValue(null, DateTime.UtcNow.AddSeconds(-1));
-                Ui.Pump(1500);
-                Ui.Run(() => Assert.False(Field<CheckBox>(app.Main, "cbSleepTime").Checked));
+                for (int i = 0; i < 200 && Ui.Run(() => Reflect.Field<CheckBox>(app.Main, "cbSleepTime").Checked); i++) Ui.Pump(50);
+                Ui.Run(() => Assert.False(Reflect.Field<CheckBox>(app.Main, "cbSleepTime").Checked));
                 Assert.False(GlobalObject_002.Instance.SerializeVar.Sleep_UnEnabled);
                 Assert.Equal(DateTime.MinValue, (DateTime)until.GetValue(null));
             }
         }
 
         [Fact]
-        public void MonitorPanelsAreBuiltForTheExternalScreensAndSaved()
+        public void EveryScreenIsSavedToMonitorsSettingsAndThePrimaryGetsNoPanel()
         {
             using (var app = new TestApp())
             {
@@ -98,7 +96,7 @@ namespace AppManager.Tests
                 {
                     var mgr = app.Main.MonitorPanelMgr;
                     Assert.Equal(Screen.AllScreens.Length, mgr.CurrentMonitors.Count);
-                    Assert.Equal(Screen.AllScreens.Count(s => !s.Primary), Field<IDictionary>(mgr, "_panels").Count);
+                    Assert.Equal(Screen.AllScreens.Count(s => !s.Primary), Reflect.Field<IDictionary>(mgr, "_panels").Count);
                 });
                 var saved = new MonitorsSettingsStore(Path.Combine(app.DataFolder, "MonitorsSettings.xml")).Load();
                 Assert.Equal(Screen.AllScreens.Select(MonitorKeyUtil.GetKey), saved.Profiles.Select(p => p.MonitorKey));
@@ -113,17 +111,17 @@ namespace AppManager.Tests
                 Ui.Run(() =>
                 {
                     FormOption.Instance.Show();
-                    Field<Button>(FormOption.Instance, "btnFormSleepBlocker").PerformClick();
+                    Reflect.Field<Button>(FormOption.Instance, "btnFormSleepBlocker").PerformClick();
                 });
                 Ui.Run(() =>
                 {
                     var blocker = FormSleepBlocker.Instance;
                     Assert.True(blocker.Visible);
-                    Field<Button>(blocker, "btnStart").PerformClick();
+                    Reflect.Field<Button>(blocker, "btnStart").PerformClick();
                     Assert.True(blocker.IsRunning_UserFunc());
                     Assert.Equal(Screen.AllScreens.Length, Application.OpenForms.Cast<Form>().Count(f => f.Name == "DesktopBorderOverlay" && f.Visible));
 
-                    Field<Button>(blocker, "btnStop").PerformClick();
+                    Reflect.Field<Button>(blocker, "btnStop").PerformClick();
                     Assert.False(blocker.IsRunning_UserFunc());
                     Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.Name == "DesktopBorderOverlay");
                 });
@@ -139,10 +137,10 @@ namespace AppManager.Tests
                 {
                     var fo = FormOption.Instance;
                     fo.Show();
-                    Field<NumericUpDown>(fo, "numericUpDown_For_FormBlack").Value = 7;
-                    Field<RadioButton>(fo, "LargeClock").Checked = true;
-                    Field<CheckBox>(fo, "cbFormOption_UseFormBlackScreenAsScreensaver").Checked = true;
-                    Field<Button>(fo, "btnSavePrefData").PerformClick();
+                    Reflect.Field<NumericUpDown>(fo, "numericUpDown_For_FormBlack").Value = 7;
+                    Reflect.Field<RadioButton>(fo, "LargeClock").Checked = true;
+                    Reflect.Field<CheckBox>(fo, "cbFormOption_UseFormBlackScreenAsScreensaver").Checked = true;
+                    Reflect.Field<Button>(fo, "btnSavePrefData").PerformClick();
                 });
                 Ui.Pump(300);
                 Ui.Run(() =>
@@ -152,9 +150,9 @@ namespace AppManager.Tests
                     GlobalObject_002.Instance.SerializeVar = new SerializeVar();
                     var fo = FormOption.Instance;
                     fo.Show();
-                    Assert.Equal(7, Field<NumericUpDown>(fo, "numericUpDown_For_FormBlack").Value);
-                    Assert.True(Field<RadioButton>(fo, "LargeClock").Checked);
-                    Assert.True(Field<CheckBox>(fo, "cbFormOption_UseFormBlackScreenAsScreensaver").Checked);
+                    Assert.Equal(7, Reflect.Field<NumericUpDown>(fo, "numericUpDown_For_FormBlack").Value);
+                    Assert.True(Reflect.Field<RadioButton>(fo, "LargeClock").Checked);
+                    Assert.True(Reflect.Field<CheckBox>(fo, "cbFormOption_UseFormBlackScreenAsScreensaver").Checked);
                 });
             }
         }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,10 +10,7 @@ namespace AppManager.Tests
     // floating panel.
     public class TrayTest
     {
-        internal static T Field<T>(object owner, string name) =>
-            (T)owner.GetType().GetField(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-
-        internal static void Click(object owner, string button) => Field<Button>(owner, button).PerformClick();
+        private static void Click(object owner, string button) => Reflect.Field<Button>(owner, button).PerformClick();
 
         internal static void ClickMenu(ContextMenuStrip menu, string text) =>
             menu.Items.OfType<ToolStripMenuItem>().First(i => i.Text == text).PerformClick();
@@ -28,15 +24,14 @@ namespace AppManager.Tests
             {
                 var panel = Ui.Run(() => FormToTaskTray.Instance);
                 Ui.Run(() => Click(app.Main, "btnToTaskTray"));
-                var icon = Ui.Run(() => Field<NotifyIcon>(app.Main, "notifyIcon"));
+                var icon = Ui.Run(() => Reflect.Field<NotifyIcon>(app.Main, "notifyIcon"));
                 Assert.False(Ui.Run(() => app.Main.Visible));
                 Assert.True(Ui.Run(() => icon.Visible && icon.Text == "液晶保護アプリ"));
 
                 Ui.Run(() => ClickMenu(icon.ContextMenuStrip, "操作パネルを閉じる"));
                 Assert.False(Ui.Run(() => panel.Visible));
 
-                Ui.Run(() => typeof(NotifyIcon).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(icon, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) }));
+                Ui.Run(() => Reflect.Call(icon, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
                 Assert.True(Ui.Run(() => panel.Visible && panel.TopMost));
             }
         }
@@ -65,7 +60,7 @@ namespace AppManager.Tests
                     guard.Show();
                     GlobalObject_002.Instance.SerializeVar.FormToTaskTray_Left = 123;
                 });
-                AnswerMessageBox(DialogResult.Yes);
+                Ui.AnswerMessageBox(DialogResult.Yes);
                 Ui.Run(() => Click(FormToTaskTray.Instance, "btnAppQuit"));
                 Ui.Pump(200);
                 Assert.Equal(1, exitCalls);
@@ -91,21 +86,21 @@ namespace AppManager.Tests
             {
                 var panel = Ui.Run(() => FormToTaskTray.Instance);
                 Ui.Run(() => Click(panel, "btnMovable"));
-                Assert.True(Ui.Run(() => Field<Label>(panel, "labelMSG").Visible));
-                var label = Ui.Run(() => Field<Label>(panel, "labelMSG"));
+                Assert.True(Ui.Run(() => Reflect.Field<Label>(panel, "labelMSG").Visible));
+                var label = Ui.Run(() => Reflect.Field<Label>(panel, "labelMSG"));
                 var start = Ui.Run(() => panel.Location);
                 Ui.Run(() =>
                 {
                     // The drag on the label: press, move the cursor by (30, 20), release.
                     Cursor.Position = label.PointToScreen(new System.Drawing.Point(5, 5));
-                    Raise(label, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Reflect.Call(label, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
                     Cursor.Position = label.PointToScreen(new System.Drawing.Point(35, 25));
-                    Raise(label, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 35, 25, 0));
-                    Raise(label, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 35, 25, 0));
+                    Reflect.Call(label, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 35, 25, 0));
+                    Reflect.Call(label, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 35, 25, 0));
                     Click(panel, "btnSetPosition");
                 });
                 Assert.Equal(new System.Drawing.Point(start.X + 30, start.Y + 20), Ui.Run(() => panel.Location));
-                Assert.True(Ui.Run(() => Field<Button>(panel, "btnMovable").Visible));
+                Assert.True(Ui.Run(() => Reflect.Field<Button>(panel, "btnMovable").Visible));
                 Ui.Run(() => Click(panel, "btnSavePrefData"));
                 var saved = Saved(app);
                 Assert.Contains("<FormToTaskTray_Left>" + Ui.Run(() => panel.Left) + "<", saved);
@@ -121,7 +116,7 @@ namespace AppManager.Tests
                 var panel = Ui.Run(() => FormToTaskTray.Instance);
                 Ui.Run(() => Click(panel, "btnOnOff"));
                 Assert.Contains("<FormToTaskTray_Visible>false<", Saved(app));
-                Assert.True(Ui.Run(() => !panel.Visible && Field<Button>(panel, "btnOnOff").Text == "当機能をON"));
+                Assert.True(Ui.Run(() => !panel.Visible && Reflect.Field<Button>(panel, "btnOnOff").Text == "当機能をON"));
                 Ui.Run(() => { panel.Visible = true; Click(panel, "btnOnOff"); });
                 Assert.Contains("<FormToTaskTray_Visible>true<", Saved(app));
             }
@@ -161,30 +156,9 @@ namespace AppManager.Tests
                 Ui.Run(() => panel.btnTopMost.PerformClick());
                 Assert.True(Ui.Run(() => !panel.TopMost && panel.Opacity == 0.5 && panel.btnTopMost.Text == "最前面へ"));
 
-                Ui.Run(() => { Cursor.Position = panel.PointToScreen(new System.Drawing.Point(5, 5)); Raise(panel, "OnMouseEnter", EventArgs.Empty); });
+                Ui.Run(() => { Cursor.Position = panel.PointToScreen(new System.Drawing.Point(5, 5)); Reflect.Call(panel, "OnMouseEnter", EventArgs.Empty); });
                 Assert.Equal(1, Ui.Run(() => panel.Opacity));
             }
-        }
-
-        internal static void Raise(Control control, string method, EventArgs e) =>
-            typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-
-        // Answers the next message box (Mono's MessageBoxForm) from inside its loop.
-        internal static void AnswerMessageBox(DialogResult answer)
-        {
-            Ui.Run(() =>
-            {
-                var timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
-                    if (box == null) return;
-                    timer.Stop();
-                    timer.Dispose();
-                    box.DialogResult = answer;
-                };
-                timer.Start();
-            });
         }
     }
 }

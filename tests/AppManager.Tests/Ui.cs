@@ -87,6 +87,19 @@ namespace AppManager.Tests
                 timer.Start();
             });
         }
+
+        /// <summary>
+        /// Answers the next message box (under Mono a form of its own, MessageBoxForm) from inside
+        /// its loop; then runs first, for example to arm the answer of a following box.
+        /// </summary>
+        public static void AnswerMessageBox(DialogResult answer, Action then = null)
+        {
+            WhenShown<Form>(box =>
+            {
+                then?.Invoke();
+                box.DialogResult = answer;
+            }, f => f.GetType().Name == "MessageBoxForm");
+        }
     }
 
     public static class Reflect
@@ -95,13 +108,14 @@ namespace AppManager.Tests
             System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static |
             System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic;
 
-        /// <summary>A field of the program's own (a designer control, for example).</summary>
+        /// <summary>A field of the program's own (a designer control, for example); a static one when target is a Type.</summary>
         public static T Field<T>(object target, string name)
         {
-            return (T)target.GetType().GetField(name, Any).GetValue(target);
+            var type = target as Type ?? target.GetType();
+            return (T)type.GetField(name, Any).GetValue(target is Type ? null : target);
         }
 
-        /// <summary>Calls a method of the program's own, such as an event handler.</summary>
+        /// <summary>Calls a method of the program's own, such as an event handler or a control's On* event.</summary>
         public static object Call(object target, string name, params object[] args)
         {
             var method = target.GetType().GetMethods(Any)

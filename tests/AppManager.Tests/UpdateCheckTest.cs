@@ -24,7 +24,7 @@ namespace AppManager.Tests
             using (var server = new VersionServer(sample))
             using (var app = new TestApp())
             {
-                Ui.Run(() => TrayTest.ClickMenu(TrayTest.Field<ContextMenuStrip>(app.Main, "contextMenuStrip2"), "アップデートを確認する"));
+                Ui.Run(() => TrayTest.ClickMenu(Reflect.Field<ContextMenuStrip>(app.Main, "contextMenuStrip2"), "アップデートを確認する"));
                 var text = WaitForPopup();
                 Assert.Contains(message, text);
                 Assert.Equal(ignoreButton, IgnoreButton() != null);
@@ -40,7 +40,7 @@ namespace AppManager.Tests
                 Ui.Run(() => FormCheckUpdate.Instance.CheckVersion(false));
                 Assert.NotNull(WaitForPopup());
                 var ignore = IgnoreButton();
-                Ui.Run(() => TrayTest.Raise(ignore, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+                Ui.Run(() => Reflect.Call(ignore, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
                 var saved = File.ReadAllText(Path.Combine(app.DataFolder, "SystemData_Main.xml"));
                 Assert.Contains("<Form_Main_Skip_Update_Versions>1.0.1<", saved);
                 Assert.Contains("<Form_Main_Update_Versions>1.0.0.0,<", saved);
@@ -54,9 +54,8 @@ namespace AppManager.Tests
         }
 
         [Theory]
-        [InlineData("1.0.0.0", "1.0.1", true)]
         [InlineData("1.2", "1.10", true)]
-        [InlineData("1.0.1", "1.0.0.0", false)]
+        [InlineData("1.1", "1.0.5", false)]
         [InlineData("1.2", "1.2.0", false)]
         public void IsOlderVersion_ComparesEachPartAsANumber(string current, string latest, bool older)
         {

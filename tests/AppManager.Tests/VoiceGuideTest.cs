@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -9,16 +8,9 @@ namespace AppManager.Tests
     // 音声ガイド（jobs 42, 45）: the System.Speech stand-in prints "Speak: <text>" for each text.
     public class VoiceGuideTest
     {
-        private const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        private static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Any).GetValue(owner);
-
-        // Raises a control's event as a user's click / key / right-click does (a CheckBox toggles first).
-        private static void Raise(Control control, string method, EventArgs e) =>
-            typeof(Control).GetMethod(method, Any).Invoke(control, new object[] { e });
-
+        // A user's right-click on the control.
         private static void RightClick(Control control) =>
-            Raise(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            Reflect.Call(control, "OnMouseDown", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
 
         private static string Spoken(Action action)
         {
@@ -37,14 +29,14 @@ namespace AppManager.Tests
             {
                 Action escAndLauncher = () =>
                 {
-                    Raise(app.Main, "OnKeyDown", new KeyEventArgs(Keys.Escape));
-                    Raise(Field<Button>(FormToTaskTray.Instance, "btnFromTaskTray"), "OnClick", EventArgs.Empty);
+                    Reflect.Call(app.Main, "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                    Reflect.Call(Reflect.Field<Button>(FormToTaskTray.Instance, "btnFromTaskTray"), "OnClick", EventArgs.Empty);
                 };
 
                 // 「すべてのダイアログを無効化する」: the main window's guides speak instead of dialogs
                 string on = Spoken(() =>
                 {
-                    Raise(Field<CheckBox>(app.Main, "chkDisabledWhiteDialog"), "OnClick", EventArgs.Empty);
+                    Reflect.Call(Reflect.Field<CheckBox>(app.Main, "chkDisabledWhiteDialog"), "OnClick", EventArgs.Empty);
                     escAndLauncher();
                 });
                 Assert.Contains("Speak: 音声ガイド【一時停止】", on);
@@ -53,18 +45,18 @@ namespace AppManager.Tests
                 // 「すべての音声ガイドを無効化する」
                 string off = Spoken(() =>
                 {
-                    Raise(Field<CheckBox>(app.Main, "chkAllFormDisabledSpeak"), "OnClick", EventArgs.Empty);
+                    Reflect.Call(Reflect.Field<CheckBox>(app.Main, "chkAllFormDisabledSpeak"), "OnClick", EventArgs.Empty);
                     escAndLauncher();
                 });
                 Assert.DoesNotContain("Speak:", off);
 
                 Ui.Run(() =>
                 {
-                    Assert.False(Field<CheckBox>(app.Main, "chkDisabledWhiteDialog").Checked);
+                    Assert.False(Reflect.Field<CheckBox>(app.Main, "chkDisabledWhiteDialog").Checked);
                     RightClick(app.Main);
                     Assert.True(FormEnabledSpeak.Instance.Visible);
-                    Assert.True(Field<CheckBox>(FormEnabledSpeak.Instance, "chkShort_FormMainEnabledSpeak").Visible);
-                    Assert.False(Field<CheckBox>(FormEnabledSpeak.Instance, "chkLong_FormBlackEnabledSpeak").Visible);
+                    Assert.True(Reflect.Field<CheckBox>(FormEnabledSpeak.Instance, "chkShort_FormMainEnabledSpeak").Visible);
+                    Assert.False(Reflect.Field<CheckBox>(FormEnabledSpeak.Instance, "chkLong_FormBlackEnabledSpeak").Visible);
                 });
             }
         }
@@ -82,14 +74,14 @@ namespace AppManager.Tests
                         FormEnabledSpeak.Instance.Visible = false;
                         open();
                         Assert.True(FormEnabledSpeak.Instance.Visible);
-                        Assert.True(Field<CheckBox>(FormEnabledSpeak.Instance, "chkLong_FormBlackEnabledSpeak").Visible);
+                        Assert.True(Reflect.Field<CheckBox>(FormEnabledSpeak.Instance, "chkLong_FormBlackEnabledSpeak").Visible);
                     };
-                    opens(() => Field<ToolStripMenuItem>(app.Main, "toolStrip音声ガイドを設定MenuItem_002").PerformClick());
-                    opens(() => Raise(Field<Button>(FormOption.Instance, "btnOpenFormEnabledSpeak"), "OnClick", EventArgs.Empty));
-                    opens(() => RightClick(Field<Button>(FormToTaskTray.Instance, "btnFromTaskTray")));
+                    opens(() => Reflect.Field<ToolStripMenuItem>(app.Main, "toolStrip音声ガイドを設定MenuItem_002").PerformClick());
+                    opens(() => Reflect.Call(Reflect.Field<Button>(FormOption.Instance, "btnOpenFormEnabledSpeak"), "OnClick", EventArgs.Empty));
+                    opens(() => RightClick(Reflect.Field<Button>(FormToTaskTray.Instance, "btnFromTaskTray")));
                     FormOption.Instance.Dispose();
 
-                    Raise(Field<CheckBox>(FormEnabledSpeak.Instance, "chkLong_FormBlackEnabledSpeak"), "OnClick", EventArgs.Empty);
+                    Reflect.Call(Reflect.Field<CheckBox>(FormEnabledSpeak.Instance, "chkLong_FormBlackEnabledSpeak"), "OnClick", EventArgs.Empty);
                 });
                 saved = File.ReadAllText(Path.Combine(app.DataFolder, "SystemData_Main.xml"));
             }
@@ -98,7 +90,6 @@ namespace AppManager.Tests
             {
                 string spoken = Spoken(() =>
                 {
-                    if (FormBlack.Instance == null || FormBlack.Instance.IsDisposed) new FormBlack();
 #pragma warning disable CS0612
                     app.Main.btnExecFormBlack_Click(null, EventArgs.Empty, false);
 #pragma warning restore CS0612

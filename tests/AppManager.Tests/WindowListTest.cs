@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -37,17 +36,12 @@ namespace AppManager.Tests
             return app;
         }
 
-        private static T F<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
         private static void Click(object form, string button)
         {
-            Ui.Run(() => F<Button>(form, button).PerformClick());
+            Ui.Run(() => Reflect.Field<Button>(form, button).PerformClick());
         }
 
-        private static DataGridView Grid(TestApp app) => F<DataGridView>(app.Main, "dataGridView");
+        private static DataGridView Grid(TestApp app) => Reflect.Field<DataGridView>(app.Main, "dataGridView");
 
         private static void Select(TestApp app, int row)
         {
@@ -58,25 +52,6 @@ namespace AppManager.Tests
             });
         }
 
-        // MessageBox under Mono is an internal form; answers the next one that shows.
-        private static void WhenMessageBox(DialogResult answer, Action then = null)
-        {
-            Ui.Run(() =>
-            {
-                var timer = new Timer { Interval = 50 };
-                timer.Tick += (s, e) =>
-                {
-                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "MessageBoxForm");
-                    if (box == null) return;
-                    timer.Stop();
-                    timer.Dispose();
-                    then?.Invoke();
-                    box.DialogResult = answer;
-                };
-                timer.Start();
-            });
-        }
-
         [Fact]
         public void Refresh_DropsTickedEntries_KeepsUnticked_AndTakesAdvancedSearch()
         {
@@ -84,15 +59,15 @@ namespace AppManager.Tests
             {
                 Ui.WhenShown<ClickOption_ListUpdate>(f =>
                 {
-                    F<CheckBox>(f, "cbAdvancedSearch").Checked = true;
-                    F<Button>(f, "btnOK").PerformClick();
+                    Reflect.Field<CheckBox>(f, "cbAdvancedSearch").Checked = true;
+                    Reflect.Field<Button>(f, "btnOK").PerformClick();
                 });
                 Click(app.Main, "btnRefresh");
 
                 // No window is found here, so only the unticked entry stays.
                 Assert.Equal(new[] { "zz_unticked" }, List.Select(p => p.Name));
                 Assert.Equal(1, Ui.Run(() => Grid(app).RowCount));
-                Assert.True(Ui.Run(() => F<CheckBox>(app.Main, "cbAdvancedSearch").Checked));
+                Assert.True(Ui.Run(() => Reflect.Field<CheckBox>(app.Main, "cbAdvancedSearch").Checked));
             }
         }
 
@@ -104,7 +79,7 @@ namespace AppManager.Tests
                 List[0].EnableOffTimer = true;
                 List[0].EnableOffTimerTime = true;
                 List[0].OffTime = DateTime.Today;
-                Ui.WhenShown<CustomDialogBox>(f => F<Button>(f, "btnYes").PerformClick());
+                Ui.WhenShown<CustomDialogBox>(f => Reflect.Field<Button>(f, "btnYes").PerformClick());
                 Click(app.Main, "btnBootUp");
 
                 Assert.Equal(DateTime.Today.AddDays(1), List[0].OffTime);
@@ -126,12 +101,12 @@ namespace AppManager.Tests
             using (var app = Start(new[] { Row("zz_a"), Row("zz_b") }))
             {
                 Select(app, 1);
-                Ui.WhenShown<CustomDialogBox>(f => F<Button>(f, "btnNo").PerformClick());
+                Ui.WhenShown<CustomDialogBox>(f => Reflect.Field<Button>(f, "btnNo").PerformClick());
                 Click(app.Main, "btnDelete");
                 Assert.Equal(2, List.Count);
 
                 Select(app, 1);
-                Ui.WhenShown<CustomDialogBox>(f => F<Button>(f, "btnYes").PerformClick());
+                Ui.WhenShown<CustomDialogBox>(f => Reflect.Field<Button>(f, "btnYes").PerformClick());
                 Click(app.Main, "btnDelete");
                 Assert.Equal(new[] { "zz_a" }, List.Select(p => p.Name));
                 Assert.Equal(1, Ui.Run(() => Grid(app).RowCount));
@@ -144,7 +119,7 @@ namespace AppManager.Tests
             using (var app = Start(new[] { Row("zz_a"), Row("zz_b") }))
             {
                 // OK clears; Cancel on the second box skips the re-detection.
-                WhenMessageBox(DialogResult.OK, () => WhenMessageBox(DialogResult.Cancel));
+                Ui.AnswerMessageBox(DialogResult.OK, () => Ui.AnswerMessageBox(DialogResult.Cancel));
                 Click(app.Main, "btnDeleteAllItems");
 
                 Assert.Empty(List);
@@ -159,14 +134,14 @@ namespace AppManager.Tests
             {
                 Ui.WhenShown<FormOffTimerSetting>(f =>
                 {
-                    F<CheckBox>(f, "chkOffTimerTime").Checked = true;
-                    F<DateTimePicker>(f, "dateTimePicker_OffTime").Value = DateTime.Today.AddHours(7).AddMinutes(30);
+                    Reflect.Field<CheckBox>(f, "chkOffTimerTime").Checked = true;
+                    Reflect.Field<DateTimePicker>(f, "dateTimePicker_OffTime").Value = DateTime.Today.AddHours(7).AddMinutes(30);
                     // Mono's grid raises CellValueChanged again while DispList re-adds the row,
                     // which opens the setting once more; that one is closed.
                     Ui.WhenShown<FormOffTimerSetting>(g => g.Close());
-                    F<Button>(f, "btnOK").PerformClick();
+                    Reflect.Field<Button>(f, "btnOK").PerformClick();
                 });
-                Ui.Run(() => Grid(app)[F<DataGridViewColumn>(app.Main, "OffTimer").Index, 0].Value = true);
+                Ui.Run(() => Grid(app)[Reflect.Field<DataGridViewColumn>(app.Main, "OffTimer").Index, 0].Value = true);
 
                 Assert.True(List[0].EnableOffTimer);
                 Assert.True(List[0].EnableOffTimerTime);
@@ -199,7 +174,7 @@ namespace AppManager.Tests
                 Ui.WhenShown<CustomDialogBox>(f =>
                 {
                     title = f.Text;
-                    F<Button>(f, "btnYes").PerformClick();
+                    Reflect.Field<Button>(f, "btnYes").PerformClick();
                 });
                 Click(app.Main, "btnMyPosition");
 
@@ -217,20 +192,20 @@ namespace AppManager.Tests
                 string title = null;
                 Ui.WhenShown<ClickOption_QuickExec>(f =>
                 {
-                    F<CheckBox>(f, "chkOffTimer").Checked = false;
-                    F<CheckBox>(f, "chkExecFormBlack").Checked = false;
+                    Reflect.Field<CheckBox>(f, "chkOffTimer").Checked = false;
+                    Reflect.Field<CheckBox>(f, "chkExecFormBlack").Checked = false;
                     Ui.WhenShown<CustomDialogBox>(g =>
                     {
                         title = g.Text;
-                        F<Button>(g, "btnYes").PerformClick();
+                        Reflect.Field<Button>(g, "btnYes").PerformClick();
                     });
-                    F<Button>(f, "btnOK").PerformClick();
+                    Reflect.Field<Button>(f, "btnOK").PerformClick();
                 });
                 Click(app.Main, "btnQuickExec");
 
                 Assert.Equal("確認", title);
                 Assert.False(List[0].Enable);
-                Assert.True(Ui.Run(() => F<Button>(app.Main, "btnQuickExec").Enabled));
+                Assert.True(Ui.Run(() => Reflect.Field<Button>(app.Main, "btnQuickExec").Enabled));
             }
         }
 
@@ -241,9 +216,9 @@ namespace AppManager.Tests
             {
                 Ui.WhenShown<CopySystemDataFile>(f =>
                 {
-                    F<RadioButton>(f, "rbTo3").Checked = true;
-                    Ui.WhenShown<CustomDialogBox>(g => F<Button>(g, "btnYes").PerformClick());
-                    F<Button>(f, "btnCopy").PerformClick();
+                    Reflect.Field<RadioButton>(f, "rbTo3").Checked = true;
+                    Ui.WhenShown<CustomDialogBox>(g => Reflect.Field<Button>(g, "btnYes").PerformClick());
+                    Reflect.Field<Button>(f, "btnCopy").PerformClick();
                     f.Close();
                 });
                 Click(app.Main, "btnBackUpFile");
@@ -262,7 +237,7 @@ namespace AppManager.Tests
             b.Height = 0;
             using (var app = Start(new[] { a, b }))
             {
-                WhenMessageBox(DialogResult.Yes);
+                Ui.AnswerMessageBox(DialogResult.Yes);
                 Click(app.Main, "btnTroubleshooting");
 
                 Assert.Equal(new[] { "0,0,400,200", "0,0,300,400" },
@@ -276,7 +251,7 @@ namespace AppManager.Tests
             using (var app = Start(new[] { Row("zz_r1"), Row("zz_r2") }))
             {
                 Ui.Run(() => List.RemoveAt(0));
-                WhenMessageBox(DialogResult.Yes);
+                Ui.AnswerMessageBox(DialogResult.Yes);
                 Click(app.Main, "btnRecovery");
 
                 Assert.Equal(new[] { "zz_r1", "zz_r2" }, List.Select(p => p.Name));
@@ -290,9 +265,9 @@ namespace AppManager.Tests
             using (var app = Start(new[] { Row("zz_a") }))
             {
                 Click(app.Main, "btnHide");
-                Assert.False(Ui.Run(() => F<GroupBox>(app.Main, "frameBtns").Visible));
+                Assert.False(Ui.Run(() => Reflect.Field<GroupBox>(app.Main, "frameBtns").Visible));
                 Click(app.Main, "btnShow");
-                Assert.True(Ui.Run(() => F<GroupBox>(app.Main, "frameBtns").Visible && !F<Button>(app.Main, "btnShow").Visible));
+                Assert.True(Ui.Run(() => Reflect.Field<GroupBox>(app.Main, "frameBtns").Visible && !Reflect.Field<Button>(app.Main, "btnShow").Visible));
             }
         }
     }
