@@ -128,7 +128,7 @@ namespace AppManager
             }
         }
 
-        private static FormBlackScreen[] VisibleBlackScreens_UserFunc()
+        internal static FormBlackScreen[] VisibleBlackScreens_UserFunc()
         {
             return Application.OpenForms.OfType<FormBlackScreen>().Where(f => !f.IsDisposed && f.Visible).ToArray();
         }
@@ -297,8 +297,8 @@ namespace AppManager
 
         public static bool IsAnyBlackScreenVisibleOnDevice(string deviceName)
         {
-            return Application.OpenForms.OfType<FormBlackScreen>().Any(f =>
-                !f.IsDisposed && f.Visible && f.AttachedScreen != null &&
+            return VisibleBlackScreens_UserFunc().Any(f =>
+                f.AttachedScreen != null &&
                 string.Equals(f.AttachedScreen.DeviceName, deviceName, StringComparison.OrdinalIgnoreCase));
         }
     }

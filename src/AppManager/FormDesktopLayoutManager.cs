@@ -47,19 +47,11 @@ namespace AppLauncher_003
         private void btnSave_Click(object sender, EventArgs e)
         {
             List<DesktopIconInterop.DesktopIcon> icons = DesktopIconInterop.GetAllDesktopIcons();
-            DesktopIconZoomHelper_UserFunc.DesktopIconZoomState zoom = DesktopIconZoomHelper_UserFunc.CaptureCurrentZoom_UserFunc();
 
-            DesktopLayoutEntry entry = new DesktopLayoutEntry
-            {
-                ZoomViewMode = zoom.ViewMode,
-                ZoomSpacingX = zoom.SpacingX,
-                ZoomSpacingY = zoom.SpacingY,
-                MonitorId = _targetMonitorId,
-                DeviceName = _targetScreen.DeviceName,
-                DisplayName = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
-                IsAllDisplays = false,
-                Icons = ToIconPositions_UserFunc(icons, _targetScreen)
-            };
+            DesktopLayoutEntry entry = NewEntry_UserFunc();
+            entry.MonitorId = _targetMonitorId;
+            entry.DeviceName = _targetScreen.DeviceName;
+            entry.Icons = ToIconPositions_UserFunc(icons, _targetScreen);
             _store.AddOrInsert(entry);
 
             MonitorIdDisplayMapStore.Upsert(_targetMonitorId, MakeDisplayName_UserFunc(_targetScreen));
@@ -72,17 +64,10 @@ namespace AppLauncher_003
         private void btnSaveAll_Click(object sender, EventArgs e)
         {
             List<DesktopIconInterop.DesktopIcon> icons = DesktopIconInterop.GetAllDesktopIcons();
-            DesktopIconZoomHelper_UserFunc.DesktopIconZoomState zoom = DesktopIconZoomHelper_UserFunc.CaptureCurrentZoom_UserFunc();
 
-            DesktopLayoutEntry entry = new DesktopLayoutEntry
-            {
-                ZoomViewMode = zoom.ViewMode,
-                ZoomSpacingX = zoom.SpacingX,
-                ZoomSpacingY = zoom.SpacingY,
-                MonitorId = DesktopLayoutStore.AllDisplaysKey,
-                DisplayName = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"),
-                IsAllDisplays = true
-            };
+            DesktopLayoutEntry entry = NewEntry_UserFunc();
+            entry.MonitorId = DesktopLayoutStore.AllDisplaysKey;
+            entry.IsAllDisplays = true;
 
             foreach (Screen s in Screen.AllScreens)
             {
@@ -100,6 +85,19 @@ namespace AppLauncher_003
 
             RefreshList_UserFunc(entry.Id);
             labelStatus.Text = "保存しました（アイコン " + entry.Displays.Sum(d => d.Icons.Count) + " 個）";
+        }
+
+        // 新しい履歴：名前は保存した日時、今のアイコンの大きさ（間隔）を持つ
+        private static DesktopLayoutEntry NewEntry_UserFunc()
+        {
+            DesktopIconZoomHelper_UserFunc.DesktopIconZoomState zoom = DesktopIconZoomHelper_UserFunc.CaptureCurrentZoom_UserFunc();
+            return new DesktopLayoutEntry
+            {
+                ZoomViewMode = zoom.ViewMode,
+                ZoomSpacingX = zoom.SpacingX,
+                ZoomSpacingY = zoom.SpacingY,
+                DisplayName = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
+            };
         }
 
         // 選んだ履歴の配置に戻す

@@ -171,13 +171,11 @@ namespace AppManager
         // タブの左上にゴミ箱を置く（重ねると EXE とのつながりを外す）
         private void AddTrashIcon(TabPage tabPage)
         {
-            foreach (Control control in tabPage.Controls)
+            PictureBox existing = FindTrashIcon(tabPage);
+            if (existing != null)
             {
-                if (control is PictureBox && control.Tag != null && control.Tag.ToString() == "TrashIcon")
-                {
-                    trashPictureBox = (PictureBox)control;
-                    return;
-                }
+                trashPictureBox = existing;
+                return;
             }
             var trash = new PictureBox
             {
@@ -347,13 +345,7 @@ namespace AppManager
             w_dragPictureBox = null;
             w_dragLabel = null;
             w_statusLabel = null;
-            foreach (Control control in pb.Parent.Controls)
-            {
-                if (control is PictureBox && control.Tag != null && control.Tag.ToString() == "TrashIcon")
-                {
-                    trashPictureBox = (PictureBox)control;
-                }
-            }
+            trashPictureBox = FindTrashIcon(pb.Parent) ?? trashPictureBox;
 
             // HandleDragMove は tabLauncher の座標で動かすので、押した所とアイコンの左上の差を取っておく
             _mouseDownScreenPoint = pb.PointToScreen(e.Location);
@@ -474,6 +466,12 @@ namespace AppManager
         private static MouseEventArgs ToPictureBoxMouseEventArgs(Label label, MouseEventArgs e)
         {
             return new MouseEventArgs(e.Button, e.Clicks, e.X + label.Left, e.Y + label.Top, e.Delta);
+        }
+
+        // タブのゴミ箱（無ければ null）
+        private static PictureBox FindTrashIcon(Control tabPage)
+        {
+            return tabPage.Controls.OfType<PictureBox>().FirstOrDefault(c => c.Tag != null && c.Tag.ToString() == "TrashIcon");
         }
 
         // アイコンの下の名前ラベル

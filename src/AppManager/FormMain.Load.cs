@@ -112,8 +112,7 @@ namespace AppManager
             SystemEvents.SessionSwitch += SystemEvents_SessionSwitch;
 
             // アイドル監視（MonitorPanelManager.Start が設定を読み直すので、読み直した値を使う）
-            int idleMinutes = GlobalObject_002.Instance.SerializeVar.FormOption_numericUpDown_For_FormBlackScreen;
-            if (idleMinutes > 0) IdleThreshold = TimeSpan.FromMinutes(idleMinutes);
+            ResetScreensaverIdle_UserFunc();
             _idleCheckTimer.Start();
         }
     }

@@ -145,7 +145,7 @@ namespace AppManager
 
                 if (_isShowingScreensaver)
                 {
-                    var blacks = Application.OpenForms.OfType<FormBlackScreen>().Where(f => !f.IsDisposed && f.Visible).ToArray();
+                    var blacks = FormBlackScreen.VisibleBlackScreens_UserFunc();
                     // ダブルクリックなどで全部解除された
                     if (blacks.Length == 0)
                     {

@@ -180,7 +180,7 @@ namespace AppManager
                 return;
             }
 
-            // 終了時に立てたままの停止フラグ（保存されている）を下ろしてから始める
+            // 終了・スリープの処理で立てた停止フラグが残っていれば、下ろしてから始める
             GlobalObject_002.Instance.SerializeVar.AudioMediaManager_All_Stop_Flag = false;
 
             lock (_timerGate)
@@ -389,20 +389,23 @@ namespace AppManager
 
         private void Form_ON_OFF_Music_FormClosed(object sender, FormClosedEventArgs e)
         {
-            StopOffTimer(OffTimerStopReason.Manual);
-            limiterTimer.Stop();
-            StopMonitoring();
-            Application.RemoveMessageFilter(_deleteKeyFilter);
+            StopAll_UserFunc(OffTimerStopReason.Manual);
         }
 
         // 終了時：オフタイマー・リミッター・デバイスの監視を止めてから、フォームを破棄する
         public void StopMonitoringAndDispose()
         {
-            StopOffTimer(OffTimerStopReason.System);
+            StopAll_UserFunc(OffTimerStopReason.System);
+            Dispose();
+        }
+
+        // オフタイマー・リミッター・デバイスの監視・Delete キーの監視を止める
+        private void StopAll_UserFunc(OffTimerStopReason reason)
+        {
+            StopOffTimer(reason);
             limiterTimer.Stop();
             StopMonitoring();
             Application.RemoveMessageFilter(_deleteKeyFilter);
-            Dispose();
         }
     }
 }
