@@ -21,18 +21,6 @@ namespace AppManager
             // 前に起動したままの同じアプリは終了させる（一つだけ動かす）
             TerminateExistingProcesses();
 
-            // システム Config ファイル（SystemData_Main.xml）の読み込み
-            GlobalObject_002.DataPath = AppTool.GetRootFolder() + "\\Data";
-            FileManager.CheckExistDirectoryAndCreate(GlobalObject_002.DataPath);
-            GlobalObject_002.SysFileName = GlobalObject_002.DataPath + "\\SystemData_Main.xml";
-            try
-            {
-                GlobalObject_002.Instance.Read_002(GlobalObject_002.SysFileName);
-            }
-            catch (Exception)
-            {
-                System.Console.Beep();
-            }
             SerializeVar sv = GlobalObject_002.Instance.SerializeVar;
 
             // 選択中のリスト（SystemData_N.xml）を読み込んで表示する

@@ -109,6 +109,16 @@ namespace AppManager.Tests
         }
 
         [Fact]
+        public void SavedPanelPosition_AppliesFromTheStart()
+        {
+            using (var app = new TestApp(data => File.WriteAllText(Path.Combine(data, "SystemData_Main.xml"),
+                "<SerializeVar><FormToTaskTray_Left>400</FormToTaskTray_Left><FormToTaskTray_Top>150</FormToTaskTray_Top></SerializeVar>")))
+            {
+                Assert.Equal(new System.Drawing.Point(400, 150), Ui.Run(() => FormToTaskTray.Instance.Location));
+            }
+        }
+
+        [Fact]
         public void PanelOnOff_SavesThePreference()
         {
             using (var app = new TestApp())

@@ -125,7 +125,7 @@ namespace AppManager.Tests
     }
 
     /// <summary>
-    /// The program started as Program.Main starts it (FormMain, which creates the floating panel),
+    /// The program started as Program.Main starts it (the saved settings, then FormMain, which creates the floating panel),
     /// in a fresh working folder, so its Data folder is the test's own.
     /// </summary>
     public sealed class TestApp : IDisposable
@@ -148,6 +148,7 @@ namespace AppManager.Tests
 #pragma warning disable CS0618
             Main = Ui.Run(() =>
             {
+                Program.ReadSystemData_Main();
                 var main = new FormMain();
                 main.Show();
                 return main;
