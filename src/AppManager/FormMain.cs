@@ -1015,7 +1015,7 @@ namespace AppManager
                 if (e.Button == System.Windows.Forms.MouseButtons.Right)
                 {
                     System.Console.WriteLine("Right-click detected");
-                    contextMenu.Show(pictureBox, e.Location);
+                    pictureBox.ContextMenuStrip.Show(pictureBox, e.Location);
                 }
             };
         }
@@ -1058,7 +1058,7 @@ namespace AppManager
                 TargetPath = originalIconData.TargetPath
             };
 
-            AddFileIcon(targetTabPage, newIconData.FilePath, newIconData.Location.X, newIconData.Location.Y, newIconData.EXE_Path, newIconData.TargetPath);
+            AddFileIcon(targetTabPage, newIconData.FilePath, newIconData.Location.X, newIconData.Location.Y, newIconData.EXE_Path, newIconData.Status);
             // The JSON entry is added without checking for duplicates, so copying to the same tab
             // twice stores two entries.
             SaveIconDataToJson(newIconData);

@@ -151,16 +151,21 @@ namespace AppManager.Tests
         {
             using (var app = new TestApp())
             {
-                Drop(app.Main, MakeDoc(app));
-                var menu = Ui.Run(() => Icons(app.Main, 0)[0].ContextMenuStrip);
+                string doc = MakeDoc(app);
+                Drop(app.Main, doc, MakeDoc(app, "b.txt"), MakeDoc(app, "c.txt"));
+                // 右クリックで出るのは、クリックしたアイコンのメニュー
+                var first = Icons(app.Main, 0)[0];
+                Ui.Run(() => Reflect.Call(first, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0)));
+                var menu = Ui.Run(() => Icons(app.Main, 0).Select(pb => pb.ContextMenuStrip).Single(m => m.Visible));
                 Ui.Run(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == "【 タブ ２ 】にコピー").PerformClick());
-                Assert.Single(Icons(app.Main, 1));
+                Assert.Equal(doc, ((IconData)Icons(app.Main, 1).Single().Tag).FilePath);
 
                 Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher").SelectedIndex = 0);
                 Ui.Run(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == "このランチャーアイテムを削除する").PerformClick());
-                Assert.Empty(Icons(app.Main, 0));
+                Assert.Equal(new[] { "b.txt", "c.txt" }, Icons(app.Main, 0).Select(pb => Path.GetFileName(((IconData)pb.Tag).FilePath)));
                 Assert.Single(Icons(app.Main, 1));
-                Assert.Equal(1, Saved(app).Single().TabIndex);
+                Assert.Equal(doc, Saved(app).Single(d => d.TabIndex == 1).FilePath);
+                Assert.Equal(new[] { "b.txt", "c.txt" }, Saved(app).Where(d => d.TabIndex == 0).Select(d => Path.GetFileName(d.FilePath)).OrderBy(n => n));
                 // 使われているタブの後ろに空きタブが一つ
                 Assert.Equal(3, Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher").TabPages.Count));
             }
@@ -191,11 +196,22 @@ namespace AppManager.Tests
                 for (int i = 0; i < 20 && File.ReadAllText(ran).Trim() == ""; i++) Thread.Sleep(50);
                 Assert.Equal(doc, File.ReadAllText(ran).Trim());
 
+                // 別のタブへのコピーもつながったまま、EXE で開く
+                File.Delete(ran);
+                Ui.Run(() => pb.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "【 タブ ２ 】にコピー").PerformClick());
+                var copy = Icons(app.Main, 1).Single();
+                Assert.Equal("+", ((IconData)copy.Tag).Status);
+                Mouse(app.Main, "PictureBox_MouseDown", copy);
+                Mouse(app.Main, "PictureBox_MouseClick", copy);
+                Mouse(app.Main, "PictureBox_MouseUp", copy);
+                Assert.True(WaitForFile(ran, 5000));
+                Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher").SelectedIndex = 0);
+
                 // ゴミ箱に重ねるとつながりが外れる
                 var trash = Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher").TabPages[0].Controls.OfType<PictureBox>().Single(c => "TrashIcon".Equals(c.Tag)));
                 HoldAndMove(app.Main, pb, trash.Left - pb.Left, trash.Top - pb.Top);
                 Ui.Pump(200);
-                Assert.Equal("", Saved(app).Single(d => d.FilePath == doc).Status);
+                Assert.Equal("", Saved(app).Single(d => d.FilePath == doc && d.TabIndex == 0).Status);
             }
         }
 
