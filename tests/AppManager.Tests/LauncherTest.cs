@@ -172,6 +172,20 @@ namespace AppManager.Tests
         }
 
         [Fact]
+        public void ContextMenu_ShowsTheItemInExplorer_AndPutsTheMainWindowAway()
+        {
+            using (var app = new TestApp())
+            {
+                // 起動フォルダーのエクスプローラー（stubs/explorer）
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "explorer.exe"), Path.Combine(app.Folder, "explorer.exe"));
+                Drop(app.Main, MakeDoc(app));
+                var menu = Ui.Run(() => Icons(app.Main, 0)[0].ContextMenuStrip);
+                Ui.Run(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == "このランチャーアイテムをエクスプローラーで表示する").PerformClick());
+                Assert.True(Ui.Run(() => !app.Main.Visible && FormToTaskTray.Instance.Visible && FormToTaskTray.Instance.TopMost));
+            }
+        }
+
+        [Fact]
         public void DraggingOntoAnExe_LinksTheItem_AndTheTrashUnlinksIt()
         {
             using (var app = new TestApp())
