@@ -48,6 +48,14 @@ namespace AppManager.Tests
         private static void Mouse(FormMain main, string handler, PictureBox pb, int x = 10, int y = 10) =>
             Ui.Run(() => Reflect.Call(main, handler, pb, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0)));
 
+        // 短いクリック（押す、クリック、離す）
+        private static void QuickClick(FormMain main, PictureBox pb)
+        {
+            Mouse(main, "PictureBox_MouseDown", pb);
+            Mouse(main, "PictureBox_MouseClick", pb);
+            Mouse(main, "PictureBox_MouseUp", pb);
+        }
+
         // 300ms 押して (dx, dy) 動かして離す
         private static void HoldAndMove(FormMain main, PictureBox pb, int dx, int dy)
         {
@@ -107,9 +115,7 @@ namespace AppManager.Tests
                 var pb = Icons(app.Main, 0)[0];
 
                 // 短いクリックは起動しない
-                Mouse(app.Main, "PictureBox_MouseDown", pb);
-                Mouse(app.Main, "PictureBox_MouseClick", pb);
-                Mouse(app.Main, "PictureBox_MouseUp", pb);
+                QuickClick(app.Main, pb);
                 Assert.False(WaitForFile(ran, 1000));
 
                 // 300ms のプレスで起動
@@ -121,9 +127,7 @@ namespace AppManager.Tests
                 // 「シングルクリックで起動」＋「最前面で起動」
                 File.Delete(ran);
                 Ui.Run(() => { app.Main.chkQuickExecMode.Checked = true; app.Main.chkExecMode_HWND_TOPMOST.Checked = true; });
-                Mouse(app.Main, "PictureBox_MouseDown", pb);
-                Mouse(app.Main, "PictureBox_MouseClick", pb);
-                Mouse(app.Main, "PictureBox_MouseUp", pb);
+                QuickClick(app.Main, pb);
                 Assert.True(WaitForFile(ran, 5000));
             }
         }
@@ -157,11 +161,11 @@ namespace AppManager.Tests
                 var first = Icons(app.Main, 0)[0];
                 Ui.Run(() => Reflect.Call(first, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 10, 10, 0)));
                 var menu = Ui.Run(() => Icons(app.Main, 0).Select(pb => pb.ContextMenuStrip).Single(m => m.Visible));
-                Ui.Run(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == "【 タブ ２ 】にコピー").PerformClick());
+                Ui.Run(() => TrayTest.ClickMenu(menu, "【 タブ ２ 】にコピー"));
                 Assert.Equal(doc, ((IconData)Icons(app.Main, 1).Single().Tag).FilePath);
 
                 Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher").SelectedIndex = 0);
-                Ui.Run(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == "このランチャーアイテムを削除する").PerformClick());
+                Ui.Run(() => TrayTest.ClickMenu(menu, "このランチャーアイテムを削除する"));
                 Assert.Equal(new[] { "b.txt", "c.txt" }, Icons(app.Main, 0).Select(pb => Path.GetFileName(((IconData)pb.Tag).FilePath)));
                 Assert.Single(Icons(app.Main, 1));
                 Assert.Equal(doc, Saved(app).Single(d => d.TabIndex == 1).FilePath);
@@ -180,7 +184,7 @@ namespace AppManager.Tests
                 File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "explorer.exe"), Path.Combine(app.Folder, "explorer.exe"));
                 Drop(app.Main, MakeDoc(app));
                 var menu = Ui.Run(() => Icons(app.Main, 0)[0].ContextMenuStrip);
-                Ui.Run(() => menu.Items.Cast<ToolStripItem>().First(i => i.Text == "このランチャーアイテムをエクスプローラーで表示する").PerformClick());
+                Ui.Run(() => TrayTest.ClickMenu(menu, "このランチャーアイテムをエクスプローラーで表示する"));
                 Assert.True(Ui.Run(() => !app.Main.Visible && FormToTaskTray.Instance.Visible && FormToTaskTray.Instance.TopMost));
             }
         }
@@ -202,9 +206,7 @@ namespace AppManager.Tests
 
                 // つないだ EXE でファイルを開く
                 Ui.Run(() => app.Main.chkQuickExecMode.Checked = true);
-                Mouse(app.Main, "PictureBox_MouseDown", pb);
-                Mouse(app.Main, "PictureBox_MouseClick", pb);
-                Mouse(app.Main, "PictureBox_MouseUp", pb);
+                QuickClick(app.Main, pb);
                 string ran = Path.Combine(app.Folder, "ran.txt");
                 Assert.True(WaitForFile(ran, 5000));
                 for (int i = 0; i < 20 && File.ReadAllText(ran).Trim() == ""; i++) Thread.Sleep(50);
@@ -212,12 +214,10 @@ namespace AppManager.Tests
 
                 // 別のタブへのコピーもつながったまま、EXE で開く
                 File.Delete(ran);
-                Ui.Run(() => pb.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "【 タブ ２ 】にコピー").PerformClick());
+                Ui.Run(() => TrayTest.ClickMenu(pb.ContextMenuStrip, "【 タブ ２ 】にコピー"));
                 var copy = Icons(app.Main, 1).Single();
                 Assert.Equal("+", ((IconData)copy.Tag).Status);
-                Mouse(app.Main, "PictureBox_MouseDown", copy);
-                Mouse(app.Main, "PictureBox_MouseClick", copy);
-                Mouse(app.Main, "PictureBox_MouseUp", copy);
+                QuickClick(app.Main, copy);
                 Assert.True(WaitForFile(ran, 5000));
                 Ui.Run(() => Reflect.Field<TabControl>(app.Main, "tabLauncher").SelectedIndex = 0);
 
