@@ -148,6 +148,8 @@ namespace AppManager.Tests
 #pragma warning disable CS0618
             Main = Ui.Run(() =>
             {
+                // The pointer rests away from the windows, not where an earlier test left it over the panel.
+                Cursor.Position = new System.Drawing.Point(Screen.PrimaryScreen.Bounds.Right - 1, Screen.PrimaryScreen.Bounds.Bottom - 1);
                 Program.ReadSystemData_Main();
                 var main = new FormMain();
                 main.Show();
