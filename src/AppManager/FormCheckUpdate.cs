@@ -49,7 +49,7 @@ namespace AppManager
 
         // バージョン情報を取得する固定URL
         private const string VersionInfoUrlBase =
-            "http://updates.example/public/AppVersion/AppManager_Version.json";
+            "https://updates.example/public/AppVersion/AppManager_Version.json";
         // App.config の appSettings「VersionInfoUrl」があれば、固定URLの代わりにそちらを使う
         private static string VersionInfoUrl = System.Configuration.ConfigurationManager.AppSettings["VersionInfoUrl"] ?? VersionInfoUrlBase;
 
@@ -223,7 +223,7 @@ namespace AppManager
                         // the else branch honours them.
                         if ((data.forced_notification == true) || (ShowPopupFLG == true))
                         {
-                            if (Array.Exists(data.disable_scripts, version => version == currentVersion))
+                            if (data.disable_scripts != null && Array.Exists(data.disable_scripts, version => version == currentVersion))
                             {
                                 ShowPopup("■このバージョンは\n無効化されています。\n\n最新バージョンにアップデート\nしてください。", null, "最新版", data?.forced_notification ?? false);
                             }
@@ -309,9 +309,13 @@ namespace AppManager
             }
             catch (Exception ex)
             {
-                // Network, JSON and settings errors are only written to the console. The user sees
-                // nothing.
+                // Network, JSON and settings errors are written to the console. A manual check
+                // (ShowPopupFLG true) also shows the error in the popup, so its window is not left empty.
                 Console.WriteLine("Error fetching version information: " + ex.Message);
+                if (ShowPopupFLG)
+                {
+                    ShowPopup("■バージョン情報を取得できませんでした。\n\n" + ex.Message, null, "最新版", false);
+                }
             }
         }
 
@@ -372,8 +376,12 @@ namespace AppManager
             this.Height = data != null ? 560 : 520 + 10;
             this.TopMost = true;
 
-            // The form is reused through Instance, so each popup first removes the controls left
-            // by the previous one.
+            // The form is reused through Instance, so each popup first disposes and removes the
+            // controls left by the previous one.
+            foreach (Control oldControl in this.Controls.Cast<Control>().ToArray())
+            {
+                oldControl.Dispose();
+            }
             this.Controls.Clear();
             ApplyTitleBarColors();
 

@@ -34,10 +34,11 @@ namespace APPManager.Download
                     }
 
                     Property<String, String> property = new Property<String, String>();
-                    System.Xml.XmlTextReader tr = new System.Xml.XmlTextReader(filePath);
-                    tr.XmlResolver = null;
-                    property.ReadXml(tr);
-                    tr.Close();
+                    using (System.Xml.XmlTextReader tr = new System.Xml.XmlTextReader(filePath))
+                    {
+                        tr.XmlResolver = null;
+                        property.ReadXml(tr);
+                    }
 
                     tcore_id = property["TCoreKey"];
                     tcore_ver = property["TCoreCurrVer"];

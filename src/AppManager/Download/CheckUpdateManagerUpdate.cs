@@ -37,9 +37,10 @@ namespace APPManager.Download
                     string update_path = Prop.AppRootPath + "update.xml";
                     if (!File.Exists(update_path)) { return; }
                     Property<string, string> AssemblyKey = new Property<string, string>();
-                    XmlTextReader r = new XmlTextReader(update_path);
-                    AssemblyKey.ReadXml(r);
-                    r.Close();
+                    using (XmlTextReader r = new XmlTextReader(update_path))
+                    {
+                        AssemblyKey.ReadXml(r);
+                    }
                     this.update_manager_id = AssemblyKey["UpdateManagerKey"];
                     this.update_manager_ver = AssemblyKey["UpdateManagerCurrVer"];
                     this.update_manager_new_ver = AssemblyKey["UpdateManagerNewVer"];

@@ -40,11 +40,12 @@ namespace AppManager.Helpers
         {
             using (WebClient wc = new WebClient())
             {
-                wc.DownloadFile(new Uri("https://updates.example/AppManager.exe"), "AppManagerNew.exe");
+                string newexepath = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(exepath), "AppManagerNew.exe");
+                wc.DownloadFile(new Uri("https://updates.example/AppManager.exe"), newexepath);
                 RegWork.Create(RegWork.RegistryMode.CurrentUser, true, true, "first", "true", "");
                 RegWork.Create(RegWork.RegistryMode.CurrentUser, true, true, "aboutNoty", "true", "");
                 RegWork.SetValue(RegWork.RegistryMode.CurrentUser, "aboutNoty", "true", true, "");
-                Main.Cmd("taskkill /f /im \"" + exename + "\" && timeout /t 5 && del \"" + exepath + "\" && ren AppManagerNew.exe \"" + exename + "\" && \"" + exepath + "\"");
+                Main.Cmd("taskkill /f /im \"" + exename + "\" && timeout /t 5 && del \"" + exepath + "\" && ren \"" + newexepath + "\" \"" + exename + "\" && \"" + exepath + "\"");
             }
 
 
@@ -96,7 +97,7 @@ namespace AppManager.Helpers
             catch (Exception) { }
             if (readVersionInt != 0)
             {
-                if (readVersionInt > curVersionInt) return true;
+                if (Version.TryParse(readVersion, out Version readVersionParsed) && readVersionParsed > new Version(curVersion)) return true;
                 else if (readVersionInt < curVersionInt) return false;
                 else return false;
             }
