@@ -83,7 +83,7 @@ namespace AppManager
             // panels.
             Paint += (s, e) =>
             {
-                Pen blackPen = new Pen(Color.Red); e.Graphics.DrawLine(blackPen, 145, 40, 145, 252);
+                using (Pen blackPen = new Pen(Color.Red)) e.Graphics.DrawLine(blackPen, 145, 40, 145, 252);
             };
             notifyIcon1.Visible = true;
             timerFade.Start();
@@ -94,9 +94,11 @@ namespace AppManager
             // C:\Apps\chrome.exe. Because the argument text is cut by exact match, the
             // middle-click notice tells the user not to edit it. The same path is used by the
             // browser button's click and hover handlers.
-            string pathBrowser = RegWork.GetValue(RegWork.RegistryMode.ClassesRoot, "", false, @"https\shell\open\command").Replace(" --single-argument %1", "").Remove(0, 1).Trim('\"');
+            // A missing or empty value fails inside the try, so the catch below handles it too.
+            string pathBrowser = "";
             try
             {
+                pathBrowser = RegWork.GetValue(RegWork.RegistryMode.ClassesRoot, "", false, @"https\shell\open\command").Replace(" --single-argument %1", "").Remove(0, 1).Trim('\"');
                 using (System.Drawing.Icon appIcon = System.Drawing.Icon.ExtractAssociatedIcon(pathBrowser))
                 {
                     ExitBrowser.Image = appIcon.ToBitmap();
@@ -466,16 +468,16 @@ namespace AppManager
                                 // edition becomes "x64" only when WMI returns this exact Russian
                                 // text. For any other wording it stays empty.
                                 if ((string)getResult["OSArchitecture"] == "64-разрядная") edition = "x64";
-                                lbOS.Text += (string)getResult["Caption"] + " " + edition + " ( build " + (string)getResult["BuildNumber"] + " )";
+                                Invoke(new Action(() => { lbOS.Text += (string)getResult["Caption"] + " " + edition + " ( build " + (string)getResult["BuildNumber"] + " )"; }));
                             }
                             foreach (ManagementObject getResult in new ManagementObjectSearcher(@"root\cimv2", "SELECT * FROM Win32_BaseBoard").Get())
                             {
-                                lbBB.Text += (string)getResult["Manufacturer"] + " " + (string)getResult["Product"];
+                                Invoke(new Action(() => { lbBB.Text += (string)getResult["Manufacturer"] + " " + (string)getResult["Product"]; }));
                             }
                             foreach (ManagementObject getResult in new ManagementObjectSearcher(@"root\cimv2",
                             "SELECT * FROM Win32_Processor").Get())
                             {
-                                lbP.Text += string.Format("{0}\n{1} ядер {2} потоков", (string)getResult["Name"], (uint)getResult["NumberOfCores"], (uint)getResult["NumberOfLogicalProcessors"]);
+                                Invoke(new Action(() => { lbP.Text += string.Format("{0}\n{1} ядер {2} потоков", (string)getResult["Name"], (uint)getResult["NumberOfCores"], (uint)getResult["NumberOfLogicalProcessors"]); }));
                             }
 
                             foreach (ManagementObject getResult in new ManagementObjectSearcher(@"root\cimv2", "select * from win32_videocontroller").Get())
@@ -483,7 +485,7 @@ namespace AppManager
                                 // AdapterRAM is a 32-bit byte count. For example, 2147483648 shows
                                 // as 2048 MB and 2 GB, where the GB figure is MB divided by 1000
                                 // with integer division.
-                                lbV.Text += string.Format("{0}, {1} MB", (string)getResult["Name"], ((uint)getResult["AdapterRAM"])/ 1048576) + string.Format(" ({0} GB)", ((uint)getResult["AdapterRAM"]) / 1048576 / 1000) + Environment.NewLine;
+                                Invoke(new Action(() => { lbV.Text += string.Format("{0}, {1} MB", (string)getResult["Name"], ((uint)getResult["AdapterRAM"])/ 1048576) + string.Format(" ({0} GB)", ((uint)getResult["AdapterRAM"]) / 1048576 / 1000) + Environment.NewLine; }));
                             }
 
                             string formFactor = "";
@@ -507,14 +509,14 @@ namespace AppManager
                                 // Bytes are divided down to whole GiB and then 1 is added. For
                                 // example, 17,058,000,000 bytes is 15.88 GiB, giving 15 + 1 = 16
                                 // GB.
-                                lbR.Text += string.Format("{0} {1} GB", formFactor, ((UInt64)getResult["TotalPhysicalMemory"]) / 1024 / 1024 / 1024 +1);
+                                Invoke(new Action(() => { lbR.Text += string.Format("{0} {1} GB", formFactor, ((UInt64)getResult["TotalPhysicalMemory"]) / 1024 / 1024 / 1024 +1); }));
                             }
 
                             foreach (ManagementObject getResult in new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive").Get())
                             {
                                 // Size in bytes is truncated to whole GiB. For example,
                                 // 500,107,862,016 bytes shows as 465 GB.
-                                lbHS.Text += string.Format("{0} GB [{1}]", ((UInt64)getResult["Size"]) / 1024 / 1024 / 1024, (string)getResult["Model"]) + Environment.NewLine;
+                                Invoke(new Action(() => { lbHS.Text += string.Format("{0} GB [{1}]", ((UInt64)getResult["Size"]) / 1024 / 1024 / 1024, (string)getResult["Model"]) + Environment.NewLine; }));
                             }
                         }
                         else return;
@@ -605,8 +607,8 @@ namespace AppManager
             lblNetSpeed.Click += async (s, y) =>
             {
                 string? test;
-                test = Internet.GetInternetSpeedAsync(true).Result;
-                while (test == null) await Task.Delay(1000);
+                test = await Internet.GetInternetSpeedAsync(true);
+                if (test == null) return;
                 lblNetSpeed.Text = test;
             };
 
@@ -1640,7 +1642,7 @@ namespace AppManager
                 }
                 if (y.Button == MouseButtons.XButton2)
                 {
-                    if (Main.pDS4w != "" || Main.pDS4w != null)
+                    if (Main.pDS4w != "" && Main.pDS4w != null)
                     {
                         if (Main.ExistApps(Main.pDS4w))
                         {
@@ -1699,11 +1701,12 @@ namespace AppManager
                             Main.installedSteamApps.Clear();
                             using (RegistryKey? key = Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps"))
                             {
-                                foreach (string? app in key?.GetSubKeyNames())
+                                foreach (string? app in key?.GetSubKeyNames() ?? Array.Empty<string>())
                                 {
-                                    if (Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps\" + app)?.GetValue("Name")?.ToString() != null) name = Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps\" + app).GetValue("Name").ToString();
+                                    using RegistryKey? appKey = Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps\" + app);
+                                    if (appKey?.GetValue("Name")?.ToString() != null) name = appKey.GetValue("Name").ToString();
                                     else name = "UNKNOWN";
-                                    if (Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps\" + app)?.GetValue("Installed") != null) installed = Convert.ToInt32(Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps\" + app).GetValue("Installed"));
+                                    if (appKey?.GetValue("Installed") != null) installed = Convert.ToInt32(appKey.GetValue("Installed"));
                                     else installed = 0;
                                     Main.installedSteamApps.Add((app, name, installed, 0, ""));
                                 }
@@ -1714,11 +1717,12 @@ namespace AppManager
                         {
                             using (RegistryKey? key = Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps"))
                             {
-                                foreach (string? app in key?.GetSubKeyNames())
+                                foreach (string? app in key?.GetSubKeyNames() ?? Array.Empty<string>())
                                 {
-                                    if (Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps\" + app)?.GetValue("Name")?.ToString() != null) name = Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps\" + app).GetValue("Name").ToString();
+                                    using RegistryKey? appKey = Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps\" + app);
+                                    if (appKey?.GetValue("Name")?.ToString() != null) name = appKey.GetValue("Name").ToString();
                                     else name = "UNKNOWN";
-                                    if (Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps\" + app)?.GetValue("Installed") != null) installed = Convert.ToInt32(Registry.CurrentUser.OpenSubKey(@"Software\Valve\Steam\Apps\" + app).GetValue("Installed"));
+                                    if (appKey?.GetValue("Installed") != null) installed = Convert.ToInt32(appKey.GetValue("Installed"));
                                     else installed = 0;
                                     Main.installedSteamApps.Add((app, name, installed, 0, ""));
                                 }
@@ -1806,8 +1810,8 @@ namespace AppManager
                             // game_count is read from the raw response text, not from the parsed
                             // list. The loop below indexes jsonApps up to this count, so the list
                             // from GamesLoader must hold at least that many entries. An empty
-                            // match makes Convert.ToInt32 throw.
-                            int gameCount = Convert.ToInt32(Regex.Match(Main.userlibGames, "\"game_count\":(.*?),").Groups[1].Value);
+                            // match, as for a private library, leaves the count at 0.
+                            int.TryParse(Regex.Match(Main.userlibGames, "\"game_count\":(.*?),").Groups[1].Value, out int gameCount);
                             List<SteamAPI.getGames.Game> jsonApps = SteamAPI.getGames.GamesLoader.Load(Main.UserSteam64ID.ToString());
                             // UserApps is cleared at the start of each middle click, so the
                             // library is rebuilt every time.
