@@ -61,7 +61,7 @@ namespace AppManager
                                     /*getting nickname from steam profile*/
                                     responseFromServer = Main.GetData(
                                         $@"http://api.steampowered.com/ISteamUser/GetPlayerSummaries/v0002/?key=YOUR_STEAM_API_KEY&steamids={Convert.ToInt64(profile) + 76561197960265728}");
-                                    while (responseFromServer == null) await Task.Delay(100);
+                                    if (responseFromServer == null) return;
 
                                     //Сериализуем JSON в объект
                                     obj = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<dynamic>(
@@ -180,13 +180,11 @@ namespace AppManager
                             // belongs to the last account looked up, not necessarily the one
                             // selected.
                             pb_steamicon.ImageLocation = $@"{obj["response"]["players"][0]["avatar"]}";
-                            // First() throws when no account's id equals the stored
-                            // CurrentSteamProfile (for example, while it still holds "0"). The
-                            // catch below then swallows it, so the picker stays filled but has no
-                            // selection.
+                            // When no account's id equals the stored CurrentSteamProfile (for
+                            // example, while it still holds "0"), the first account is selected.
                             comboBox1.Text = Main.profilesSteam
                                 .Where(x => x.Item2 == RegWork.GetValue(RegWork.RegistryMode.CurrentUser, "CurrentSteamProfile", true, ""))
-                                .First().Item1;
+                                .DefaultIfEmpty(Main.profilesSteam[0]).First().Item1;
                         }
                     }
 
