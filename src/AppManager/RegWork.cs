@@ -63,9 +63,9 @@ namespace AppManager
                         {
                             using(RegistryKey key = Registry.ClassesRoot.CreateSubKey(path))
                             {
-                                // The key returned by this call is not kept or disposed here; only
-                                // the creation matters.
-                                key.CreateSubKey(name);
+                                // The key returned by this call is disposed at once; only the
+                                // creation matters.
+                                key.CreateSubKey(name).Dispose();
                             }
                         }
                         break;
@@ -83,7 +83,7 @@ namespace AppManager
                         {
                             using(RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
                             {
-                                key.CreateSubKey(name);
+                                key.CreateSubKey(name).Dispose();
                             }
                         }
                         break;
@@ -101,7 +101,7 @@ namespace AppManager
                         {
                             using(RegistryKey key = Registry.LocalMachine.CreateSubKey(path))
                             {
-                                key.CreateSubKey(name);
+                                key.CreateSubKey(name).Dispose();
                             }
                         }
                         break;
@@ -119,7 +119,7 @@ namespace AppManager
                         {
                             using(RegistryKey key = Registry.Users.CreateSubKey(path))
                             {
-                                key.CreateSubKey(name);
+                                key.CreateSubKey(name).Dispose();
                             }
                         }
                         break;
@@ -137,7 +137,7 @@ namespace AppManager
                         {
                             using(RegistryKey key = Registry.CurrentConfig.CreateSubKey(path))
                             {
-                                key.CreateSubKey(name);
+                                key.CreateSubKey(name).Dispose();
                             }
                         }
                         break;
@@ -157,8 +157,8 @@ namespace AppManager
         {
             try
             {
-                string vle = "";
-                string key = "";
+                string vle = null;
+                string key = null;
                 
                 // The appman override is applied again here, so a direct caller gets the same path
                 // rule as Create and Delete.
@@ -195,9 +195,9 @@ namespace AppManager
                                             break;
                                         }
                                     }
-                                    // vle stays empty unless a match was found. An empty name,
-                                    // which addresses the default value, passes this test and so
-                                    // counts as present whenever the key holds at least one value.
+                                    // vle stays null unless a match was found. An empty name,
+                                    // which addresses the default value, counts as present only
+                                    // when the key holds a default value.
                                     if((vle == "" && name != "") || vle == null)
                                     {
                                         return false;
@@ -351,8 +351,8 @@ namespace AppManager
                                             break;
                                         }
                                     }
-                                    // As in the value branch, an empty name counts as present
-                                    // whenever the key has at least one subkey.
+                                    // As in the value branch, key stays null unless a match was
+                                    // found.
                                     if((key == "" && name != "") || key == null)
                                     {
                                         return false;
@@ -722,9 +722,9 @@ namespace AppManager
                         {
                             // When the value is absent, GetValue returns null and ToString throws,
                             // so a missing value is never created here. The write is skipped when
-                            // the stored text already equals value, which avoids rewriting an
-                            // unchanged setting.
-                            if(reg.GetValue(name).ToString() != value)
+                            // the stored text already equals value's text, which avoids rewriting
+                            // an unchanged setting.
+                            if(reg.GetValue(name).ToString() != value.ToString())
                             {
                                 // The stored kind follows the runtime type of value, so passing a
                                 // different type than before can change the value's registry kind.
@@ -735,7 +735,7 @@ namespace AppManager
                     case RegistryMode.CurrentUser:
                         using(RegistryKey reg = Registry.CurrentUser.OpenSubKey(path, true))
                         {
-                            if(reg.GetValue(name).ToString() != value)
+                            if(reg.GetValue(name).ToString() != value.ToString())
                             {
                                 reg.SetValue(name, value);
                             }
@@ -744,7 +744,7 @@ namespace AppManager
                     case RegistryMode.LocalMachine:
                         using(RegistryKey reg = Registry.LocalMachine.OpenSubKey(path, true))
                         {
-                            if(reg.GetValue(name).ToString() != value)
+                            if(reg.GetValue(name).ToString() != value.ToString())
                             {
                                 reg.SetValue(name, value);
                             }
@@ -753,7 +753,7 @@ namespace AppManager
                     case RegistryMode.Users:
                         using(RegistryKey reg = Registry.Users.OpenSubKey(path, true))
                         {
-                            if(reg.GetValue(name).ToString() != value)
+                            if(reg.GetValue(name).ToString() != value.ToString())
                             {
                                 reg.SetValue(name, value);
                             }
@@ -762,7 +762,7 @@ namespace AppManager
                     case RegistryMode.CurrentConfig:
                         using(RegistryKey reg = Registry.CurrentConfig.OpenSubKey(path, true))
                         {
-                            if(reg.GetValue(name).ToString() != value)
+                            if(reg.GetValue(name).ToString() != value.ToString())
                             {
                                 reg.SetValue(name, value);
                             }
