@@ -767,10 +767,11 @@ namespace APPManager {
                     if ((psinfo.FileName.Contains("TickDownloader.exe") == false)) {
                         MyProcess2 myprocess = new MyProcess2();
                         this.hwnd = myprocess.FindWindowsHandle(this.eprocess.Id);
-                        // This polls every 100 ms with no time limit. It exits only when a window
-                        // handle appears, or when the refresh or lookup throws, for example
+                        // This polls every 100 ms for at most 30 seconds. It exits early when a
+                        // window handle appears, or when the refresh or lookup throws, for example
                         // because the process has exited.
-                        while ((this.hwnd == System.IntPtr.Zero)) {
+                        int polls = 0;
+                        while (((this.hwnd == System.IntPtr.Zero) && (polls++ < 300))) {
                             try {
                                 System.Threading.Thread.Sleep(100);
                                 eprocess.Refresh();
