@@ -1008,8 +1008,7 @@ namespace AppManager
             contextMenu.Items.Add(showLocationMenuItem);
 
             pictureBox.ContextMenuStrip = contextMenu;
-            // Right clicks show this icon's menu at the click point, in addition to the menu
-            // assigned to the ContextMenuStrip property.
+            // Right clicks show this icon's own menu (its ContextMenuStrip) at the click point.
             pictureBox.MouseClick += (sender, e) =>
             {
                 if (e.Button == System.Windows.Forms.MouseButtons.Right)
@@ -1106,7 +1105,7 @@ namespace AppManager
                     SaveIcon(filePath);
                 }
 
-                var iconData = new IconData { FilePath = filePath, Location = new System.Drawing.Point(x, y), Status = GetStatusLabel(filePath, null, plusMark), EXE_Path = w_EXE_Path };
+                var iconData = new IconData { TabIndex = tabLauncher.TabPages.IndexOf(tabPage), FilePath = filePath, Location = new System.Drawing.Point(x, y), Status = GetStatusLabel(filePath, null, plusMark), EXE_Path = w_EXE_Path };
 
                 // Both branches make the same adjustment, so every icon is moved to avoid
                 // overlapping the items already on this tab.
