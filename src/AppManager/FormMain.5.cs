@@ -1045,10 +1045,10 @@ namespace AppManager
                 foreach (var control in controlsToRemove)
                 {
                     // The controls are gathered first and removed afterwards, because removing
-                    // them inside the foreach would change the collection being looped over. Here
-                    // the removed controls are not disposed, unlike in
-                    // DeleteAllLauncherItemsAndData.
+                    // them inside the foreach would change the collection being looped over.
                     currentTab.Controls.Remove(control);
+                    (control as PictureBox)?.Image?.Dispose();
+                    control.Dispose();
                 }
 
                 if (GlobalObject_002.Instance.SerializeVar.chkShort_FormMainEnabledSpeak)

@@ -552,6 +552,7 @@ namespace AppManager
 
                         // Image.FromFile keeps the PNG file locked for as long as the image is in
                         // use.
+                        dragPictureBox.Image?.Dispose();
                         dragPictureBox.Image = System.Drawing.Image.FromFile(imagePath);
                         dragPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
                         dragPictureBox.Size = new System.Drawing.Size(64, 64);
@@ -937,6 +938,8 @@ namespace AppManager
                             foreach (var control in toRemove)
                             {
                                 tabPage.Controls.Remove(control);
+                                (control as System.Windows.Forms.PictureBox)?.Image?.Dispose();
+                                control.Dispose();
                             }
                         }
                     }
