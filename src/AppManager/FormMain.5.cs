@@ -1110,7 +1110,8 @@ namespace AppManager
                 {
                     // The data file and every file directly inside the data folder are deleted,
                     // while subfolders are left in place. A single failed delete stops the rest,
-                    // because the whole block shares one catch that only logs.
+                    // because the whole block shares one catch, which logs, beeps and returns
+                    // without the completion notice.
                     File.Delete(dataFilePath);
                     Console.WriteLine("Deleted " + dataFilePath);
                 }
@@ -1129,6 +1130,8 @@ namespace AppManager
             catch (Exception ex)
             {
                 Console.WriteLine("Error deleting files: " + ex.Message);
+                Console.Beep();
+                return;
             }
 
             if (GlobalObject_002.Instance.SerializeVar.chkShort_FormMainEnabledSpeak)
