@@ -1045,10 +1045,10 @@ namespace AppManager
                 foreach (var control in controlsToRemove)
                 {
                     // The controls are gathered first and removed afterwards, because removing
-                    // them inside the foreach would change the collection being looped over. Here
-                    // the removed controls are not disposed, unlike in
-                    // DeleteAllLauncherItemsAndData.
+                    // them inside the foreach would change the collection being looped over.
                     currentTab.Controls.Remove(control);
+                    (control as PictureBox)?.Image?.Dispose();
+                    control.Dispose();
                 }
 
                 if (GlobalObject_002.Instance.SerializeVar.chkShort_FormMainEnabledSpeak)
@@ -1110,7 +1110,8 @@ namespace AppManager
                 {
                     // The data file and every file directly inside the data folder are deleted,
                     // while subfolders are left in place. A single failed delete stops the rest,
-                    // because the whole block shares one catch that only logs.
+                    // because the whole block shares one catch, which logs, beeps and returns
+                    // without the completion notice.
                     File.Delete(dataFilePath);
                     Console.WriteLine("Deleted " + dataFilePath);
                 }
@@ -1129,6 +1130,8 @@ namespace AppManager
             catch (Exception ex)
             {
                 Console.WriteLine("Error deleting files: " + ex.Message);
+                Console.Beep();
+                return;
             }
 
             if (GlobalObject_002.Instance.SerializeVar.chkShort_FormMainEnabledSpeak)

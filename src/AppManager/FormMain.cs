@@ -552,6 +552,7 @@ namespace AppManager
 
                         // Image.FromFile keeps the PNG file locked for as long as the image is in
                         // use.
+                        dragPictureBox.Image?.Dispose();
                         dragPictureBox.Image = System.Drawing.Image.FromFile(imagePath);
                         dragPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
                         dragPictureBox.Size = new System.Drawing.Size(64, 64);
@@ -937,6 +938,8 @@ namespace AppManager
                             foreach (var control in toRemove)
                             {
                                 tabPage.Controls.Remove(control);
+                                (control as System.Windows.Forms.PictureBox)?.Image?.Dispose();
+                                control.Dispose();
                             }
                         }
                     }
@@ -1008,8 +1011,7 @@ namespace AppManager
             contextMenu.Items.Add(showLocationMenuItem);
 
             pictureBox.ContextMenuStrip = contextMenu;
-            // Right clicks show this icon's menu at the click point, in addition to the menu
-            // assigned to the ContextMenuStrip property.
+            // Right clicks show this icon's own menu (its ContextMenuStrip) at the click point.
             pictureBox.MouseClick += (sender, e) =>
             {
                 if (e.Button == System.Windows.Forms.MouseButtons.Right)
@@ -1106,7 +1108,7 @@ namespace AppManager
                     SaveIcon(filePath);
                 }
 
-                var iconData = new IconData { FilePath = filePath, Location = new System.Drawing.Point(x, y), Status = GetStatusLabel(filePath, null, plusMark), EXE_Path = w_EXE_Path };
+                var iconData = new IconData { TabIndex = tabLauncher.TabPages.IndexOf(tabPage), FilePath = filePath, Location = new System.Drawing.Point(x, y), Status = GetStatusLabel(filePath, null, plusMark), EXE_Path = w_EXE_Path };
 
                 // Both branches make the same adjustment, so every icon is moved to avoid
                 // overlapping the items already on this tab.
