@@ -709,6 +709,7 @@ namespace AppManager
         }
         private void DispList(int sel = -1)     //処理結果をリストに反映させる
         {
+            shownSetting_Num = GlobalObject_002.Instance.SerializeVar.Select_Setting_Num;   // 表示中の設定番号
             listViewMem.Items.Clear();
             dataGridView_Rows_Clear_And_ColumnsSet();
             int plistcount = sys.Parameter.ProcessInfoList.Count;

@@ -792,9 +792,12 @@ namespace AppManager
             }
         }
 
+        // 画面のリストに表示中の設定番号（DispList が記録する。切り替えをキャンセルした時の戻り先）
+        private string shownSetting_Num = "1";
+
         /// <summary>
-        /// The file is read before the user confirms, so pressing Cancel still leaves the new list
-        /// loaded in memory; only the display is skipped.
+        /// The file is read before the user confirms (CheckedChanged has already read it too), so
+        /// Cancel checks the list on screen again, which reads its file back, and shows it.
         /// </summary>
         private void radioButton1_Setting_MouseClick(object sender, MouseEventArgs e)
         {
@@ -816,6 +819,12 @@ namespace AppManager
                 dataGridView_Rows_Clear_And_ColumnsSet();
                 DispList(-1);
                 this.Cursor = Cursors.Default;
+            }
+            else
+            {
+                // キャンセル：表示中のリストに戻す
+                (shownSetting_Num == "2" ? radioButton2_Setting : shownSetting_Num == "3" ? radioButton3_Setting : radioButton1_Setting).Checked = true;
+                DispList(-1);
             }
         }
         private void radioButton2_Setting_MouseClick(object sender, MouseEventArgs e)
@@ -841,6 +850,12 @@ namespace AppManager
                 DispList(-1);
                 this.Cursor = Cursors.Default;
             }
+            else
+            {
+                // キャンセル：表示中のリストに戻す
+                (shownSetting_Num == "2" ? radioButton2_Setting : shownSetting_Num == "3" ? radioButton3_Setting : radioButton1_Setting).Checked = true;
+                DispList(-1);
+            }
         }
         private void radioButton3_Setting_MouseClick(object sender, MouseEventArgs e)
         {
@@ -863,6 +878,12 @@ namespace AppManager
                 dataGridView_Rows_Clear_And_ColumnsSet();
                 DispList(-1);
                 this.Cursor = Cursors.Default;
+            }
+            else
+            {
+                // キャンセル：表示中のリストに戻す
+                (shownSetting_Num == "2" ? radioButton2_Setting : shownSetting_Num == "3" ? radioButton3_Setting : radioButton1_Setting).Checked = true;
+                DispList(-1);
             }
         }
    

@@ -85,6 +85,25 @@ namespace AppManager.Tests
         }
 
         [Fact]
+        public void CancellingTheSwitchToList2KeepsList1InMemoryAndOnScreen()
+        {
+            using (var app = new TestApp(dir => { SeedList(dir, "1", "A"); SeedList(dir, "2", "X", "Y"); }))
+            {
+                Ui.AnswerMessageBox(DialogResult.Cancel);
+                Ui.Run(() =>
+                {
+                    ShowList(app.Main);
+                    var radio2 = Reflect.Field<RadioButton>(app.Main, "radioButton2_Setting");
+                    radio2.Checked = true;
+                    Reflect.Call(app.Main, "radioButton2_Setting_MouseClick", radio2, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    Assert.Equal("A", GridNames(app.Main));
+                    Assert.Equal("A", string.Join(",", GlobalObject.Instance.SystemData.Parameter.ProcessInfoList.Select(p => p.Name)));
+                    Assert.True(Reflect.Field<RadioButton>(app.Main, "radioButton1_Setting").Checked);
+                });
+            }
+        }
+
+        [Fact]
         public void SaveRenamesTheSetAndBothFilesLoadBackAfterRestart()
         {
             using (var app = new TestApp(dir => SeedList(dir, "1", "A", "B")))
