@@ -172,7 +172,7 @@ namespace AppManager
         {
             if (e.Button == MouseButtons.Right)
             {
-                var currentRow = dataGridView.CurrentCell.RowIndex;
+                var currentRow = dataGridView.CurrentCell?.RowIndex;
                 var rightClickedRow = e.RowIndex;
 
                 // The menu is shown first, then moved to the pointer, so it can appear briefly at

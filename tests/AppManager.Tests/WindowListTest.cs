@@ -270,5 +270,18 @@ namespace AppManager.Tests
                 Assert.True(Ui.Run(() => Reflect.Field<GroupBox>(app.Main, "frameBtns").Visible && !Reflect.Field<Button>(app.Main, "btnShow").Visible));
             }
         }
+
+        [Fact]
+        public void RightClickOnAHeader_OfAnEmptyList_OpensTheMenu()
+        {
+            using (var app = Start(new ProcessInfo[0]))
+            {
+                // Windows raises CellMouseClick for header cells too (row -1); the empty grid has no current cell.
+                Ui.Run(() => Reflect.Call(app.Main, "dataGridView_CellMouseClick", Grid(app),
+                    new DataGridViewCellMouseEventArgs(3, -1, 5, 5, new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0))));
+                Assert.True(Ui.Run(() => Reflect.Field<ContextMenuStrip>(app.Main, "contextMenuStrip1").Visible));
+                Ui.Run(() => Reflect.Field<ContextMenuStrip>(app.Main, "contextMenuStrip1").Close());
+            }
+        }
     }
 }
