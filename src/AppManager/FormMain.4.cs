@@ -554,7 +554,10 @@ namespace AppManager
                 //メニューの登録
                 notifyIcon.ContextMenuStrip = this.contextMenuStrip2;
 
-                //通知領域のアイコンのイベントハンドラの追加
+                //通知領域のアイコンのイベントハンドラの追加（呼ぶたびに重ならないよう、先に外す）
+                notifyIcon.MouseDown -= new MouseEventHandler(this.NotifyIcon_MouseDown);
+                notifyIcon.MouseUp -= new MouseEventHandler(this.NotifyIcon_MouseUp);
+                notifyIcon.MouseClick -= new MouseEventHandler(this.NotifyIcon_MouseClick);
                 notifyIcon.MouseDown += new MouseEventHandler(this.NotifyIcon_MouseDown);
                 notifyIcon.MouseUp += new MouseEventHandler(this.NotifyIcon_MouseUp);
                 notifyIcon.MouseClick += new MouseEventHandler(this.NotifyIcon_MouseClick);

@@ -37,6 +37,27 @@ namespace AppManager.Tests
         }
 
         [Fact]
+        public void ToTaskTrayAgain_KeepsOneClickHandlerOnTheIcon()
+        {
+            using (var app = new TestApp())
+            {
+                Ui.Run(() => Click(app.Main, "btnToTaskTray"));
+                Ui.Run(() => Click(FormToTaskTray.Instance, "btnFromTaskTray"));
+                Ui.Run(() => Click(app.Main, "btnToTaskTray"));
+                int handlers = Ui.Run(() =>
+                {
+                    var icon = Reflect.Field<NotifyIcon>(app.Main, "notifyIcon");
+                    var events = (System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component)
+                        .GetProperty("Events", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(icon);
+                    var key = typeof(NotifyIcon).GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic)
+                        .First(f => f.Name.ToUpperInvariant().Contains("MOUSECLICK")).GetValue(null);
+                    return events[key].GetInvocationList().Length;
+                });
+                Assert.Equal(1, handlers);
+            }
+        }
+
+        [Fact]
         public void Purchase_OpensTheLicencePage()
         {
             using (var app = new TestApp())
