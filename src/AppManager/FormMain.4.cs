@@ -326,8 +326,8 @@ namespace AppManager
 
         /// <summary>
         /// Starts each program in ProcessInfoList and, when its window passes the checks, captures
-        /// its current placement into a new entry; nothing runs unless exactly one item is selected
-        /// in listViewMem.
+        /// its current placement into its own entry; nothing runs unless exactly one item is
+        /// selected in listViewMem.
         /// </summary>
         public void FixAdd_IsDragAndDrop()
         {
@@ -341,7 +341,7 @@ namespace AppManager
                 // MainWindowHandle is often still zero right after start; such entries are
                 // skipped.
                 System.Diagnostics.Process process = System.Diagnostics.Process.Start(info.FileName);
-                System.IntPtr hWnd = process.MainWindowHandle;
+                System.IntPtr hWnd = process == null ? System.IntPtr.Zero : process.MainWindowHandle;
                 if (hWnd == System.IntPtr.Zero)
                 {
                     continue;
@@ -404,8 +404,8 @@ namespace AppManager
                         info.EnableOffTimer = false;
                         info.IsDragAndDrop = process.MainModule.FileName;
 
-                        //追加してリストボックスにタイトルを表示する
-                        sys.Parameter.ProcessInfoList.Add(info);
+                        // info is already in the list being walked, so it is updated in place, not
+                        // added again; the row below is replaced by DispList at the end.
                         // Cell order must match the grid columns, because OneAPL_TOPMOST reads
                         // them back by position.
                         dataGridView.Rows.Add(new object[] {
