@@ -491,7 +491,9 @@ namespace AppManager
                 if (Process.GetProcessesByName(getinfo.Name).Length == 0)
                 {
                     Process p = Process.Start(getinfo.FileName);
-                    if (p.MainWindowHandle != IntPtr.Zero)
+                    // 起動直後はウィンドウがまだ無いので、入力待ちになるまで待つ（コンソール等は例外になるので無視）
+                    try { p.WaitForInputIdle(); } catch (Exception) { }
+                    if (p != null && p.MainWindowHandle != IntPtr.Zero)
                     {
                         IntPtr hwnds = p.MainWindowHandle;
                         if (hwnds != IntPtr.Zero)
@@ -585,6 +587,7 @@ namespace AppManager
             }catch(Exception error)
             {
                 Console.Beep();
+                this.Visible = true;    // 隠したままにしない
             }
         }
         public bool EnabledTrue_Add(string myProcessName)
