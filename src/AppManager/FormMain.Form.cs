@@ -23,15 +23,22 @@ namespace AppManager
             //	選択したアプリケーションのデータオブジェクトを取得する
             ProcessInfo app = sys.Parameter.ProcessInfoList[index];
 
+            //	数値でない欄（空欄を含む）があれば、何も書き込まずに終わる
+            int nXs, nYs, nWidth, nHeight;
+            if ( !int.TryParse ( this.txtXs.Text, out nXs ) || !int.TryParse ( this.txtYs.Text, out nYs )
+                || !int.TryParse ( this.txtWidth.Text, out nWidth ) || !int.TryParse ( this.txtHeight.Text, out nHeight ) ) {
+                System.Console.Beep ();
+                return;
+            }
+
             //	テキストボックスのデータを、データオブジェクトに書き込む
             app.Name = this.txtName.Text;
-            // int.Parse throws on empty or non-numeric text, and nothing here catches it. The
-            // values are saved into the ProcessInfo before any window is touched, so they stay
+            // The values are saved into the ProcessInfo before any window is touched, so they stay
             // stored even if no process is found.
-            app.Xs = int.Parse ( this.txtXs.Text );
-            app.Ys = int.Parse ( this.txtYs.Text );
-            app.Width = int.Parse ( this.txtWidth.Text );
-            app.Height = int.Parse ( this.txtHeight.Text );
+            app.Xs = nXs;
+            app.Ys = nYs;
+            app.Width = nWidth;
+            app.Height = nHeight;
 
             // プロセス名からプロセスを取り出す
             foreach ( System.Diagnostics.Process p in System.Diagnostics.Process.GetProcessesByName ( app.Name ) ) {
