@@ -55,8 +55,9 @@ namespace AppManager
 
                 // ３個目 "Path"
                 fldNum++;
-                // Column 2 is skipped by the extra increment above, so the ID comes from column 3;
-                // inserting or reordering grid columns shifts every fldNum index after the change.
+                // Column 1 (the icon) is skipped by the extra increment above, so the ID comes from
+                // column 2; inserting or reordering grid columns shifts every fldNum index after
+                // the change.
                 localInfo.ID = int.Parse((string)dataGridView[fldNum++, e.RowIndex].Value);
 
                 localInfo.Name = (string)dataGridView[fldNum++, e.RowIndex].Value;
@@ -683,6 +684,8 @@ namespace AppManager
             catch (Exception exp)
             {
                 System.Console.Beep();
+                this.Cursor = Cursors.Default;
+                btnQuickExec.Enabled = true;
             }
         }
 

@@ -491,8 +491,8 @@ namespace AppManager
         [Obsolete]
         private void cbTaskTrayOption_CheckedChanged(object sender, EventArgs e)
         {
-            // The tray option is always set to true here, whatever the checkbox state is.
-            GlobalObject_002.Instance.SerializeVar.TaskTrayOption = true;
+            // The tray option follows the checkbox.
+            GlobalObject_002.Instance.SerializeVar.TaskTrayOption = cbTaskTrayOption.Checked;
             if (notifyIcon == null)
             {
                 // タスクバーにアイコンを表示しない
@@ -1047,9 +1047,9 @@ namespace AppManager
                 catch (Exception)
                 {
                     Console.Beep();
-                    // j counts from the front while the name came from the back, so the marked row
-                    // is the mirror of the one that failed when the list has more than one entry.
-                    FixErrorColor(j);
+                    // j counts from the front while the name came from the back, so the failed row
+                    // is counted from the back as well.
+                    FixErrorColor(sys.Parameter.ProcessInfoList.Count - j - 1);
                 }
             }
         }

@@ -15,13 +15,13 @@ namespace AppManager
     {
 
         /// <summary>
-        /// Guidance is shown only when no row or one row is selected. With more than one row
-        /// selected, nothing happens.
+        /// Guidance or the re-run happens when no row or one row is selected. With more than one
+        /// row selected, nothing happens.
         /// </summary>
         [Obsolete]
         private void 専念モードを再実行ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (dataGridView.SelectedRows.Count != 1)
+            if (dataGridView.SelectedRows.Count > 1)
             {
                 return;
             }

@@ -377,15 +377,9 @@ namespace AppManager
                         return;
                     }
                     // Any result other than Yes or No (Cancel, or closing the box) leaves the app
-                    // open. Sleep blocking is still stopped here.
+                    // open and changes nothing; sleep blocking keeps running.
                     if ( test001 != DialogResult.Yes ) {
                         // キャンセル
-                        try {
-                            if ( FormSleepBlocker.Instance != null && !FormSleepBlocker.Instance.IsDisposed ) {
-                                FormSleepBlocker.Instance.StopSleepBlockerCore_UserFunc ( false, null );
-                            }
-                        }
-                        catch { }
                         return;
                     }
                 }
@@ -744,6 +738,7 @@ namespace AppManager
                 // ShowDialog blocks until the overlay closes; the brightness and visibility steps
                 // below run only after that. OK hides this form, any other result shows it again.
                 DialogResult dialog = formBlackInstance.ShowDialog ();
+                formBlackInstance.Dispose ();   // ShowDialog で開いた画面は、閉じても破棄されない
 
 
                 if ( dialog == DialogResult.OK ) {

@@ -222,7 +222,7 @@ namespace AppManager
                                           "プロセスネーム ： 【 " + rec.Name + " 】\n" +
                                           _Now.ToString("現在時刻：yyyy/MM/dd HH:mm:00") + "\n" +
                                           rec.OffTime.ToString("設定時刻：yyyy/MM/dd HH:mm:00") + "\n\n" +
-                                          wOffDateTime.AddDays(1).ToString("修正時刻：yyyy/MM/dd HH:mm:00") + "\n";
+                                          rec.OffTime.AddDays(1).ToString("修正時刻：yyyy/MM/dd HH:mm:00") + "\n";
                                 //＊＊＊＊＊＊＊＊＊＊＊＊＊＊＊
                                 //入った時はMSGBOX表示
 
