@@ -491,7 +491,9 @@ namespace AppManager
                 if (Process.GetProcessesByName(getinfo.Name).Length == 0)
                 {
                     Process p = Process.Start(getinfo.FileName);
-                    if (p.MainWindowHandle != IntPtr.Zero)
+                    // 起動直後はウィンドウがまだ無いので、入力待ちになるまで待つ（コンソール等は例外になるので無視）
+                    try { p.WaitForInputIdle(); } catch (Exception) { }
+                    if (p != null && p.MainWindowHandle != IntPtr.Zero)
                     {
                         IntPtr hwnds = p.MainWindowHandle;
                         if (hwnds != IntPtr.Zero)
@@ -585,6 +587,7 @@ namespace AppManager
             }catch(Exception error)
             {
                 Console.Beep();
+                this.Visible = true;    // 隠したままにしない
             }
         }
         public bool EnabledTrue_Add(string myProcessName)
@@ -709,6 +712,7 @@ namespace AppManager
         }
         private void DispList(int sel = -1)     //処理結果をリストに反映させる
         {
+            shownSetting_Num = GlobalObject_002.Instance.SerializeVar.Select_Setting_Num;   // 表示中の設定番号
             listViewMem.Items.Clear();
             dataGridView_Rows_Clear_And_ColumnsSet();
             int plistcount = sys.Parameter.ProcessInfoList.Count;

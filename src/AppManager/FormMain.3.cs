@@ -55,8 +55,9 @@ namespace AppManager
 
                 // ３個目 "Path"
                 fldNum++;
-                // Column 2 is skipped by the extra increment above, so the ID comes from column 3;
-                // inserting or reordering grid columns shifts every fldNum index after the change.
+                // Column 1 (the icon) is skipped by the extra increment above, so the ID comes from
+                // column 2; inserting or reordering grid columns shifts every fldNum index after
+                // the change.
                 localInfo.ID = int.Parse((string)dataGridView[fldNum++, e.RowIndex].Value);
 
                 localInfo.Name = (string)dataGridView[fldNum++, e.RowIndex].Value;
@@ -172,7 +173,7 @@ namespace AppManager
         {
             if (e.Button == MouseButtons.Right)
             {
-                var currentRow = dataGridView.CurrentCell.RowIndex;
+                var currentRow = dataGridView.CurrentCell?.RowIndex;
                 var rightClickedRow = e.RowIndex;
 
                 // The menu is shown first, then moved to the pointer, so it can appear briefly at
@@ -683,6 +684,8 @@ namespace AppManager
             catch (Exception exp)
             {
                 System.Console.Beep();
+                this.Cursor = Cursors.Default;
+                btnQuickExec.Enabled = true;
             }
         }
 
@@ -792,9 +795,12 @@ namespace AppManager
             }
         }
 
+        // 画面のリストに表示中の設定番号（DispList が記録する。切り替えをキャンセルした時の戻り先）
+        private string shownSetting_Num = "1";
+
         /// <summary>
-        /// The file is read before the user confirms, so pressing Cancel still leaves the new list
-        /// loaded in memory; only the display is skipped.
+        /// The file is read before the user confirms (CheckedChanged has already read it too), so
+        /// Cancel checks the list on screen again, which reads its file back, and shows it.
         /// </summary>
         private void radioButton1_Setting_MouseClick(object sender, MouseEventArgs e)
         {
@@ -816,6 +822,12 @@ namespace AppManager
                 dataGridView_Rows_Clear_And_ColumnsSet();
                 DispList(-1);
                 this.Cursor = Cursors.Default;
+            }
+            else
+            {
+                // キャンセル：表示中のリストに戻す
+                (shownSetting_Num == "2" ? radioButton2_Setting : shownSetting_Num == "3" ? radioButton3_Setting : radioButton1_Setting).Checked = true;
+                DispList(-1);
             }
         }
         private void radioButton2_Setting_MouseClick(object sender, MouseEventArgs e)
@@ -841,6 +853,12 @@ namespace AppManager
                 DispList(-1);
                 this.Cursor = Cursors.Default;
             }
+            else
+            {
+                // キャンセル：表示中のリストに戻す
+                (shownSetting_Num == "2" ? radioButton2_Setting : shownSetting_Num == "3" ? radioButton3_Setting : radioButton1_Setting).Checked = true;
+                DispList(-1);
+            }
         }
         private void radioButton3_Setting_MouseClick(object sender, MouseEventArgs e)
         {
@@ -863,6 +881,12 @@ namespace AppManager
                 dataGridView_Rows_Clear_And_ColumnsSet();
                 DispList(-1);
                 this.Cursor = Cursors.Default;
+            }
+            else
+            {
+                // キャンセル：表示中のリストに戻す
+                (shownSetting_Num == "2" ? radioButton2_Setting : shownSetting_Num == "3" ? radioButton3_Setting : radioButton1_Setting).Checked = true;
+                DispList(-1);
             }
         }
    

@@ -326,8 +326,8 @@ namespace AppManager
 
         /// <summary>
         /// Starts each program in ProcessInfoList and, when its window passes the checks, captures
-        /// its current placement into a new entry; nothing runs unless exactly one item is selected
-        /// in listViewMem.
+        /// its current placement into its own entry; nothing runs unless exactly one item is
+        /// selected in listViewMem.
         /// </summary>
         public void FixAdd_IsDragAndDrop()
         {
@@ -341,7 +341,7 @@ namespace AppManager
                 // MainWindowHandle is often still zero right after start; such entries are
                 // skipped.
                 System.Diagnostics.Process process = System.Diagnostics.Process.Start(info.FileName);
-                System.IntPtr hWnd = process.MainWindowHandle;
+                System.IntPtr hWnd = process == null ? System.IntPtr.Zero : process.MainWindowHandle;
                 if (hWnd == System.IntPtr.Zero)
                 {
                     continue;
@@ -404,8 +404,8 @@ namespace AppManager
                         info.EnableOffTimer = false;
                         info.IsDragAndDrop = process.MainModule.FileName;
 
-                        //追加してリストボックスにタイトルを表示する
-                        sys.Parameter.ProcessInfoList.Add(info);
+                        // info is already in the list being walked, so it is updated in place, not
+                        // added again; the row below is replaced by DispList at the end.
                         // Cell order must match the grid columns, because OneAPL_TOPMOST reads
                         // them back by position.
                         dataGridView.Rows.Add(new object[] {
@@ -491,8 +491,8 @@ namespace AppManager
         [Obsolete]
         private void cbTaskTrayOption_CheckedChanged(object sender, EventArgs e)
         {
-            // The tray option is always set to true here, whatever the checkbox state is.
-            GlobalObject_002.Instance.SerializeVar.TaskTrayOption = true;
+            // The tray option follows the checkbox.
+            GlobalObject_002.Instance.SerializeVar.TaskTrayOption = cbTaskTrayOption.Checked;
             if (notifyIcon == null)
             {
                 // タスクバーにアイコンを表示しない
@@ -554,7 +554,10 @@ namespace AppManager
                 //メニューの登録
                 notifyIcon.ContextMenuStrip = this.contextMenuStrip2;
 
-                //通知領域のアイコンのイベントハンドラの追加
+                //通知領域のアイコンのイベントハンドラの追加（呼ぶたびに重ならないよう、先に外す）
+                notifyIcon.MouseDown -= new MouseEventHandler(this.NotifyIcon_MouseDown);
+                notifyIcon.MouseUp -= new MouseEventHandler(this.NotifyIcon_MouseUp);
+                notifyIcon.MouseClick -= new MouseEventHandler(this.NotifyIcon_MouseClick);
                 notifyIcon.MouseDown += new MouseEventHandler(this.NotifyIcon_MouseDown);
                 notifyIcon.MouseUp += new MouseEventHandler(this.NotifyIcon_MouseUp);
                 notifyIcon.MouseClick += new MouseEventHandler(this.NotifyIcon_MouseClick);
@@ -1044,9 +1047,9 @@ namespace AppManager
                 catch (Exception)
                 {
                     Console.Beep();
-                    // j counts from the front while the name came from the back, so the marked row
-                    // is the mirror of the one that failed when the list has more than one entry.
-                    FixErrorColor(j);
+                    // j counts from the front while the name came from the back, so the failed row
+                    // is counted from the back as well.
+                    FixErrorColor(sys.Parameter.ProcessInfoList.Count - j - 1);
                 }
             }
         }
