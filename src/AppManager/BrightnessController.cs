@@ -31,26 +31,35 @@ namespace AppManager
         {
             // Every brightness-method instance receives the same level.
             this.BrightnessControllerINIT();
-            foreach (ManagementObject mo in this.WmiMonitorBrightnessMethods.GetInstances())
+            // A monitor without WMI brightness methods throws from the enumeration itself.
+            try
             {
-                try
+                foreach (ManagementObject mo in this.WmiMonitorBrightnessMethods.GetInstances())
                 {
-                    ManagementBaseObject WmiSetBrightness = mo.GetMethodParameters("WmiSetBrightness");
-                    WmiSetBrightness["Brightness"] = level;
-                    WmiSetBrightness["Timeout"] = 5;
-                    mo.InvokeMethod("WmiSetBrightness", WmiSetBrightness, null);
-
-                    // The beep signals a full blackout on each instance set to 0.
-                    if (level == 0)
+                    try
                     {
-                        Console.Beep(); // 完全消灯
+                        ManagementBaseObject WmiSetBrightness = mo.GetMethodParameters("WmiSetBrightness");
+                        WmiSetBrightness["Brightness"] = level;
+                        WmiSetBrightness["Timeout"] = 5;
+                        mo.InvokeMethod("WmiSetBrightness", WmiSetBrightness, null);
+
+                        // The beep signals a full blackout on each instance set to 0.
+                        if (level == 0)
+                        {
+                            Console.Beep(); // 完全消灯
+                        }
+                    }
+                    catch (ManagementException me)
+                    {
+                        Console.WriteLine("Error: {0}", me.Message);
+                        Console.Beep();
                     }
                 }
-                catch (ManagementException me)
-                {
-                    Console.WriteLine("Error: {0}", me.Message);
-                    Console.Beep();
-                }
+            }
+            catch (ManagementException me)
+            {
+                Console.WriteLine("Error: {0}", me.Message);
+                Console.Beep();
             }
 
             foreach (FormBlack form in Application.OpenForms.OfType<FormBlack>())
@@ -143,25 +152,33 @@ namespace AppManager
         {
             // 既存の初期化を流用
             this.BrightnessControllerINIT();
-            foreach (ManagementObject mo in this.WmiMonitorBrightnessMethods.GetInstances())
+            try
             {
-                try
+                foreach (ManagementObject mo in this.WmiMonitorBrightnessMethods.GetInstances())
                 {
-                    ManagementBaseObject WmiSetBrightness = mo.GetMethodParameters("WmiSetBrightness");
-                    WmiSetBrightness["Brightness"] = level;
-                    WmiSetBrightness["Timeout"] = 5;
-                    mo.InvokeMethod("WmiSetBrightness", WmiSetBrightness, null);
-
-                    if (level == 0)
+                    try
                     {
-                        Console.Beep(); // 完全消灯
+                        ManagementBaseObject WmiSetBrightness = mo.GetMethodParameters("WmiSetBrightness");
+                        WmiSetBrightness["Brightness"] = level;
+                        WmiSetBrightness["Timeout"] = 5;
+                        mo.InvokeMethod("WmiSetBrightness", WmiSetBrightness, null);
+
+                        if (level == 0)
+                        {
+                            Console.Beep(); // 完全消灯
+                        }
+                    }
+                    catch (ManagementException me)
+                    {
+                        Console.WriteLine("Error: {0}", me.Message);
+                        Console.Beep();
                     }
                 }
-                catch (ManagementException me)
-                {
-                    Console.WriteLine("Error: {0}", me.Message);
-                    Console.Beep();
-                }
+            }
+            catch (ManagementException me)
+            {
+                Console.WriteLine("Error: {0}", me.Message);
+                Console.Beep();
             }
         }
 
@@ -214,76 +231,87 @@ namespace AppManager
         public void SetBrightness(int level, int offset, bool workFLG)
         {
             this.BrightnessControllerINIT();
-            foreach (ManagementObject mo in this.WmiMonitorBrightnessMethods.GetInstances())
+            int startLevel = level, startOffset = offset;
+            try
             {
-                try
+                foreach (ManagementObject mo in this.WmiMonitorBrightnessMethods.GetInstances())
                 {
-                    // The step logic runs inside the instance loop, so each instance after the
-                    // first starts from the level the previous one produced.
-                    if (workFLG)
+                    // Every instance steps from the level and offset given to the call, so all of
+                    // them, and the label below, get the same level.
+                    level = startLevel;
+                    offset = startOffset;
+                    try
                     {
-                        //  input 100
-                        if (level < 0)
+                        if (workFLG)
                         {
-                            level = 0;
+                            //  input 100
+                            if (level < 0)
+                            {
+                                level = 0;
+                            }
+
+                            // The test uses the unrounded offset. For example, level 95 with offset 5
+                            // passes, grows to 105, and is clamped to 100 below.
+                            if (level + offset <= 100)
+                            {
+                                // Rounds the step up to a multiple of ten before adding. For example,
+                                // level 40 with offset 5 becomes 40 + 10 = 50.
+                                offset = (int)Math.Ceiling(offset / 10.0) * 10;
+                                level = level + offset;
+                            }
+
+                            if (level >= 100)
+                            {
+                                level = 100;
+                            }
+                        }
+                        else
+                        {
+                            //  undo -10
+                            if (level == 0)
+                            {
+                                Console.Beep(); // 完全消灯
+                            }
+
+                            // Steps down only when the result stays at 5 or more. For example, level
+                            // 10 with offset 10 gives 0, so the level stays at 10.
+                            if (level - offset >= 5)
+                            {
+                                offset = (int)Math.Ceiling(offset / 10.0) * 10;
+                                level = level - offset;
+                            }
+
+                            if (level < 0)
+                            {
+                                level = 0;
+                            }
                         }
 
-                        // The test uses the unrounded offset. For example, level 95 with offset 5
-                        // passes, grows to 105, and is clamped to 100 below.
-                        if (level + offset <= 100)
-                        {
-                            // Rounds the step up to a multiple of ten before adding. For example,
-                            // level 40 with offset 5 becomes 40 + 10 = 50.
-                            offset = (int)Math.Ceiling(offset / 10.0) * 10;
-                            level = level + offset;
-                        }
 
-                        if (level >= 100)
+                        // Hardware is written only for multiples of ten within 0..100. For example, a
+                        // start level of 45 stepped by 10 gives 55, and nothing is sent.
+                        if (level % 10 == 0 && level >= 0 && level <= 100)
                         {
-                            level = 100;
+                            ManagementBaseObject WmiSetBrightness = mo.GetMethodParameters("WmiSetBrightness");
+                            // The same level is stored in the shared settings object and passed to WMI
+                            // in one assignment. The setting is updated only when the hardware call is
+                            // made.
+                            WmiSetBrightness["Brightness"] = GlobalObject_002.Instance.SerializeVar.BrightnessSet_Val = level;
+                            WmiSetBrightness["Timeout"] = 5;
+                            mo.InvokeMethod("WmiSetBrightness", WmiSetBrightness, null);
                         }
                     }
-                    else
+                    catch (ManagementException me)
                     {
-                        //  undo -10
-                        if (level == 0)
-                        {
-                            Console.Beep(); // 完全消灯
-                        }
-
-                        // Steps down only when the result stays at 5 or more. For example, level
-                        // 10 with offset 10 gives 0, so the level stays at 10.
-                        if (level - offset >= 5)
-                        {
-                            offset = (int)Math.Ceiling(offset / 10.0) * 10;
-                            level = level - offset;
-                        }
-
-                        if (level < 0)
-                        {
-                            level = 0;
-                        }
-                    }
-
-
-                    // Hardware is written only for multiples of ten within 0..100. For example, a
-                    // start level of 45 stepped by 10 gives 55, and nothing is sent.
-                    if (level % 10 == 0 && level >= 0 && level <= 100)
-                    {
-                        ManagementBaseObject WmiSetBrightness = mo.GetMethodParameters("WmiSetBrightness");
-                        // The same level is stored in the shared settings object and passed to WMI
-                        // in one assignment. The setting is updated only when the hardware call is
-                        // made.
-                        WmiSetBrightness["Brightness"] = GlobalObject_002.Instance.SerializeVar.BrightnessSet_Val = level;
-                        WmiSetBrightness["Timeout"] = 5;
-                        mo.InvokeMethod("WmiSetBrightness", WmiSetBrightness, null);
+                        Console.WriteLine("Error: {0}", me.Message);
+                        Console.Beep();
                     }
                 }
-                catch (ManagementException me)
-                {
-                    Console.WriteLine("Error: {0}", me.Message);
-                    Console.Beep();
-                }
+            }
+            catch (ManagementException me)
+            {
+                Console.WriteLine("Error: {0}", me.Message);
+                Console.Beep();
             }
 
             foreach (FormBlack form in Application.OpenForms.OfType<FormBlack>())
@@ -324,19 +352,27 @@ namespace AppManager
             ManagementClass CurrentMonitorBrightness = new ManagementClass(@"root\wmi", "WmiMonitorBrightness", null);
             // Loop over all monitor instances in the current namespace.
 
-            foreach (ManagementObject mo in CurrentMonitorBrightness.GetInstances())
+            try
             {
-                try
+                foreach (ManagementObject mo in CurrentMonitorBrightness.GetInstances())
                 {
-                    // Only the first instance is read. A missing or non-numeric value yields 0.
-                    brightness = Int32.Parse(mo["CurrentBrightness"].ToString());
-                    break;
+                    try
+                    {
+                        // Only the first instance is read. A missing or non-numeric value yields 0.
+                        brightness = Int32.Parse(mo["CurrentBrightness"].ToString());
+                        break;
+                    }
+                    catch
+                    {
+                        brightness = 0;
+                        break;
+                    }
                 }
-                catch
-                {
-                    brightness = 0;
-                    break;
-                }
+            }
+            catch (ManagementException me)
+            {
+                Console.WriteLine("Error: {0}", me.Message);
+                Console.Beep();
             }
 
             // Looks the form up by the name "FormBlack" and updates only that one, always centring

@@ -59,8 +59,8 @@ namespace AppManager
                 textBox2.Text = HIGH_Brightness.ToString();
                 textBox3.Text = APLEND_Recommend_Brightness.ToString();
                 // Minimum is set before any Value below, because NumericUpDown throws when Value
-                // is outside Minimum..Maximum. A saved or current brightness under these floors
-                // (for example 5 against 8) throws and lands in the catch.
+                // is outside Minimum..Maximum. A saved brightness under these floors (for example
+                // 5 against 8) throws and lands in the catch.
                 CurBrightness_001.Minimum = LOW_Brightness;
                 CurBrightness_002.Minimum = HIGH_Brightness;
                 CurBrightness_003.Minimum = APLEND_Min_Brightness;
@@ -73,7 +73,7 @@ namespace AppManager
                 {
                     // Each Value assignment raises ValueChanged, which ticks the matching radio
                     // button and applies that brightness at once, so loading also previews.
-                    CurBrightness_001.Value = Cur_Brightness;
+                    CurBrightness_001.Value = Math.Max(Cur_Brightness, LOW_Brightness);
                     if (Cur_Brightness >= HIGH_Brightness)
                     {
                         CurBrightness_002.Value = Cur_Brightness;

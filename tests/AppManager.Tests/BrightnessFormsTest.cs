@@ -31,9 +31,12 @@ namespace AppManager.Tests
                 {
                     Ui.Run(() =>
                     {
+                        // Opened while the screen is darker than the first section's floor (8).
+                        SetLevel(5);
                         app.Main.btntBrightness_Click(null, EventArgs.Empty);
                         var f = CustomOption_Brightness.Instance;
                         Assert.True(f.Visible);
+                        Assert.Equal("8 にリセット", Reflect.Field<Button>(f, "btnReset_001").Text);
                         Reflect.Field<NumericUpDown>(f, "CurBrightness_001").Value = 30;
                         Assert.Equal(30, Level());
                         Reflect.Field<NumericUpDown>(f, "CurBrightness_002").Value = 60;
