@@ -522,8 +522,7 @@ namespace AppManager
 
         /// <summary>
         /// Toggles the persisted visibility flag, mirrors it into FormBlack and FormMain where they
-        /// exist, then writes the settings file before the confirmation fade. Turning it on does
-        /// not update FormMain, only FormBlack.
+        /// exist, then writes the settings file before the confirmation fade.
         /// </summary>
         private void btnOn_Click(object sender, EventArgs e)
         {
@@ -579,6 +578,14 @@ namespace AppManager
                     if (!FormBlack.Instance.IsDisposed)
                     {
                         FormBlack.Instance.FormToTaskTray_Visible = true;
+                    }
+                }
+
+                if (FormMain.Instance != null)
+                {
+                    if (!FormMain.Instance.IsDisposed)
+                    {
+                        FormMain.Instance.FormToTaskTray_Visible = true;
                     }
                 }
                 GlobalObject_002.Instance.Write_and_Backup_002(GlobalObject_002.SysFileName, true);

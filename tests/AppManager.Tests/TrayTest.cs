@@ -129,6 +129,7 @@ namespace AppManager.Tests
                 Assert.True(Ui.Run(() => !panel.Visible && Reflect.Field<Button>(panel, "btnOnOff").Text == "当機能をON"));
                 Ui.Run(() => { panel.Visible = true; Click(panel, "btnOnOff"); });
                 Assert.Contains("<FormToTaskTray_Visible>true<", Saved(app));
+                Assert.True(Ui.Run(() => app.Main.FormToTaskTray_Visible));
             }
         }
 
