@@ -78,10 +78,11 @@ namespace AppManager
         }
 
         /// <summary>
-        /// A missing or unreadable file gives an empty history. The next Save then replaces the
-        /// file with only the new contents.
+        /// A missing file gives an empty history. An unreadable one gives an empty history too,
+        /// except for the callers that save (throwOnError), which get the error, so the file is
+        /// not replaced.
         /// </summary>
-        public DesktopLayoutHistoryRoot Load()
+        public DesktopLayoutHistoryRoot Load(bool throwOnError = false)
         {
             try
             {
@@ -94,7 +95,7 @@ namespace AppManager
                     return (DesktopLayoutHistoryRoot)xs.Deserialize(fs);
                 }
             }
-            catch
+            catch when (!throwOnError)
             {
                 return new DesktopLayoutHistoryRoot();
             }
@@ -103,7 +104,7 @@ namespace AppManager
         public void Save(DesktopLayoutHistoryRoot root)
         {
             // Creating the folder first lets the first save succeed on a fresh profile.
-            Directory.CreateDirectory(Path.GetDirectoryName(_filePath));
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(_filePath)));
 
             // File.Create truncates, so the whole history is rewritten on every save.
             using (FileStream fs = File.Create(_filePath))
@@ -132,7 +133,7 @@ namespace AppManager
         /// </summary>
         public DesktopLayoutEntry AddOrInsert(DesktopLayoutEntry entry, int maxPerMonitor = 15)
         {
-            DesktopLayoutHistoryRoot root = Load();
+            DesktopLayoutHistoryRoot root = Load(true);
 
             // 去掉同 id 的旧项
             root.Items.RemoveAll(x => x.Id == entry.Id);
@@ -161,7 +162,7 @@ namespace AppManager
 
         public void Delete(string layoutId)
         {
-            DesktopLayoutHistoryRoot root = Load();
+            DesktopLayoutHistoryRoot root = Load(true);
             root.Items.RemoveAll(x => x.Id == layoutId);
             Save(root);
         }
@@ -171,7 +172,7 @@ namespace AppManager
         /// </summary>
         public void TouchUsed(string layoutId)
         {
-            DesktopLayoutHistoryRoot root = Load();
+            DesktopLayoutHistoryRoot root = Load(true);
             DesktopLayoutEntry item = root.Items.FirstOrDefault(x => x.Id == layoutId);
             if (item == null) return;
 

@@ -46,7 +46,9 @@ namespace AppManager
             lock (_lock)
             {
                 string path = GetPath();
-                var root = LoadCore(path);
+                var root = LoadCore(path, true);
+                // A file that cannot be read is left as it is, not replaced by this one entry.
+                if (root == null) return;
 
                 // Matching ignores case, so an existing entry keeps the casing of its first
                 // MonitorId.
@@ -73,7 +75,7 @@ namespace AppManager
             }
         }
 
-        internal static MonitorIdDisplayMapRoot LoadCore(string path)
+        internal static MonitorIdDisplayMapRoot LoadCore(string path, bool nullOnError = false)
         {
             try
             {
@@ -90,9 +92,9 @@ namespace AppManager
             }
             catch
             {
-                // Any read or parse failure yields an empty list, so the next Upsert writes a file
-                // holding only the new entry.
-                return new MonitorIdDisplayMapRoot();
+                // Any read or parse failure yields an empty list, or null for Upsert, which then
+                // does not save.
+                return nullOnError ? null : new MonitorIdDisplayMapRoot();
             }
         }
 

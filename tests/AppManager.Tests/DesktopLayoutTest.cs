@@ -48,6 +48,29 @@ namespace AppManager.Tests
             }
         }
 
+        // A half-written monitor-name map or history is kept: 保存 leaves it as it was.
+        [Fact]
+        public void SaveKeepsAHalfWrittenMapAndHistory()
+        {
+            const string brokenMap = "<MonitorIdDisplayMapRoot><Items>";
+            const string brokenHistory = "<DesktopLayoutHistoryRoot><Items><DesktopLayoutEntry>";
+            using (var app = new TestApp(data => File.WriteAllText(Path.Combine(data, "MonitorIdDisplayMap.xml"), brokenMap)))
+            {
+                string history = Path.Combine(app.DataFolder, "DesktopLayoutHistory.xml");
+                Ui.Run(() =>
+                {
+                    FormOption.Instance.Show();
+                    Find<Button>(FormOption.Instance, "btnRestore_Desktop_Icon_Positions").PerformClick();
+                    var f = Application.OpenForms.OfType<FormDesktopLayoutManager>().Single();
+                    Find<Button>(f, "btnSave").PerformClick();
+                    File.WriteAllText(history, brokenHistory);
+                    Assert.ThrowsAny<InvalidOperationException>(() => Find<Button>(f, "btnSave").PerformClick());
+                });
+                Assert.Equal(brokenMap, File.ReadAllText(Path.Combine(app.DataFolder, "MonitorIdDisplayMap.xml")));
+                Assert.Equal(brokenHistory, File.ReadAllText(history));
+            }
+        }
+
         [Fact]
         public void StoreKeepsNewestFifteenPerMonitorAndAllDisplaysApart()
         {
