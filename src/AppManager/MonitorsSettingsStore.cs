@@ -6,6 +6,7 @@ namespace AppManager
     public sealed class MonitorsSettingsStore
     {
         private readonly string _filePath;
+        private bool _loadFailed;
 
         public MonitorsSettingsStore(string filePath)
         {
@@ -14,15 +15,17 @@ namespace AppManager
             // The folder is created when the store is built, so Save only has to create the file
             // itself.
             var dir = Path.GetDirectoryName(_filePath);
-            if (!Directory.Exists(dir))
+            if (!string.IsNullOrEmpty(dir) && !Directory.Exists(dir))
                 Directory.CreateDirectory(dir);
         }
 
         /// <summary>
         /// A missing, unreadable or malformed file yields empty settings instead of an exception.
+        /// After an unreadable or malformed one, Save leaves the file as it is.
         /// </summary>
         public MonitorsSettings Load()
         {
+            _loadFailed = false;
             try
             {
                 if (!File.Exists(_filePath))
@@ -34,6 +37,7 @@ namespace AppManager
             }
             catch
             {
+                _loadFailed = true;
                 return new MonitorsSettings();
             }
         }
@@ -44,6 +48,7 @@ namespace AppManager
         /// </summary>
         public void Save(MonitorsSettings settings)
         {
+            if (_loadFailed) return;
             try
             {
                 var ser = new XmlSerializer(typeof(MonitorsSettings));

@@ -104,6 +104,16 @@ namespace AppManager.Tests
         }
 
         [Fact]
+        public void HalfWrittenMonitorsSettingsIsKeptAtTheStart()
+        {
+            const string broken = "<MonitorsSettings><Profiles><MonitorProfile>";
+            using (var app = new TestApp(data => File.WriteAllText(Path.Combine(data, "MonitorsSettings.xml"), broken)))
+            {
+                Assert.Equal(broken, File.ReadAllText(Path.Combine(app.DataFolder, "MonitorsSettings.xml")));
+            }
+        }
+
+        [Fact]
         public void SleepBlockerDrawsTheRedFrameWhileRunning()
         {
             using (var app = new TestApp())
