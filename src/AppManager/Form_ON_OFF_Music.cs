@@ -180,7 +180,7 @@ namespace AppManager
                 // The weekday name is formatted with the Japanese culture. For example, a Monday
                 // gives 2024/01/15 (月曜日) 09:05:07.
                 string arg = now.ToString("dddd", new CultureInfo("ja-JP"));
-                return now.ToString("yyyy/MM/dd") + " (" + arg + ") " + now.ToString("HH:mm:ss");
+                return now.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture) + " (" + arg + ") " + now.ToString("HH:mm:ss", CultureInfo.InvariantCulture);
             }
 
             /// <summary>
@@ -271,32 +271,35 @@ namespace AppManager
                 try
                 {
                     // A separate enumerator is created for the session listing.
-                    MMDeviceEnumerator mMDeviceEnumerator = new MMDeviceEnumerator();
-                    SessionCollection sessions = mMDeviceEnumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia).AudioSessionManager.Sessions;
-                    for (int i = 0; i < sessions.Count; i++)
+                    using (MMDeviceEnumerator mMDeviceEnumerator = new MMDeviceEnumerator())
+                    using (MMDevice defaultDevice = mMDeviceEnumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia))
                     {
-                        AudioSessionControl audioSessionControl = sessions[i];
-                        if (!string.IsNullOrEmpty(audioSessionControl.GetSessionIdentifier))
+                        SessionCollection sessions = defaultDevice.AudioSessionManager.Sessions;
+                        for (int i = 0; i < sessions.Count; i++)
                         {
-                            // Keeps the part of the session identifier after the last backslash
-                            // and before the first dot. For example, "...\\device\\app.exe%b{...}"
-                            // becomes "app".
-                            string text3 = audioSessionControl.GetSessionIdentifier.ToLower().Split('\\').LastOrDefault()?.Split('.')
-                                .FirstOrDefault() ?? "Unknown";
-                            string text4 = text3 + "\t\t";
-                            if (audioSessionControl.SimpleAudioVolume.Mute)
+                            AudioSessionControl audioSessionControl = sessions[i];
+                            if (!string.IsNullOrEmpty(audioSessionControl.GetSessionIdentifier))
                             {
-                                text4 += "ミュート\tTrue\n";
-                            }
-                            else
-                            {
-                                text4 += "ミュート解除\tFalse\n";
-                            }
-                            // The same app can own several sessions. A line that is already in the
-                            // report is not added again.
-                            if (!text.Contains(text4))
-                            {
-                                text += text4;
+                                // Keeps the part of the session identifier after the last backslash
+                                // and before the first dot. For example, "...\\device\\app.exe%b{...}"
+                                // becomes "app".
+                                string text3 = audioSessionControl.GetSessionIdentifier.ToLower().Split('\\').LastOrDefault()?.Split('.')
+                                    .FirstOrDefault() ?? "Unknown";
+                                string text4 = text3 + "\t\t";
+                                if (audioSessionControl.SimpleAudioVolume.Mute)
+                                {
+                                    text4 += "ミュート\tTrue\n";
+                                }
+                                else
+                                {
+                                    text4 += "ミュート解除\tFalse\n";
+                                }
+                                // The same app can own several sessions. A line that is already in the
+                                // report is not added again.
+                                if (!text.Contains("\n" + text4))
+                                {
+                                    text += text4;
+                                }
                             }
                         }
                     }
@@ -564,8 +567,10 @@ namespace AppManager
                             num = 1f;
                             break;
                         }
+                        font.Dispose();
                         font = new Font(control.Font.FontFamily, num, control.Font.Style);
                     }
+                    font.Dispose();
                     control.Font = new Font(control.Font.FontFamily, num, control.Font.Style);
                 }
             }

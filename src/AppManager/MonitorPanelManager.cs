@@ -29,8 +29,9 @@ namespace AppManager
     public sealed partial class MonitorPanelManager : IDisposable
     {
         /// <summary>
-        /// Only the first constructed manager becomes Instance; later instances are never assigned
-        /// unless the setter is called directly, so the static close helpers act on that first one.
+        /// Only the first constructed manager becomes Instance, until it is disposed; later instances
+        /// are never assigned unless the setter is called directly, so the static close helpers act
+        /// on that first one.
         /// </summary>
         private static MonitorPanelManager _instance;
         private readonly MonitorsSettingsStore _store;
@@ -784,6 +785,9 @@ namespace AppManager
 
             _panels.Clear();
             _blacks.Clear();
+
+            // The static close helpers must not reach, and re-subscribe, a disposed manager.
+            if (Instance == this) Instance = null;
         }
 
         public static void CloseAllFormMonitorPanels_UserFunc(Control uiInvoker = null)
