@@ -47,7 +47,8 @@ namespace AppManager.Tests
                     Assert.False(music.btnOK.Enabled);
                     Assert.Equal("残り 00:01", FormToTaskTray.Instance.btnMusic.Text);
                 });
-                for (int i = 0; i < 200 && !Ui.Run(() => Form_ON_OFF_Music.Instance.btnOK.Enabled); i++) Ui.Pump(50);
+                // The stop enables OK, then lets the panel repaint (DoEvents), then shows the snooze: wait for the last step.
+                for (int i = 0; i < 200 && !Ui.Run(() => Application.OpenForms.OfType<Form_OFF_Music_Snooze>().Any(f => f.Visible)); i++) Ui.Pump(50);
                 Ui.Run(() =>
                 {
                     Assert.True(Form_ON_OFF_Music.Instance.btnOK.Enabled);
