@@ -272,6 +272,29 @@ namespace AppManager.Tests
         }
 
         [Fact]
+        public void LegacyEditor_ABoxThatIsNotANumber_LeavesTheEntryAsItWas()
+        {
+            using (var app = Start(new[] { Row("zz_app") }))
+            {
+                Ui.Run(() =>
+                {
+                    // The editor's list is hidden; Mono keeps a selection only once it has a window handle.
+                    var list = Reflect.Field<ListView>(app.Main, "listViewMem");
+                    list.Handle.ToString();
+                    list.Items[0].Selected = true;
+                    Reflect.Field<TextBox>(app.Main, "txtName").Text = "zz_renamed";
+                    Reflect.Field<TextBox>(app.Main, "txtXs").Text = "50";
+                    Reflect.Field<TextBox>(app.Main, "txtYs").Text = "";
+                    Reflect.Field<TextBox>(app.Main, "txtWidth").Text = "400";
+                    Reflect.Field<TextBox>(app.Main, "txtHeight").Text = "300";
+                    Reflect.Call(app.Main, "btnSmall_Click", app.Main, EventArgs.Empty);
+                });
+                Assert.Equal("zz_app", List[0].Name);
+                Assert.Equal(10, List[0].Xs);
+            }
+        }
+
+        [Fact]
         public void RightClickOnAHeader_OfAnEmptyList_OpensTheMenu()
         {
             using (var app = Start(new ProcessInfo[0]))
