@@ -492,7 +492,7 @@ namespace AppManager
                 {
                     Process p = Process.Start(getinfo.FileName);
                     // 起動直後はウィンドウがまだ無いので、入力待ちになるまで待つ（コンソール等は例外になるので無視）
-                    try { p.WaitForInputIdle(); } catch (Exception) { }
+                    try { p?.WaitForInputIdle(); } catch (Exception) { }
                     if (p != null && p.MainWindowHandle != IntPtr.Zero)
                     {
                         IntPtr hwnds = p.MainWindowHandle;

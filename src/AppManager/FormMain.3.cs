@@ -798,6 +798,12 @@ namespace AppManager
         // 画面のリストに表示中の設定番号（DispList が記録する。切り替えをキャンセルした時の戻り先）
         private string shownSetting_Num = "1";
 
+        // 設定番号（"1"～"3"）のラジオボタンをチェックする（CheckedChanged がそのリストを読み込む）
+        private void CheckSettingRadioButton(string num)
+        {
+            (num == "2" ? radioButton2_Setting : num == "3" ? radioButton3_Setting : radioButton1_Setting).Checked = true;
+        }
+
         /// <summary>
         /// The file is read before the user confirms (CheckedChanged has already read it too), so
         /// Cancel checks the list on screen again, which reads its file back, and shows it.
@@ -826,7 +832,7 @@ namespace AppManager
             else
             {
                 // キャンセル：表示中のリストに戻す
-                (shownSetting_Num == "2" ? radioButton2_Setting : shownSetting_Num == "3" ? radioButton3_Setting : radioButton1_Setting).Checked = true;
+                CheckSettingRadioButton(shownSetting_Num);
                 DispList(-1);
             }
         }
@@ -856,7 +862,7 @@ namespace AppManager
             else
             {
                 // キャンセル：表示中のリストに戻す
-                (shownSetting_Num == "2" ? radioButton2_Setting : shownSetting_Num == "3" ? radioButton3_Setting : radioButton1_Setting).Checked = true;
+                CheckSettingRadioButton(shownSetting_Num);
                 DispList(-1);
             }
         }
@@ -885,7 +891,7 @@ namespace AppManager
             else
             {
                 // キャンセル：表示中のリストに戻す
-                (shownSetting_Num == "2" ? radioButton2_Setting : shownSetting_Num == "3" ? radioButton3_Setting : radioButton1_Setting).Checked = true;
+                CheckSettingRadioButton(shownSetting_Num);
                 DispList(-1);
             }
         }

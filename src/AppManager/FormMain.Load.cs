@@ -28,9 +28,7 @@ namespace AppManager
             radioButton1_Setting.Text = sv.Setting_1_Name;
             radioButton2_Setting.Text = sv.Setting_2_Name;
             radioButton3_Setting.Text = sv.Setting_3_Name;
-            if (num == "2") radioButton2_Setting.Checked = true;
-            else if (num == "3") radioButton3_Setting.Checked = true;
-            else radioButton1_Setting.Checked = true;
+            CheckSettingRadioButton(num);
             sv.Select_Setting_Num = num;
             GlobalObject.DataPath = GlobalObject_002.DataPath;
             GlobalObject.SysFileName = GlobalObject.DataPath + @"\SystemData_" + num + ".xml";
