@@ -1026,30 +1026,8 @@ namespace AppManager
 
             if (currentTab != null)
             {
-                // 削除するコントロールを格納するリスト
-                List<Control> controlsToRemove = new List<Control>();
-
-                foreach (Control control in currentTab.Controls)
-                {
-                    if (control is PictureBox || control is Label)
-                    {
-                        // ゴミ箱のアイコンでないなら消す
-                        if (control.Tag == null || control.Tag.ToString() != "TrashIcon")
-                        {
-                            controlsToRemove.Add(control);
-                        }
-                    }
-                }
-
-                // ループの後で削除する
-                foreach (var control in controlsToRemove)
-                {
-                    // The controls are gathered first and removed afterwards, because removing
-                    // them inside the foreach would change the collection being looped over.
-                    currentTab.Controls.Remove(control);
-                    (control as PictureBox)?.Image?.Dispose();
-                    control.Dispose();
-                }
+                // ゴミ箱以外のアイコンと名前ラベルを外して破棄する
+                RemoveLauncherItems(currentTab);
 
                 if (GlobalObject_002.Instance.SerializeVar.chkShort_FormMainEnabledSpeak)
                 {
@@ -1076,31 +1054,10 @@ namespace AppManager
 
         private async void DeleteAllLauncherItemsAndData()
         {
-            // すべてのタブをループして、アイテムを削除
+            // すべてのタブをループして、アイテムを削除（アイコン画像も破棄するので、画像ファイルを消せる）
             foreach (TabPage tabPage in tabLauncher.TabPages)
             {
-                List<Control> controlsToRemove = new List<Control>();
-
-                foreach (Control control in tabPage.Controls)
-                {
-                    if (control is PictureBox || control is Label)
-                    {
-                        if (control.Tag == null || control.Tag.ToString() != "TrashIcon")
-                        {
-                            controlsToRemove.Add(control);
-                        }
-                    }
-                }
-
-                // ループの後で削除する
-                foreach (var control in controlsToRemove)
-                {
-                    tabPage.Controls.Remove(control);
-                    // A control is disposed only after it has been removed from its tab, which
-                    // releases window handles and images. Any icon images held elsewhere must not
-                    // be used after this.
-                    control.Dispose();
-                }
+                RemoveLauncherItems(tabPage);
             }
 
             try

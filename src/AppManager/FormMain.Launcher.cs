@@ -633,20 +633,6 @@ namespace AppManager
                 fixedList.Add(iconData);
             }
 
-            // 画像ファイルを消せるように、表示中のアイコン画像を外しておく
-            foreach (TabPage tabPage in tabLauncher.TabPages)
-            {
-                foreach (Control control in tabPage.Controls)
-                {
-                    var pb = control as PictureBox;
-                    if (pb != null && pb.Tag is IconData && pb.Image != null)
-                    {
-                        pb.Image.Dispose();
-                        pb.Image = null;
-                    }
-                }
-            }
-
             // 全部消して（アイコン画像も）、整理した一覧から作り直す
             DeleteAllLauncherItemsAndData();
             SaveIconDataListToJson(fixedList);
