@@ -26,6 +26,14 @@ namespace AppManager.Tests
             Reflect.Field<Button>(main, "btnLauncher").PerformClick();
         }
 
+        // A user's click on the list 2 button: it is checked first, then its click handler asks to switch.
+        private static void ClickList2(FormMain main)
+        {
+            var radio2 = Reflect.Field<RadioButton>(main, "radioButton2_Setting");
+            radio2.Checked = true;
+            Reflect.Call(main, "radioButton2_Setting_MouseClick", radio2, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        }
+
         [Fact]
         public void StartShowsTheSelectedSavedListAndItsName()
         {
@@ -75,9 +83,7 @@ namespace AppManager.Tests
                 Ui.Run(() =>
                 {
                     ShowList(app.Main);
-                    var radio2 = Reflect.Field<RadioButton>(app.Main, "radioButton2_Setting");
-                    radio2.Checked = true;
-                    Reflect.Call(app.Main, "radioButton2_Setting_MouseClick", radio2, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    ClickList2(app.Main);
                     Assert.Equal("X,Y", GridNames(app.Main));
                     Assert.Equal("2", GlobalObject_002.Instance.SerializeVar.Select_Setting_Num);
                 });
@@ -93,9 +99,7 @@ namespace AppManager.Tests
                 Ui.Run(() =>
                 {
                     ShowList(app.Main);
-                    var radio2 = Reflect.Field<RadioButton>(app.Main, "radioButton2_Setting");
-                    radio2.Checked = true;
-                    Reflect.Call(app.Main, "radioButton2_Setting_MouseClick", radio2, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                    ClickList2(app.Main);
                     Assert.Equal("A", GridNames(app.Main));
                     Assert.Equal("A", string.Join(",", GlobalObject.Instance.SystemData.Parameter.ProcessInfoList.Select(p => p.Name)));
                     Assert.True(Reflect.Field<RadioButton>(app.Main, "radioButton1_Setting").Checked);
