@@ -30,37 +30,7 @@ namespace AppManager
         public void SetBrightness(int level)
         {
             // Every brightness-method instance receives the same level.
-            this.BrightnessControllerINIT();
-            // A monitor without WMI brightness methods throws from the enumeration itself.
-            try
-            {
-                foreach (ManagementObject mo in this.WmiMonitorBrightnessMethods.GetInstances())
-                {
-                    try
-                    {
-                        ManagementBaseObject WmiSetBrightness = mo.GetMethodParameters("WmiSetBrightness");
-                        WmiSetBrightness["Brightness"] = level;
-                        WmiSetBrightness["Timeout"] = 5;
-                        mo.InvokeMethod("WmiSetBrightness", WmiSetBrightness, null);
-
-                        // The beep signals a full blackout on each instance set to 0.
-                        if (level == 0)
-                        {
-                            Console.Beep(); // 完全消灯
-                        }
-                    }
-                    catch (ManagementException me)
-                    {
-                        Console.WriteLine("Error: {0}", me.Message);
-                        Console.Beep();
-                    }
-                }
-            }
-            catch (ManagementException me)
-            {
-                Console.WriteLine("Error: {0}", me.Message);
-                Console.Beep();
-            }
+            TrySetWmiBrightness(level);
 
             foreach (FormBlack form in Application.OpenForms.OfType<FormBlack>())
             {
@@ -146,12 +116,13 @@ namespace AppManager
 
         /// <summary>
         /// WMI 経由でハードウェアブライトネスを設定（内部ディスプレイ向け）
-        /// 既存の SetBrightness(int) と同等の処理を切り出して再利用
+        /// SetBrightness(int) もこれで設定する
         /// </summary>
         private void TrySetWmiBrightness(int level)
         {
             // 既存の初期化を流用
             this.BrightnessControllerINIT();
+            // A monitor without WMI brightness methods throws from the enumeration itself.
             try
             {
                 foreach (ManagementObject mo in this.WmiMonitorBrightnessMethods.GetInstances())
@@ -163,6 +134,7 @@ namespace AppManager
                         WmiSetBrightness["Timeout"] = 5;
                         mo.InvokeMethod("WmiSetBrightness", WmiSetBrightness, null);
 
+                        // The beep signals a full blackout on each instance set to 0.
                         if (level == 0)
                         {
                             Console.Beep(); // 完全消灯
