@@ -47,11 +47,11 @@ namespace AppManager
         public RECT GetNomalSizeRect(string SearchProcessName)
         {
             //アプリを起動しているかチェック。起動していればそのアプリのプロセスを返す。
-            Process[] process1 = Process.GetProcesses();
-            int pCountA = process1.Length;
+            Process[] processes = Process.GetProcesses();
+            int pCountA = processes.Length;
             for (int iA = 0; iA < pCountA; iA++)
             {
-                Process process = process1[iA];
+                Process process = processes[iA];
                 string pnameA = process.ProcessName;
                 if (cbMyProcess.Checked == false && pnameA == MyProcessName) continue;
                 else if (pnameA != SysProcessName && pnameA != DevProcessName && SearchProcessName == pnameA)
@@ -64,7 +64,7 @@ namespace AppManager
 #if DEBUG
                         Console.WriteLine("----→" + pnameA + "【" + rc.left + "】【" + rc.top + "】" + "【" + rc.right + "】【" + rc.bottom + "】" + "--------hwnd=" + hwnd);
 #endif
-                        if (cbAdvancedSearch.Checked == true && process.MainWindowTitle.Length != 0 && (rc.left == 0 || rc.right == 0 || rc.top == 0 || rc.bottom == 0) && process1[iA].ProcessName == SysProcessName) continue;
+                        if (cbAdvancedSearch.Checked == true && process.MainWindowTitle.Length != 0 && (rc.left == 0 || rc.right == 0 || rc.top == 0 || rc.bottom == 0) && processes[iA].ProcessName == SysProcessName) continue;
                         if (cbAdvancedSearch.Checked == false && (rc.left == 0 || rc.left == rc.right || rc.top == rc.bottom)) continue;
                         else
                         {
@@ -121,24 +121,24 @@ namespace AppManager
             }
             #endregion
             //アプリを起動しているかチェック。起動していればそのアプリのプロセスを返す。
-            Process[] process = Process.GetProcesses();
-            int pCount = process.Length;
+            Process[] processes = Process.GetProcesses();
+            int pCount = processes.Length;
             while (!EnabledFalse_DontRemove()) { }
             for (int i = 0; i < pCount; i++)
             {
-                Process process1 = process[i];
-                string pname = process1.ProcessName;
+                Process process = processes[i];
+                string pname = process.ProcessName;
                 if (cbMyProcess.Checked == false && pname == MyProcessName) continue;
                 if (pname == SysProcessName || pname == DevProcessName) continue;
                 {
-                    IntPtr hwnd = process1.MainWindowHandle;
+                    IntPtr hwnd = process.MainWindowHandle;
                     if (hwnd != IntPtr.Zero)
                     {
                         ShowWindow(hwnd, SW_RESTORE);
                         ShowWindow(hwnd, SW_SHOWNORMAL);
                         RECT sc;
                         GetWindowRect(hwnd, out sc);
-                        if (cbAdvancedSearch.Checked == true && process[i].MainWindowTitle.Length != 0 && (sc.left == 0 || sc.right == 0 || sc.top == 0 || sc.bottom == 0) && process[i].ProcessName == SysProcessName) continue;
+                        if (cbAdvancedSearch.Checked == true && processes[i].MainWindowTitle.Length != 0 && (sc.left == 0 || sc.right == 0 || sc.top == 0 || sc.bottom == 0) && processes[i].ProcessName == SysProcessName) continue;
                         if (cbAdvancedSearch.Checked == false && (sc.left == 0 || sc.left == sc.right || sc.top == sc.bottom)) continue;
                         bool chkposi = true;
                         int Zorderwidth;
@@ -150,13 +150,13 @@ namespace AppManager
                             bool IsIconicMinimized = IsIconic(hwnd) > 0;
                             try
                             {
-                                process1.Refresh();
+                                process.Refresh();
                                 int Width = (sc.right - sc.left);
                                 int Height = (sc.bottom - sc.top);
                                 ProcessInfo info1 = new ProcessInfo();
                                 info1.Enable = true;
-                                info1.ICON_Image = GetICON_ByFileName(process1.MainModule.FileName);
-                                info1.ID = process1.Id;
+                                info1.ICON_Image = GetICON_ByFileName(process.MainModule.FileName);
+                                info1.ID = process.Id;
                                 info1.Name = pname;
                                 if (chkposi == true)
                                 {
@@ -173,7 +173,7 @@ namespace AppManager
                                     info1.Height = Height;
                                 }
                                 info1.Zorder = Zorderwidth;
-                                info1.FileName = process1.MainModule.FileName;
+                                info1.FileName = process.MainModule.FileName;
                                 info1.IsZoomed = IsZoomedFullScreen;
                                 info1.IsIconic = IsIconicMinimized;
                                 info1.EnableOffTimer = false;
@@ -244,24 +244,24 @@ namespace AppManager
             }
             #endregion
             //アプリを起動しているかチェック。起動していればそのアプリのプロセスを返す。
-            Process[] process = Process.GetProcesses();
-            int pCount = process.Length;
+            Process[] processes = Process.GetProcesses();
+            int pCount = processes.Length;
             while (!EnabledFalse_DontRemove()) { }
             for (int i = 0; i < pCount; i++)
             {
-                Process process1 = process[i];
-                string pname = process1.ProcessName;
+                Process process = processes[i];
+                string pname = process.ProcessName;
                 if (cbMyProcess.Checked == false && pname == MyProcessName) continue;
                 if (pname == SysProcessName || pname == DevProcessName) continue;
                 {
-                    IntPtr hwnd = process1.MainWindowHandle;
+                    IntPtr hwnd = process.MainWindowHandle;
                     if (hwnd != IntPtr.Zero)
                     {
                         ShowWindow(hwnd, SW_RESTORE);
                         ShowWindow(hwnd, SW_SHOWNORMAL);
                         RECT sc;
                         GetWindowRect(hwnd, out sc);
-                        if (cbAdvancedSearch.Checked == true && process[i].MainWindowTitle.Length != 0 && (sc.left == 0 || sc.right == 0 || sc.top == 0 || sc.bottom == 0) && process[i].ProcessName == SysProcessName) continue;
+                        if (cbAdvancedSearch.Checked == true && processes[i].MainWindowTitle.Length != 0 && (sc.left == 0 || sc.right == 0 || sc.top == 0 || sc.bottom == 0) && processes[i].ProcessName == SysProcessName) continue;
                         if (cbAdvancedSearch.Checked == false && (sc.left == 0 || sc.left == sc.right || sc.top == sc.bottom)) continue;
                         bool chkposi = true;
                         int Zorderwidth;
@@ -273,15 +273,15 @@ namespace AppManager
                             bool IsIconicMinimized = IsIconic(hwnd) > 0;
                             try
                             {
-                                process1.Refresh();
+                                process.Refresh();
                                 int Width = (sc.right - sc.left);
                                 int Height = (sc.bottom - sc.top);
                                 if (hwnd != IntPtr.Zero && hwnd == hWnd)
                                 {
                                     ProcessInfo info1 = new ProcessInfo();
                                     info1.Enable = true;
-                                    info1.ICON_Image = GetICON_ByFileName(process1.MainModule.FileName);
-                                    info1.ID = process1.Id;
+                                    info1.ICON_Image = GetICON_ByFileName(process.MainModule.FileName);
+                                    info1.ID = process.Id;
                                     info1.Name = pname;
                                     if (chkposi == true)
                                     {
@@ -298,7 +298,7 @@ namespace AppManager
                                         info1.Height = Height;
                                     }
                                     info1.Zorder = Zorderwidth;
-                                    info1.FileName = process1.MainModule.FileName;
+                                    info1.FileName = process.MainModule.FileName;
                                     info1.IsZoomed = IsZoomedFullScreen;
                                     info1.IsIconic = IsIconicMinimized;
                                     info1.EnableOffTimer = false;
@@ -396,23 +396,23 @@ namespace AppManager
             for (int i = sys.Parameter.ProcessInfoList.Count, idx = 0; idx < i; idx++)
             {
                 ProcessInfo process = sys.Parameter.ProcessInfoList[idx];
-                List<string> list1 = new List<string>();
+                List<string> placement = new List<string>();
                 if (SearchProcessName == process.Name)
                 {
-                    list1.Add(string.Format("{0}", process.Xs));
-                    list1.Add(string.Format("{0}", process.Ys));
-                    list1.Add(string.Format("{0}", process.Width));
-                    list1.Add(string.Format("{0}", process.Height));
-                    list1.Add(string.Format("{0}", process.Zorder));
-                    list1.Add(string.Format("{0}", process.IsZoomed));
-                    list1.Add(string.Format("{0}", process.IsIconic));
+                    placement.Add(string.Format("{0}", process.Xs));
+                    placement.Add(string.Format("{0}", process.Ys));
+                    placement.Add(string.Format("{0}", process.Width));
+                    placement.Add(string.Format("{0}", process.Height));
+                    placement.Add(string.Format("{0}", process.Zorder));
+                    placement.Add(string.Format("{0}", process.IsZoomed));
+                    placement.Add(string.Format("{0}", process.IsIconic));
                     if (process.IsZoomed == true || process.IsIconic == true)
                     {
                         return (null);
                     }
                     else
                     {
-                        return (list1);
+                        return (placement);
 
                     }
                 }
@@ -423,22 +423,22 @@ namespace AppManager
         public ProcessInfo Get_Info_For_MyPosition(ProcessInfo KeepInfo, string myProcessName)
         {
             #region アプリを起動しているかチェック。起動していればそのアプリのプロセスを返す。
-            Process[] process = Process.GetProcesses();
-            int pCount = process.Length;
+            Process[] processes = Process.GetProcesses();
+            int pCount = processes.Length;
             for (int i = 0; i < pCount; i++)
             {
-                Process process2 = process[i];
-                string pname = process2.ProcessName;
+                Process process = processes[i];
+                string pname = process.ProcessName;
                 if (cbMyProcess.Checked == false && pname == MyProcessName) continue;
                 else if (pname != SysProcessName && pname != DevProcessName && myProcessName == pname)
                 {
-                    IntPtr hwnd = process2.MainWindowHandle;
+                    IntPtr hwnd = process.MainWindowHandle;
                     if (hwnd != IntPtr.Zero)
                     {
                         ShowWindow(hwnd, SW_SHOWNORMAL);
                         RECT rc;
                         GetWindowRect(hwnd, out rc);
-                        if (cbAdvancedSearch.Checked == true && process[i].MainWindowTitle.Length != 0 && (rc.left == 0 || rc.right == 0 || rc.top == 0 || rc.bottom == 0) && process[i].ProcessName == SysProcessName) continue;
+                        if (cbAdvancedSearch.Checked == true && processes[i].MainWindowTitle.Length != 0 && (rc.left == 0 || rc.right == 0 || rc.top == 0 || rc.bottom == 0) && processes[i].ProcessName == SysProcessName) continue;
                         if (cbAdvancedSearch.Checked == false && (rc.left == 0 || rc.left == rc.right || rc.top == rc.bottom)) continue;
                         int Zorderwidth;
                         if (GetWindowZOrder(hwnd, out Zorderwidth) == true)
@@ -449,21 +449,21 @@ namespace AppManager
                             bool IsIconicMinimized = IsIconic(hwnd) > 0;
                             try
                             {
-                                process2.Refresh();
+                                process.Refresh();
                                 int Width = (rc.right - rc.left);
                                 int Height = (rc.bottom - rc.top);
                                 return new ProcessInfo
                                 {
                                     Enable = true,
-                                    ICON_Image = GetICON_ByFileName(process2.MainModule.FileName),
-                                    ID = process2.Id,
+                                    ICON_Image = GetICON_ByFileName(process.MainModule.FileName),
+                                    ID = process.Id,
                                     Name = pname,
                                     Xs = rc.left,
                                     Ys = rc.top,
                                     Width = Width,
                                     Height = Height,
                                     Zorder = KeepInfo.Zorder,
-                                    FileName = process2.MainModule.FileName,
+                                    FileName = process.MainModule.FileName,
                                     IsZoomed = KeepInfo.IsZoomed,
                                     IsIconic = KeepInfo.IsIconic,
                                     EnableOffTimer = KeepInfo.EnableOffTimer,
@@ -627,17 +627,16 @@ namespace AppManager
                     for (int idx = 0; idx < dataGridView.Rows.Count; idx++)
                     {
                         int iCount = dataGridView.Columns.Count;
-                        List<string> temp_list = new List<string>();
-                        temp_list = Get_PosiZorder_from_dataGrid((string)dataGridView[3, idx].Value);
-                        if (temp_list != null)
+                        List<string> placement = Get_PosiZorder_from_dataGrid((string)dataGridView[3, idx].Value);
+                        if (placement != null)
                         {
-                            dataGridView[4, idx].Value = temp_list[0].ToString();
-                            dataGridView[5, idx].Value = temp_list[1].ToString();
-                            dataGridView[6, idx].Value = temp_list[2].ToString();
-                            dataGridView[7, idx].Value = temp_list[3].ToString();
-                            dataGridView[8, idx].Value = Convert.ToBoolean(temp_list[5].ToString()); //zoom
-                            dataGridView[9, idx].Value = Convert.ToBoolean(temp_list[6].ToString());//iconic
-                            temp_list.Clear();
+                            dataGridView[4, idx].Value = placement[0].ToString();
+                            dataGridView[5, idx].Value = placement[1].ToString();
+                            dataGridView[6, idx].Value = placement[2].ToString();
+                            dataGridView[7, idx].Value = placement[3].ToString();
+                            dataGridView[8, idx].Value = Convert.ToBoolean(placement[5].ToString()); //zoom
+                            dataGridView[9, idx].Value = Convert.ToBoolean(placement[6].ToString());//iconic
+                            placement.Clear();
                         }
                     }
                 }catch (Exception error)
@@ -654,57 +653,56 @@ namespace AppManager
             for (int i = 0; i < plistcount; i++)
             {
                 ProcessInfo process = sys.Parameter.ProcessInfoList[i];
-                List<string> list1 = new List<string>();
-                list1.Add(string.Format("{0}", process.Enable));
-                list1.Add(string.Format("{0}", process.ID));
-                list1.Add(string.Format("{0}", process.Name));
-                List<string> list2 = new List<string>();
-                list2 = Get_PosiZorder_from_dataGrid(process.Name);
+                List<string> subItems = new List<string>();
+                subItems.Add(string.Format("{0}", process.Enable));
+                subItems.Add(string.Format("{0}", process.ID));
+                subItems.Add(string.Format("{0}", process.Name));
+                List<string> placement = Get_PosiZorder_from_dataGrid(process.Name);
                 if ((boolPosition_Update == true && process.IsZoomed == false && process.IsIconic == false))
                 {
-                    if (list2 != null)
+                    if (placement != null)
                     {
                         //通常ウィンドウの場合は、最新の位置情報に更新する
-                        list1.Add(string.Format("{0}", list2[0]));
-                        list1.Add(string.Format("{0}", list2[1]));
-                        list1.Add(string.Format("{0}", list2[2]));
-                        list1.Add(string.Format("{0}", list2[3]));
+                        subItems.Add(string.Format("{0}", placement[0]));
+                        subItems.Add(string.Format("{0}", placement[1]));
+                        subItems.Add(string.Format("{0}", placement[2]));
+                        subItems.Add(string.Format("{0}", placement[3]));
                     }
                 }
                 else
                 {
-                    list1.Add(string.Format("{0}", process.Xs));
-                    list1.Add(string.Format("{0}", process.Ys));
-                    list1.Add(string.Format("{0}", process.Width));
-                    list1.Add(string.Format("{0}", process.Height));
+                    subItems.Add(string.Format("{0}", process.Xs));
+                    subItems.Add(string.Format("{0}", process.Ys));
+                    subItems.Add(string.Format("{0}", process.Width));
+                    subItems.Add(string.Format("{0}", process.Height));
                 }
                 if (boolZorder_Update == true && process.IsZoomed == false && process.IsIconic == false)
                 {
-                    if (list2 != null)
+                    if (placement != null)
                     {
                         //通常ウィンドウの場合は、最新の位置情報に更新する
-                        list1.Add(string.Format("{0}", list2[4]));
-                        list1.Add(string.Format("{0}", list2[5]));
-                        list1.Add(string.Format("{0}", list2[6]));
+                        subItems.Add(string.Format("{0}", placement[4]));
+                        subItems.Add(string.Format("{0}", placement[5]));
+                        subItems.Add(string.Format("{0}", placement[6]));
                     }
                 }
                 else
                 {
                     //以前の状態
-                    if (list2 != null)
+                    if (placement != null)
                     {
-                        process.Zorder = int.Parse(list2[4].ToString());
-                        process.IsZoomed = Convert.ToBoolean(list2[5].ToString());
-                        process.IsIconic = Convert.ToBoolean(list2[6].ToString());
+                        process.Zorder = int.Parse(placement[4].ToString());
+                        process.IsZoomed = Convert.ToBoolean(placement[5].ToString());
+                        process.IsIconic = Convert.ToBoolean(placement[6].ToString());
                     }
                 }
-                if (list2 != null)
-                    list2.Clear();
+                if (placement != null)
+                    placement.Clear();
                 Console.WriteLine("■■process.Name.ToString()：" + process.Name.ToString() + process.Zorder.ToString());
-                ListViewItem item1 = new ListViewItem(list1.ToArray());
+                ListViewItem item = new ListViewItem(subItems.ToArray());
                 if (EnabledTrue_Add(process.Name) == true)
                 {
-                    listViewMem.Items.Add(item1);
+                    listViewMem.Items.Add(item);
                     dataGridView.Rows.Add(new object[] { process.Enable, process.ICON_Image = GetICON_ByFileName(process.FileName), process.ID.ToString(), process.Name, process.Xs.ToString(), process.Ys.ToString(), process.Width.ToString(), process.Height.ToString(), process.IsZoomed, process.IsIconic, process.EnableOffTimer, process.IsDragAndDrop});
                 }
             }
@@ -719,22 +717,22 @@ namespace AppManager
             for (int i = 0; i < plistcount; i++)
             {
                 ProcessInfo process = sys.Parameter.ProcessInfoList[i];
-                List<string> list1 = new List<string>();
-                list1.Add(string.Format("{0}", process.Enable));
-                list1.Add(string.Format("{0}", process.ID));
-                list1.Add(string.Format("{0}", process.Name));
-                list1.Add(string.Format("{0}", process.Xs));
-                list1.Add(string.Format("{0}", process.Ys));
-                list1.Add(string.Format("{0}", process.Width));
-                list1.Add(string.Format("{0}", process.Height));
-                list1.Add(string.Format("{0}", process.Zorder));
-                list1.Add(string.Format("{0}", process.IsZoomed));
-                list1.Add(string.Format("{0}", process.IsIconic));
-                list1.Add(string.Format("{0}", process.EnableOffTimer));
-                list1.Add(string.Format("{0}", process.IsDragAndDrop));
+                List<string> subItems = new List<string>();
+                subItems.Add(string.Format("{0}", process.Enable));
+                subItems.Add(string.Format("{0}", process.ID));
+                subItems.Add(string.Format("{0}", process.Name));
+                subItems.Add(string.Format("{0}", process.Xs));
+                subItems.Add(string.Format("{0}", process.Ys));
+                subItems.Add(string.Format("{0}", process.Width));
+                subItems.Add(string.Format("{0}", process.Height));
+                subItems.Add(string.Format("{0}", process.Zorder));
+                subItems.Add(string.Format("{0}", process.IsZoomed));
+                subItems.Add(string.Format("{0}", process.IsIconic));
+                subItems.Add(string.Format("{0}", process.EnableOffTimer));
+                subItems.Add(string.Format("{0}", process.IsDragAndDrop));
                 Console.WriteLine("■■process.Name.ToString()：" + process.Name.ToString() + process.Zorder.ToString());
-                ListViewItem item1 = new ListViewItem(list1.ToArray());
-                listViewMem.Items.Add(item1);
+                ListViewItem item = new ListViewItem(subItems.ToArray());
+                listViewMem.Items.Add(item);
                 dataGridView.Rows.Add(new object[] { process.Enable, process.ICON_Image = GetICON_ByFileName(process.FileName), process.ID.ToString(), process.Name, process.Xs.ToString(), process.Ys.ToString(), process.Width.ToString(), process.Height.ToString(), process.IsZoomed, process.IsIconic, process.EnableOffTimer, process.IsDragAndDrop });
             }
             if (sel != -1)
@@ -758,24 +756,24 @@ namespace AppManager
                     {
                         btnRefresh.Text = "検出中";     //念のためにテキストも更新
                         btnRefresh.Enabled = false;     //使用中のボタンは操作されないように無効化する
-                        Process[] process = Process.GetProcesses();
-                        int pCount = process.Length;
+                        Process[] processes = Process.GetProcesses();
+                        int pCount = processes.Length;
                         while (!EnabledFalse_DontRemove()) { }
                         int top = SW_SHOWDEFAULT;
                         int left = tabLauncher.Height - 125;
                         for (int i = 0; i < pCount; i++)
                         {
-                            Process process1 = process[i];
-                            string pname = process1.ProcessName;
+                            Process process = processes[i];
+                            string pname = process.ProcessName;
                             if (cbMyProcess.Checked == false && pname == MyProcessName) continue;
                             if (pname == SysProcessName || pname == DevProcessName) continue;
                             {
-                                IntPtr hwnd = process1.MainWindowHandle;
+                                IntPtr hwnd = process.MainWindowHandle;
                                 if (hwnd != IntPtr.Zero)
                                 {
                                     RECT sc;
                                     GetWindowRect(hwnd, out sc);
-                                    if (cbAdvancedSearch.Checked == true && process[i].MainWindowTitle.Length != 0 && (sc.left == 0 || sc.right == 0 || sc.top == 0 || sc.bottom == 0) && process[i].ProcessName == SysProcessName) continue;
+                                    if (cbAdvancedSearch.Checked == true && processes[i].MainWindowTitle.Length != 0 && (sc.left == 0 || sc.right == 0 || sc.top == 0 || sc.bottom == 0) && processes[i].ProcessName == SysProcessName) continue;
                                     if (cbAdvancedSearch.Checked == false && (sc.left == 0 || sc.left == sc.right || sc.top == sc.bottom)) continue;
                                     int Zorderwidth;
                                     if (GetWindowZOrder(hwnd, out Zorderwidth) == true)
@@ -786,26 +784,26 @@ namespace AppManager
                                         bool IsIconicMinimized = IsIconic(hwnd) > 0;
                                         try
                                         {
-                                            process1.Refresh();
+                                            process.Refresh();
                                             int Width = (sc.right - sc.left);
                                             int Height = (sc.bottom - sc.top);
                                             ProcessInfo info1 = new ProcessInfo();
                                             info1.Enable = true;
-                                            info1.ICON_Image = GetICON_ByFileName(process1.MainModule.FileName);
-                                            info1.ID = process1.Id;
+                                            info1.ICON_Image = GetICON_ByFileName(process.MainModule.FileName);
+                                            info1.ID = process.Id;
                                             info1.Name = pname;
                                             info1.Xs = sc.left;
                                             info1.Ys = sc.top;
                                             info1.Width = Width;
                                             info1.Height = Height;
                                             info1.Zorder = Zorderwidth;
-                                            info1.FileName = process1.MainModule.FileName;
+                                            info1.FileName = process.MainModule.FileName;
                                             info1.IsZoomed = IsZoomedFullScreen;
                                             info1.IsIconic = IsIconicMinimized;
                                             info1.EnableOffTimer = false;
                                             info1.IsDragAndDrop = "";
                                             TabPage tabpage = tabLauncher.SelectedTab;
-                                            AddFileIcon(tabpage, process1.MainModule.FileName, top, left);
+                                            AddFileIcon(tabpage, process.MainModule.FileName, top, left);
                                             if (top >= tabLauncher.Width - 200)
                                             {
                                                 top = SW_SHOWDEFAULT;
