@@ -759,8 +759,8 @@ namespace AppManager
                         Process[] processes = Process.GetProcesses();
                         int pCount = processes.Length;
                         while (!EnabledFalse_DontRemove()) { }
-                        int top = SW_SHOWDEFAULT;
-                        int left = tabLauncher.Height - 125;
+                        int x = 10;
+                        int y = tabLauncher.Height - 125;
                         for (int i = 0; i < pCount; i++)
                         {
                             Process process = processes[i];
@@ -803,15 +803,15 @@ namespace AppManager
                                             info1.EnableOffTimer = false;
                                             info1.IsDragAndDrop = "";
                                             TabPage tabpage = tabLauncher.SelectedTab;
-                                            AddFileIcon(tabpage, process.MainModule.FileName, top, left);
-                                            if (top >= tabLauncher.Width - 200)
+                                            AddFileIcon(tabpage, process.MainModule.FileName, x, y);
+                                            if (x >= tabLauncher.Width - 200)
                                             {
-                                                top = SW_SHOWDEFAULT;
-                                                left = left - 85;
+                                                x = 10;
+                                                y = y - 85;
                                             }
                                             else
                                             {
-                                                top = top + 102;
+                                                x = x + 102;
                                             }
                                         }
                                         catch (Exception error)

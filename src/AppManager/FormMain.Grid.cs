@@ -73,10 +73,10 @@ namespace AppManager
                 // 13個目
                 localInfo.IsDragAndDrop = (string)dataGridView[fldNum++, e.RowIndex].Value;
 
-                // Only a change in the SW_SHOWDEFAULT column arms the off-timer, and only when the
+                // Only a change in the OffTimer column arms the off-timer, and only when the
                 // row's off-timer flag is set after the copy above; edits in any other column
                 // never reach SetOffTimer.
-                if (e.ColumnIndex == SW_SHOWDEFAULT && localInfo.EnableOffTimer)
+                if (e.ColumnIndex == OffTimer.Index && localInfo.EnableOffTimer)
                 {
                     SetOffTimer(e.RowIndex);
                 }

@@ -44,7 +44,6 @@ namespace AppManager
         private const int SW_SHOWNORMAL = 1;
         private const int SW_MAXIMIZE = 3;
         private const int SW_RESTORE = 9;
-        private const int SW_SHOWDEFAULT = 10;
 
         public static readonly IntPtr HWND_TOP = new IntPtr(0);
         public static readonly IntPtr HWND_TOPMOST = new IntPtr(-1);

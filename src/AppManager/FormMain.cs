@@ -413,10 +413,9 @@ namespace AppManager
             // refresh.
             if (In_or_Out == "out")
             {
-                // SW_SHOWDEFAULT is used as a step count here. Each step sets the opacity to 0.1
-                // times i and waits 100 ms on the UI thread, so the form does not respond while
-                // fading.
-                for (int i = SW_SHOWDEFAULT; i >= 0; i--)
+                // Each of the ten steps sets the opacity to 0.1 times i and waits 100 ms on the UI
+                // thread, so the form does not respond while fading.
+                for (int i = 10; i >= 0; i--)
                 {
                     this.Opacity = (double)0.1 * i;
                     System.Threading.Thread.Sleep(100);                      // 1 / 10 = 0.1; 0.1*10 = 1の為
@@ -424,7 +423,7 @@ namespace AppManager
             }
             if (In_or_Out == "in")
             {
-                for (int i = 0; i <= SW_SHOWDEFAULT; i++)
+                for (int i = 0; i <= 10; i++)
                 {
                     this.Opacity = (double)0.1 * i;
                     System.Threading.Thread.Sleep(100);                      // 1 / 10 = 0.1; 0.1*10 = 1の為
@@ -559,7 +558,7 @@ namespace AppManager
                         dragPictureBox.BackColor = System.Drawing.Color.Transparent;
                         dragPictureBox.Visible = true;
                         string fileName = System.IO.Path.GetFileName(droppedFile);
-                        dragLabel.Text = ShortenFileName(fileName, SW_SHOWDEFAULT);
+                        dragLabel.Text = ShortenFileName(fileName, 10);
                         dragLabel.Visible = true;
                         statusLabel.Visible = true;
                     }
@@ -790,8 +789,8 @@ namespace AppManager
                     // アイコンを重ならないように配置
                     int offsetXMultiplier = i % 5;
                     int offsetYMultiplier = i / 5;
-                    int offsetX = dropPosition.X + (offsetXMultiplier * SW_SHOWDEFAULT);
-                    int offsetY = dropPosition.Y + (offsetYMultiplier * SW_SHOWDEFAULT);
+                    int offsetX = dropPosition.X + (offsetXMultiplier * 10);
+                    int offsetY = dropPosition.Y + (offsetYMultiplier * 10);
 
                     // ドロップ位置がタブページの範囲内に収まるように調整
                     System.Drawing.Rectangle tabBounds = targetTabPage.ClientRectangle;
@@ -1162,7 +1161,7 @@ namespace AppManager
 
                 var label = new System.Windows.Forms.Label
                 {
-                    Text = ShortenFileName(System.IO.Path.GetFileName(filePath), SW_SHOWDEFAULT),
+                    Text = ShortenFileName(System.IO.Path.GetFileName(filePath), 10),
                     Location = new System.Drawing.Point(iconData.Location.X, iconData.Location.Y + 64),
                     AutoSize = true,
                     BackColor = System.Drawing.Color.Transparent, // 背景色を透明に設定
