@@ -29,8 +29,8 @@ namespace AppManager
                                     IntPtr Fixhwds = p.MainWindowHandle;
                                     if (Fixhwds != IntPtr.Zero)
                                     {
-                                        SetWindowPos(Fixhwds, HWND_NOTOPMOST, 0, 0, 0, 0, 0x0003);
-                                        SetWindowPos(Fixhwds, HWND_TOP, 0, 0, 0, 0, 0x0003);
+                                        SetWindowPos(Fixhwds, HWND_NOTOPMOST, 0, 0, 0, 0, SWP_NOSIZE | SWP_NOMOVE);
+                                        SetWindowPos(Fixhwds, HWND_TOP, 0, 0, 0, 0, SWP_NOSIZE | SWP_NOMOVE);
                                         SetForegroundWindow(Fixhwds);
                                     }
                                 }
@@ -500,7 +500,7 @@ namespace AppManager
                         {
                             ShowWindow(hwnds, SW_SHOWNORMAL);
                             ShowWindow(hwnds, SW_RESTORE);//こいつをもう一度入れると、不具合が解消されるよ
-                            SetWindowPos(hwnds, HWND_TOPMOST, 0, 0, 0, 0, 0x0003);
+                            SetWindowPos(hwnds, HWND_TOPMOST, 0, 0, 0, 0, SWP_NOSIZE | SWP_NOMOVE);
                             SetForegroundWindow(hwnds);
                         }
                     }
@@ -516,7 +516,7 @@ namespace AppManager
                             {
                                 ShowWindow(hwnds, SW_SHOWNORMAL);
                                 ShowWindow(hwnds, SW_RESTORE);//こいつをもう一度入れると、不具合が解消されるよ
-                                SetWindowPos(hwnds, HWND_TOPMOST, 0, 0, 0, 0, 0x0003);
+                                SetWindowPos(hwnds, HWND_TOPMOST, 0, 0, 0, 0, SWP_NOSIZE | SWP_NOMOVE);
                                 SetForegroundWindow(hwnds);
                             }
                         }
@@ -551,11 +551,7 @@ namespace AppManager
                                 if (hwnds != IntPtr.Zero)
                                 {
                                     ShowWindow(hwnds, SW_SHOWNORMAL);
-                                    var cal1 = NewSetiinfo.Xs;
-                                    var cal2 = NewSetiinfo.Ys;
-                                    var cal3 = NewSetiinfo.Width;
-                                    var cal4 = NewSetiinfo.Height;
-                                    SetWindowPos(hwnds, HWND_NOTOPMOST, cal1, cal2, cal3, cal4, 0x0003);
+                                    SetWindowPos(hwnds, HWND_NOTOPMOST, NewSetiinfo.Xs, NewSetiinfo.Ys, NewSetiinfo.Width, NewSetiinfo.Height, SWP_NOSIZE | SWP_NOMOVE);
                                 }
                             }
                             #endregion 修正した位置にすぐに移動する

@@ -346,7 +346,7 @@ namespace AppManager
                 {
                     continue;
                 }
-                ShowWindow(hWnd, (int)1);
+                ShowWindow(hWnd, SW_SHOWNORMAL);
 
                 RECT rect1 = new RECT();
                 //size初期設定
@@ -942,10 +942,10 @@ namespace AppManager
                             if (hWnd != System.IntPtr.Zero)
                             {
                                 ShowWindow(hWnd, SW_RESTORE);
-                                ShowWindow(hWnd, (int)1);
+                                ShowWindow(hWnd, SW_SHOWNORMAL);
                                 // NOSIZE and NOMOVE make this call change only the z-order, making
                                 // the window topmost.
-                                SetWindowPos(hWnd, HWND_TOPMOST, 0, 0, 0, 0, (uint)(SWP_NOSIZE | SWP_NOMOVE));
+                                SetWindowPos(hWnd, HWND_TOPMOST, 0, 0, 0, 0, SWP_NOSIZE | SWP_NOMOVE);
                                 SetForegroundWindow(hWnd);
 
                                 // Moving is done only when one instance exists, so several windows
@@ -1038,7 +1038,7 @@ namespace AppManager
                                 System.IntPtr hWnd = process.MainWindowHandle;
                                 if (!(hWnd == System.IntPtr.Zero))
                                 {
-                                    SetWindowPos(hWnd, HWND_NOTOPMOST, 0, 0, 0, 0, (uint)(SWP_NOSIZE | SWP_NOMOVE));
+                                    SetWindowPos(hWnd, HWND_NOTOPMOST, 0, 0, 0, 0, SWP_NOSIZE | SWP_NOMOVE);
                                 }
                             }
                         }

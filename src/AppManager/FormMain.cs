@@ -310,12 +310,12 @@ namespace AppManager
                                 if (MAIN != System.IntPtr.Zero)
                                 {
                                     // Hide(0) Normal(1) ShowMinimized(2) Maximize(3) ShowMaximized(3) ShowNoActivate(4) Show(5) Minimize(6) ShowMinNoActive(7)
-                                    ShowWindow(MAIN, 1);
-                                    ShowWindow(MAIN, 9);
+                                    ShowWindow(MAIN, SW_SHOWNORMAL);
+                                    ShowWindow(MAIN, SW_RESTORE);
                                     // 最前面にもってくる。z-orderをTOPMOSTにする（位置・サイズは変更しない）
                                     // http://msdn.microsoft.com/ja-jp/library/windows/desktop/ms633545(v=vs.85).aspx
                                     // 明示しないと、aplが起動されないことがある。
-                                    System.Boolean isSuccess = SetWindowPos(MAIN, HWND_TOPMOST, 0, 0, 0, 0, 3u);
+                                    SetWindowPos(MAIN, HWND_TOPMOST, 0, 0, 0, 0, SWP_NOSIZE | SWP_NOMOVE);
                                 }
                             }
                         }
@@ -417,7 +417,7 @@ namespace AppManager
                 // thread, so the form does not respond while fading.
                 for (int i = 10; i >= 0; i--)
                 {
-                    this.Opacity = (double)0.1 * i;
+                    this.Opacity = 0.1 * i;
                     System.Threading.Thread.Sleep(100);                      // 1 / 10 = 0.1; 0.1*10 = 1の為
                 }
             }
@@ -425,7 +425,7 @@ namespace AppManager
             {
                 for (int i = 0; i <= 10; i++)
                 {
-                    this.Opacity = (double)0.1 * i;
+                    this.Opacity = 0.1 * i;
                     System.Threading.Thread.Sleep(100);                      // 1 / 10 = 0.1; 0.1*10 = 1の為
                 }
             }
