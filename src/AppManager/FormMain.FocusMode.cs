@@ -348,25 +348,25 @@ namespace AppManager
                 }
                 ShowWindow(hWnd, SW_SHOWNORMAL);
 
-                RECT rect1 = new RECT();
+                RECT rect = new RECT();
                 //size初期設定
-                GetWindowRect(hWnd, out rect1);
+                GetWindowRect(hWnd, out rect);
                 // With advanced search off, a window only counts if it has a non-zero left edge
                 // and non-zero width and height; with it on, it counts if it has no title or all
                 // four edges are non-zero.
                 if (
                     (cbAdvancedSearch.Checked == false || process.MainWindowTitle.Length == 0
-                    || (rect1.left != 0 && rect1.right != 0 && rect1.top != 0 && rect1.bottom != 0))
+                    || (rect.left != 0 && rect.right != 0 && rect.top != 0 && rect.bottom != 0))
                     && (cbAdvancedSearch.Checked == true
-                    || !(rect1.left == 0 || rect1.left == rect1.right || rect1.top == rect1.bottom))
+                    || !(rect.left == 0 || rect.left == rect.right || rect.top == rect.bottom))
                 )
                 {
                     int z = 0;//default
                     if (GetWindowZOrder(hWnd, out z))
                     {
                         //　ウィンドウスタイルを取得する
-                        WINDOWINFO info1 = new WINDOWINFO();
-                        var ret2 = GetWindowInfo(hWnd, ref info1);
+                        WINDOWINFO windowInfo = new WINDOWINFO();
+                        GetWindowInfo(hWnd, ref windowInfo);
 
                         //最大化かどうかを判断する
                         bool windowMode = false;
@@ -382,8 +382,8 @@ namespace AppManager
                         }
 
                         //設定されたWindSizeを取得する
-                        int width = rect1.right - rect1.left;
-                        int height = rect1.bottom - rect1.top;
+                        int width = rect.right - rect.left;
+                        int height = rect.bottom - rect.top;
 
                         // Refresh updates the cached process data before MainModule and the name
                         // are read.
@@ -393,8 +393,8 @@ namespace AppManager
                         info.ICON_Image = GetICON_ByFileName(process.MainModule.FileName);
                         info.ID = process.Id;
                         info.Name = process.ProcessName;
-                        info.Xs = rect1.left;
-                        info.Ys = rect1.top;
+                        info.Xs = rect.left;
+                        info.Ys = rect.top;
                         info.Width = width;
                         info.Height = height;
                         info.Zorder = z;
@@ -666,14 +666,14 @@ namespace AppManager
                 return;
             }
             ProcessInfo info = sys.Parameter.ProcessInfoList[row];
-            ProcessInfo info0 = new ProcessInfo();
-            info.CopyTo(ref info0);
-            using (FormOffTimerSetting frm = new FormOffTimerSetting(info0))
+            ProcessInfo infoCopy = new ProcessInfo();
+            info.CopyTo(ref infoCopy);
+            using (FormOffTimerSetting frm = new FormOffTimerSetting(infoCopy))
             {
                 if (frm.ShowDialog() == DialogResult.OK)
                 {
                     //変更した時だけセットする。
-                    info0.CopyTo(ref info);
+                    infoCopy.CopyTo(ref info);
                     DispList(-1);//リストの表示を更新する。
                 }
             }
