@@ -347,11 +347,11 @@ namespace AppManager
         {
             try {
                 // Windows終了 / Windowsが終了中：確認なしで終了する
-                bool bTrue001 = IsWindowsShuttingDown == true || GlobalObject_002.Instance?.SerializeVar?.Form_Main_SystemEvents_SessionEnding_FLG == true || SystemEvents_SessionEnding_FLG == true;
+                bool isSessionEnding = IsWindowsShuttingDown == true || GlobalObject_002.Instance?.SerializeVar?.Form_Main_SystemEvents_SessionEnding_FLG == true || SystemEvents_SessionEnding_FLG == true;
 
-                if ( bTrue001 == false ) {
+                if ( isSessionEnding == false ) {
                     // ユーザー操作で終了（×ボタン押下）→ いいえ：タスクトレイへしまうが、「はい」：本当に終了する
-                    DialogResult test001 = MessageBox.Show ( "「 タスクトレイ 」にしまわず、終了しますか？ \n" +
+                    DialogResult answer = MessageBox.Show ( "「 タスクトレイ 」にしまわず、終了しますか？ \n" +
                                                                           "\n" +
                                                                            "「はい」　　　 →　アプリを終了する \n" +
                                                                            "「いいえ」　　 →　タスクトレイにしまう \n" +
@@ -361,7 +361,7 @@ namespace AppManager
                                                                                    MessageBoxIcon.Question, MessageBoxDefaultButton.Button3 );
                     // No hides the main window and shows the tray form instead of exiting; the
                     // process keeps running.
-                    if ( test001 == DialogResult.No ) {
+                    if ( answer == DialogResult.No ) {
                         // ユーザー操作で終了 → タスクトレイへしまう
                         try { this.Visible = false; }
                         catch { }
@@ -378,7 +378,7 @@ namespace AppManager
                     }
                     // Any result other than Yes or No (Cancel, or closing the box) leaves the app
                     // open and changes nothing; sleep blocking keeps running.
-                    if ( test001 != DialogResult.Yes ) {
+                    if ( answer != DialogResult.Yes ) {
                         // キャンセル
                         return;
                     }
@@ -390,7 +390,7 @@ namespace AppManager
                 // The flag is set before Application.Exit so that the closing handler, which reads
                 // it, lets the form really close instead of hiding it to the tray.
                 _allowRealClose_UserFunc = true;
-                ExecuteAppExit_UserFunc ( sender, e, bTrue001 );
+                ExecuteAppExit_UserFunc ( sender, e, isSessionEnding );
             }
             catch ( System.Exception ex )
             {
@@ -514,8 +514,8 @@ namespace AppManager
             try {
                 //	終了時の明るさに戻す
                 if ( GlobalObject_002.Instance.SerializeVar.BrightnessSetFLG == true ) {
-                    BrightnessController g1_0 = new BrightnessController ();
-                    g1_0.SetBrightness ( GlobalObject_002.Instance.SerializeVar.BrightnessSet_END );
+                    BrightnessController brightnessController = new BrightnessController ();
+                    brightnessController.SetBrightness ( GlobalObject_002.Instance.SerializeVar.BrightnessSet_END );
                 }
             }
             catch ( Exception ) {
@@ -819,10 +819,10 @@ namespace AppManager
                 }
                 else {
 
-                    var fr_1 = new ConfirmStatusFrame ();
-                    fr_1.DoFade ( "エラーが発生した為、黒い画面を閉じます", null );
+                    var confirmStatusFrame = new ConfirmStatusFrame ();
+                    confirmStatusFrame.DoFade ( "エラーが発生した為、黒い画面を閉じます", null );
 
-                    fr_1.Dispose ();
+                    confirmStatusFrame.Dispose ();
 
                     BreakCounterFormBlackOpen = 0;
                 }
@@ -890,11 +890,11 @@ namespace AppManager
 
                             string speakMessage = "液晶保護機能（黒い画面）を解除するには、（黒い画面の上で）マウスの左ボタンをダブルクリックしてください。（この音声ガイドをOFFにするには、右クリックメニュー の・・・「音声ガイドを設定」 ・・・からOFFにしてください）";
 
-                            bool mFSM_1_IsDisposed = true;
+                            bool cancelPlayback = true;
 
                             // The await yields to the message loop while the speech plays, so the
                             // off-timer steps below run only after the guide message ends.
-                            await FormSpeakSetting.Instance.SpeakMessageAsync ( speakMessage , mFSM_1_IsDisposed , FormBlack.Instance );
+                            await FormSpeakSetting.Instance.SpeakMessageAsync ( speakMessage , cancelPlayback , FormBlack.Instance );
 
                         }
                     }
@@ -997,9 +997,9 @@ namespace AppManager
                             // none is running at all.
                             if ( ps.Length >= 1 ) {
                                 //	メインウインドウを持つプロセスを探す
-                                foreach ( Process process1 in ps ) {
-                                    if ( process1.MainWindowHandle != IntPtr.Zero ) {
-                                        p = process1;
+                                foreach ( Process process in ps ) {
+                                    if ( process.MainWindowHandle != IntPtr.Zero ) {
+                                        p = process;
                                         break;
                                     }
                                 }
@@ -1082,9 +1082,9 @@ namespace AppManager
                             Process[] ps = Process.GetProcessesByName ( sName );
                             Process p = null;
                             if ( ps.Length >= 1 ) {
-                                foreach ( Process process1 in ps ) {
-                                    if ( process1.MainWindowHandle != IntPtr.Zero ) {
-                                        p = process1;
+                                foreach ( Process process in ps ) {
+                                    if ( process.MainWindowHandle != IntPtr.Zero ) {
+                                        p = process;
                                         break;
                                     }
                                 }
@@ -1215,14 +1215,14 @@ namespace AppManager
 
 
                 //入力ボックスが画面のどこに表示されるか
-                int i1 = Screen.PrimaryScreen.Bounds.Width / 2 - 200;
-                int i2 = Screen.PrimaryScreen.Bounds.Height / 2 - 100;
+                int inputBoxX = Screen.PrimaryScreen.Bounds.Width / 2 - 200;
+                int inputBoxY = Screen.PrimaryScreen.Bounds.Height / 2 - 100;
 
                 // TopMost is turned off so that the input box is not hidden behind this form. It
                 // is switched back on once the name is done.
                 this.TopMost = false;
 
-                string input = Microsoft.VisualBasic.Interaction.InputBox("ユーザー設定の名称を変える事ができます\n（全角で２０文字以内にして下さい）", "設定名変更", befoFileName, i1, i2);
+                string input = Microsoft.VisualBasic.Interaction.InputBox("ユーザー設定の名称を変える事ができます\n（全角で２０文字以内にして下さい）", "設定名変更", befoFileName, inputBoxX, inputBoxY);
                 // InputBox returns an empty string on Cancel, so an empty result leaves the name
                 // unchanged.
                 if ( input != null && input != string.Empty ) {
@@ -1235,7 +1235,7 @@ namespace AppManager
                         if ( byteCount <= 40 ) {
                             break;
                         }
-                        input = Microsoft.VisualBasic.Interaction.InputBox("ユーザー設定の名称を変える事ができます\n（全角で２０文字以内にして下さい）", "文字数超過", input, i1, i2);
+                        input = Microsoft.VisualBasic.Interaction.InputBox("ユーザー設定の名称を変える事ができます\n（全角で２０文字以内にして下さい）", "文字数超過", input, inputBoxX, inputBoxY);
 
                     }
 

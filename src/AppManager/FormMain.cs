@@ -216,7 +216,7 @@ namespace AppManager
                                 Modal_FLG = true;
                                 //＊＊＊＊＊＊＊＊＊＊＊＊＊＊＊
                                 var w_TITLE_TEXT = "時刻不整合";
-                                var xxx = "オフタイマーの時刻が 現在時刻より前に設定されようと\n" +
+                                var message = "オフタイマーの時刻が 現在時刻より前に設定されようと\n" +
                                           "しています。" +
                                           "オフタイマーの時刻を１日進めますか？ \n\n" +
                                           "プロセスネーム ： 【 " + rec.Name + " 】\n" +
@@ -226,7 +226,7 @@ namespace AppManager
                                 //＊＊＊＊＊＊＊＊＊＊＊＊＊＊＊
                                 //入った時はMSGBOX表示
 
-                                using (CustomDialogBox okModalForm = new CustomDialogBox(rec, xxx, w_TITLE_TEXT))
+                                using (CustomDialogBox okModalForm = new CustomDialogBox(rec, message, w_TITLE_TEXT))
                                 {
                                     var w_result = okModalForm.ShowDialog();
                                     if (w_result == System.Windows.Forms.DialogResult.Yes)
@@ -955,10 +955,10 @@ namespace AppManager
                   if (GlobalObject_002.Instance.SerializeVar.chkShort_FormMainEnabledSpeak)
                     {
                         var message = "ランチャーアイテムを削除しました";  // その後に要約して発声したい文章
-                        var TTS_wait_SW = true; // 完了まで待つかどうか
+                        var cancelPlayback = true; // 再生中の音声ガイドを止めてから読み上げる
                         // Waits for speech to finish before writing the completion log line.
                         // Without speech enabled, a fading confirmation is shown instead.
-                        await FormSpeakSetting.Instance.SpeakMessageAsync(message, TTS_wait_SW);
+                        await FormSpeakSetting.Instance.SpeakMessageAsync(message, cancelPlayback);
                     }
                     else
                     {
