@@ -144,8 +144,8 @@ namespace AppManager
                         int Zorderwidth;
                         if (GetWindowZOrder(hwnd, out Zorderwidth) == true)
                         {
-                            WINDOWINFO info = new WINDOWINFO();
-                            GetWindowInfo(hwnd, ref info);
+                            WINDOWINFO windowInfo = new WINDOWINFO();
+                            GetWindowInfo(hwnd, ref windowInfo);
                             bool IsZoomedFullScreen = IsZoomed(hwnd) > 0;
                             bool IsIconicMinimized = IsIconic(hwnd) > 0;
                             try
@@ -153,33 +153,33 @@ namespace AppManager
                                 process.Refresh();
                                 int Width = (sc.right - sc.left);
                                 int Height = (sc.bottom - sc.top);
-                                ProcessInfo info1 = new ProcessInfo();
-                                info1.Enable = true;
-                                info1.ICON_Image = GetICON_ByFileName(process.MainModule.FileName);
-                                info1.ID = process.Id;
-                                info1.Name = pname;
+                                ProcessInfo info = new ProcessInfo();
+                                info.Enable = true;
+                                info.ICON_Image = GetICON_ByFileName(process.MainModule.FileName);
+                                info.ID = process.Id;
+                                info.Name = pname;
                                 if (chkposi == true)
                                 {
-                                    info1.Xs = sc.left;
-                                    info1.Ys = sc.top;
-                                    info1.Width = Width;
-                                    info1.Height = Height;
+                                    info.Xs = sc.left;
+                                    info.Ys = sc.top;
+                                    info.Width = Width;
+                                    info.Height = Height;
                                 }
                                 else
                                 {
-                                    info1.Xs = sc.left;
-                                    info1.Ys = sc.top;
-                                    info1.Width = Width;
-                                    info1.Height = Height;
+                                    info.Xs = sc.left;
+                                    info.Ys = sc.top;
+                                    info.Width = Width;
+                                    info.Height = Height;
                                 }
-                                info1.Zorder = Zorderwidth;
-                                info1.FileName = process.MainModule.FileName;
-                                info1.IsZoomed = IsZoomedFullScreen;
-                                info1.IsIconic = IsIconicMinimized;
-                                info1.EnableOffTimer = false;
-                                info1.IsDragAndDrop = "";
-                                if (sys.IsExist(info1.Name) == false)
-                                    sys.Parameter.ProcessInfoList.Add(info1);
+                                info.Zorder = Zorderwidth;
+                                info.FileName = process.MainModule.FileName;
+                                info.IsZoomed = IsZoomedFullScreen;
+                                info.IsIconic = IsIconicMinimized;
+                                info.EnableOffTimer = false;
+                                info.IsDragAndDrop = "";
+                                if (sys.IsExist(info.Name) == false)
+                                    sys.Parameter.ProcessInfoList.Add(info);
 
                             }catch (Exception error)
                             {
@@ -267,8 +267,8 @@ namespace AppManager
                         int Zorderwidth;
                         if (GetWindowZOrder(hwnd, out Zorderwidth) == true)
                         {
-                            WINDOWINFO info = new WINDOWINFO();
-                            GetWindowInfo(hwnd, ref info);
+                            WINDOWINFO windowInfo = new WINDOWINFO();
+                            GetWindowInfo(hwnd, ref windowInfo);
                             bool IsZoomedFullScreen = IsZoomed(hwnd) > 0;
                             bool IsIconicMinimized = IsIconic(hwnd) > 0;
                             try
@@ -278,33 +278,33 @@ namespace AppManager
                                 int Height = (sc.bottom - sc.top);
                                 if (hwnd != IntPtr.Zero && hwnd == hWnd)
                                 {
-                                    ProcessInfo info1 = new ProcessInfo();
-                                    info1.Enable = true;
-                                    info1.ICON_Image = GetICON_ByFileName(process.MainModule.FileName);
-                                    info1.ID = process.Id;
-                                    info1.Name = pname;
+                                    ProcessInfo info = new ProcessInfo();
+                                    info.Enable = true;
+                                    info.ICON_Image = GetICON_ByFileName(process.MainModule.FileName);
+                                    info.ID = process.Id;
+                                    info.Name = pname;
                                     if (chkposi == true)
                                     {
-                                        info1.Xs = sc.left;
-                                        info1.Ys = sc.top;
-                                        info1.Width = Width;
-                                        info1.Height = Height;
+                                        info.Xs = sc.left;
+                                        info.Ys = sc.top;
+                                        info.Width = Width;
+                                        info.Height = Height;
                                     }
                                     else
                                     {
-                                        info1.Xs = sc.left;
-                                        info1.Ys = sc.top;
-                                        info1.Width = Width;
-                                        info1.Height = Height;
+                                        info.Xs = sc.left;
+                                        info.Ys = sc.top;
+                                        info.Width = Width;
+                                        info.Height = Height;
                                     }
-                                    info1.Zorder = Zorderwidth;
-                                    info1.FileName = process.MainModule.FileName;
-                                    info1.IsZoomed = IsZoomedFullScreen;
-                                    info1.IsIconic = IsIconicMinimized;
-                                    info1.EnableOffTimer = false;
-                                    info1.IsDragAndDrop = "";
-                                    if (sys.IsExist(info1.Name) == false)
-                                        sys.Parameter.ProcessInfoList.Add(info1);
+                                    info.Zorder = Zorderwidth;
+                                    info.FileName = process.MainModule.FileName;
+                                    info.IsZoomed = IsZoomedFullScreen;
+                                    info.IsIconic = IsIconicMinimized;
+                                    info.EnableOffTimer = false;
+                                    info.IsDragAndDrop = "";
+                                    if (sys.IsExist(info.Name) == false)
+                                        sys.Parameter.ProcessInfoList.Add(info);
                                 }
                             }
                             catch (Exception error)
@@ -443,8 +443,8 @@ namespace AppManager
                         int Zorderwidth;
                         if (GetWindowZOrder(hwnd, out Zorderwidth) == true)
                         {
-                            WINDOWINFO info = new WINDOWINFO();
-                            GetWindowInfo(hwnd, ref info);
+                            WINDOWINFO windowInfo = new WINDOWINFO();
+                            GetWindowInfo(hwnd, ref windowInfo);
                             bool IsZoomedFullScreen = IsZoomed(hwnd) > 0;
                             bool IsIconicMinimized = IsIconic(hwnd) > 0;
                             try
@@ -774,8 +774,8 @@ namespace AppManager
                                     int Zorderwidth;
                                     if (GetWindowZOrder(hwnd, out Zorderwidth) == true)
                                     {
-                                        WINDOWINFO info = new WINDOWINFO();
-                                        GetWindowInfo(hwnd, ref info);
+                                        WINDOWINFO windowInfo = new WINDOWINFO();
+                                        GetWindowInfo(hwnd, ref windowInfo);
                                         bool IsZoomedFullScreen = IsZoomed(hwnd) > 0;
                                         bool IsIconicMinimized = IsIconic(hwnd) > 0;
                                         try
@@ -783,21 +783,21 @@ namespace AppManager
                                             process.Refresh();
                                             int Width = (sc.right - sc.left);
                                             int Height = (sc.bottom - sc.top);
-                                            ProcessInfo info1 = new ProcessInfo();
-                                            info1.Enable = true;
-                                            info1.ICON_Image = GetICON_ByFileName(process.MainModule.FileName);
-                                            info1.ID = process.Id;
-                                            info1.Name = pname;
-                                            info1.Xs = sc.left;
-                                            info1.Ys = sc.top;
-                                            info1.Width = Width;
-                                            info1.Height = Height;
-                                            info1.Zorder = Zorderwidth;
-                                            info1.FileName = process.MainModule.FileName;
-                                            info1.IsZoomed = IsZoomedFullScreen;
-                                            info1.IsIconic = IsIconicMinimized;
-                                            info1.EnableOffTimer = false;
-                                            info1.IsDragAndDrop = "";
+                                            ProcessInfo info = new ProcessInfo();
+                                            info.Enable = true;
+                                            info.ICON_Image = GetICON_ByFileName(process.MainModule.FileName);
+                                            info.ID = process.Id;
+                                            info.Name = pname;
+                                            info.Xs = sc.left;
+                                            info.Ys = sc.top;
+                                            info.Width = Width;
+                                            info.Height = Height;
+                                            info.Zorder = Zorderwidth;
+                                            info.FileName = process.MainModule.FileName;
+                                            info.IsZoomed = IsZoomedFullScreen;
+                                            info.IsIconic = IsIconicMinimized;
+                                            info.EnableOffTimer = false;
+                                            info.IsDragAndDrop = "";
                                             TabPage tabpage = tabLauncher.SelectedTab;
                                             AddFileIcon(tabpage, process.MainModule.FileName, x, y);
                                             if (x >= tabLauncher.Width - 200)
