@@ -606,9 +606,9 @@ namespace AppManager
                 newLeft = System.Math.Max(0, newLeft);
                 newTop = System.Math.Max(0, newTop);
 
-                var currentTab = tabLauncher.ClientSize;
-                newLeft = System.Math.Min(currentTab.Width - dragPictureBox.Width, newLeft);
-                newTop = System.Math.Min(currentTab.Height - dragPictureBox.Height, newTop);
+                var clientSize = tabLauncher.ClientSize;
+                newLeft = System.Math.Min(clientSize.Width - dragPictureBox.Width, newLeft);
+                newTop = System.Math.Min(clientSize.Height - dragPictureBox.Height, newTop);
 
                 dragPictureBox.Left = newLeft;
                 dragPictureBox.Top = newTop;
@@ -884,8 +884,7 @@ namespace AppManager
             var deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem("このランチャーアイテムを削除する");
             deleteMenuItem.Click += async (sender, e) =>
             {
-                var pb_Tag = pictureBox.Tag;
-                IconData selectedIconData = pb_Tag as IconData;
+                IconData selectedIconData = pictureBox.Tag as IconData;
                 if (selectedIconData != null)
                 {
                     // 現在のタブに関連するアイコンを削除
