@@ -216,7 +216,7 @@ namespace AppManager
                                 Modal_FLG = true;
                                 //＊＊＊＊＊＊＊＊＊＊＊＊＊＊＊
                                 var w_TITLE_TEXT = "時刻不整合";
-                                var xxx = "オフタイマーの時刻が 現在時刻より前に設定されようと\n" +
+                                var message = "オフタイマーの時刻が 現在時刻より前に設定されようと\n" +
                                           "しています。" +
                                           "オフタイマーの時刻を１日進めますか？ \n\n" +
                                           "プロセスネーム ： 【 " + rec.Name + " 】\n" +
@@ -226,7 +226,7 @@ namespace AppManager
                                 //＊＊＊＊＊＊＊＊＊＊＊＊＊＊＊
                                 //入った時はMSGBOX表示
 
-                                using (CustomDialogBox okModalForm = new CustomDialogBox(rec, xxx, w_TITLE_TEXT))
+                                using (CustomDialogBox okModalForm = new CustomDialogBox(rec, message, w_TITLE_TEXT))
                                 {
                                     var w_result = okModalForm.ShowDialog();
                                     if (w_result == System.Windows.Forms.DialogResult.Yes)
@@ -310,12 +310,12 @@ namespace AppManager
                                 if (MAIN != System.IntPtr.Zero)
                                 {
                                     // Hide(0) Normal(1) ShowMinimized(2) Maximize(3) ShowMaximized(3) ShowNoActivate(4) Show(5) Minimize(6) ShowMinNoActive(7)
-                                    ShowWindow(MAIN, 1);
-                                    ShowWindow(MAIN, 9);
+                                    ShowWindow(MAIN, SW_SHOWNORMAL);
+                                    ShowWindow(MAIN, SW_RESTORE);
                                     // 最前面にもってくる。z-orderをTOPMOSTにする（位置・サイズは変更しない）
                                     // http://msdn.microsoft.com/ja-jp/library/windows/desktop/ms633545(v=vs.85).aspx
                                     // 明示しないと、aplが起動されないことがある。
-                                    System.Boolean isSuccess = SetWindowPos(MAIN, HWND_TOPMOST, 0, 0, 0, 0, 3u);
+                                    SetWindowPos(MAIN, HWND_TOPMOST, 0, 0, 0, 0, SWP_NOSIZE | SWP_NOMOVE);
                                 }
                             }
                         }
@@ -413,20 +413,19 @@ namespace AppManager
             // refresh.
             if (In_or_Out == "out")
             {
-                // SW_SHOWDEFAULT is used as a step count here. Each step sets the opacity to 0.1
-                // times i and waits 100 ms on the UI thread, so the form does not respond while
-                // fading.
-                for (int i = SW_SHOWDEFAULT; i >= 0; i--)
+                // Each of the ten steps sets the opacity to 0.1 times i and waits 100 ms on the UI
+                // thread, so the form does not respond while fading.
+                for (int i = 10; i >= 0; i--)
                 {
-                    this.Opacity = (double)0.1 * i;
+                    this.Opacity = 0.1 * i;
                     System.Threading.Thread.Sleep(100);                      // 1 / 10 = 0.1; 0.1*10 = 1の為
                 }
             }
             if (In_or_Out == "in")
             {
-                for (int i = 0; i <= SW_SHOWDEFAULT; i++)
+                for (int i = 0; i <= 10; i++)
                 {
-                    this.Opacity = (double)0.1 * i;
+                    this.Opacity = 0.1 * i;
                     System.Threading.Thread.Sleep(100);                      // 1 / 10 = 0.1; 0.1*10 = 1の為
                 }
             }
@@ -559,7 +558,7 @@ namespace AppManager
                         dragPictureBox.BackColor = System.Drawing.Color.Transparent;
                         dragPictureBox.Visible = true;
                         string fileName = System.IO.Path.GetFileName(droppedFile);
-                        dragLabel.Text = ShortenFileName(fileName, SW_SHOWDEFAULT);
+                        dragLabel.Text = ShortenFileName(fileName, 10);
                         dragLabel.Visible = true;
                         statusLabel.Visible = true;
                     }
@@ -607,9 +606,9 @@ namespace AppManager
                 newLeft = System.Math.Max(0, newLeft);
                 newTop = System.Math.Max(0, newTop);
 
-                var currentTab = tabLauncher.ClientSize;
-                newLeft = System.Math.Min(currentTab.Width - dragPictureBox.Width, newLeft);
-                newTop = System.Math.Min(currentTab.Height - dragPictureBox.Height, newTop);
+                var clientSize = tabLauncher.ClientSize;
+                newLeft = System.Math.Min(clientSize.Width - dragPictureBox.Width, newLeft);
+                newTop = System.Math.Min(clientSize.Height - dragPictureBox.Height, newTop);
 
                 dragPictureBox.Left = newLeft;
                 dragPictureBox.Top = newTop;
@@ -790,8 +789,8 @@ namespace AppManager
                     // アイコンを重ならないように配置
                     int offsetXMultiplier = i % 5;
                     int offsetYMultiplier = i / 5;
-                    int offsetX = dropPosition.X + (offsetXMultiplier * SW_SHOWDEFAULT);
-                    int offsetY = dropPosition.Y + (offsetYMultiplier * SW_SHOWDEFAULT);
+                    int offsetX = dropPosition.X + (offsetXMultiplier * 10);
+                    int offsetY = dropPosition.Y + (offsetYMultiplier * 10);
 
                     // ドロップ位置がタブページの範囲内に収まるように調整
                     System.Drawing.Rectangle tabBounds = targetTabPage.ClientRectangle;
@@ -885,8 +884,7 @@ namespace AppManager
             var deleteMenuItem = new System.Windows.Forms.ToolStripMenuItem("このランチャーアイテムを削除する");
             deleteMenuItem.Click += async (sender, e) =>
             {
-                var pb_Tag = pictureBox.Tag;
-                IconData selectedIconData = pb_Tag as IconData;
+                IconData selectedIconData = pictureBox.Tag as IconData;
                 if (selectedIconData != null)
                 {
                     // 現在のタブに関連するアイコンを削除
@@ -956,10 +954,10 @@ namespace AppManager
                   if (GlobalObject_002.Instance.SerializeVar.chkShort_FormMainEnabledSpeak)
                     {
                         var message = "ランチャーアイテムを削除しました";  // その後に要約して発声したい文章
-                        var TTS_wait_SW = true; // 完了まで待つかどうか
+                        var cancelPlayback = true; // 再生中の音声ガイドを止めてから読み上げる
                         // Waits for speech to finish before writing the completion log line.
                         // Without speech enabled, a fading confirmation is shown instead.
-                        await FormSpeakSetting.Instance.SpeakMessageAsync(message, TTS_wait_SW);
+                        await FormSpeakSetting.Instance.SpeakMessageAsync(message, cancelPlayback);
                     }
                     else
                     {
@@ -1162,7 +1160,7 @@ namespace AppManager
 
                 var label = new System.Windows.Forms.Label
                 {
-                    Text = ShortenFileName(System.IO.Path.GetFileName(filePath), SW_SHOWDEFAULT),
+                    Text = ShortenFileName(System.IO.Path.GetFileName(filePath), 10),
                     Location = new System.Drawing.Point(iconData.Location.X, iconData.Location.Y + 64),
                     AutoSize = true,
                     BackColor = System.Drawing.Color.Transparent, // 背景色を透明に設定
