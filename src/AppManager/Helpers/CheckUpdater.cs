@@ -22,11 +22,8 @@ namespace AppManager.Helpers
                 using (var hc = new HttpClient())
                 {
                     var timer = System.Diagnostics.Stopwatch.StartNew();
-                    string s = "";
-                    var result = s;
-                    byte[] haha = System.Text.Encoding.Default.GetBytes(result);
-                    String returnVal = System.Text.Encoding.UTF8.GetString(haha);
-                    return returnVal;
+                    byte[] bytes = System.Text.Encoding.Default.GetBytes("");
+                    return System.Text.Encoding.UTF8.GetString(bytes);
                 }
             }
             catch (Exception er)
