@@ -83,7 +83,7 @@ namespace AppManager
             // panels.
             Paint += (s, e) =>
             {
-                using (Pen blackPen = new Pen(Color.Red)) e.Graphics.DrawLine(blackPen, 145, 40, 145, 252);
+                using (Pen redPen = new Pen(Color.Red)) e.Graphics.DrawLine(redPen, 145, 40, 145, 252);
             };
             notifyIcon1.Visible = true;
             timerFade.Start();
@@ -495,12 +495,12 @@ namespace AppManager
                                 // to 24; for example, 8 is DIMM and 12 is SODIMM. With several
                                 // modules the last one read wins. A code above 24 keeps the
                                 // previous value.
-                                string[] arrstr = { "Неизвестно", "Другое", "SIP", "DIP", "ZIP", "SOJ", "Особый", "SIMM", "DIMM", "TSOP", "PGA", "RIMM", "SODIMM", "SRIMM", "SMD", "SSMP", "QFP", "TQFP", "SOIC", "LCC", "PLCC", "BGA", "FPBGA", "LGA", "FB-DIMM" };
-                                for (int i = 0; i < arrstr.Length; i++)
+                                string[] formFactorNames = { "Неизвестно", "Другое", "SIP", "DIP", "ZIP", "SOJ", "Особый", "SIMM", "DIMM", "TSOP", "PGA", "RIMM", "SODIMM", "SRIMM", "SMD", "SSMP", "QFP", "TQFP", "SOIC", "LCC", "PLCC", "BGA", "FPBGA", "LGA", "FB-DIMM" };
+                                for (int i = 0; i < formFactorNames.Length; i++)
                                 {
                                     if ((UInt16)getResult["FormFactor"] == i)
                                     {
-                                        formFactor = arrstr[i];
+                                        formFactor = formFactorNames[i];
                                     }
                                 }
                             }                           
