@@ -606,10 +606,10 @@ namespace AppManager
 
             lblNetSpeed.Click += async (s, y) =>
             {
-                string? test;
-                test = await Internet.GetInternetSpeedAsync(true);
-                if (test == null) return;
-                lblNetSpeed.Text = test;
+                string? speedText;
+                speedText = await Internet.GetInternetSpeedAsync(true);
+                if (speedText == null) return;
+                lblNetSpeed.Text = speedText;
             };
 
             comboBox1.SelectedValueChanged += (s, y) =>
