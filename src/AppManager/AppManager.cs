@@ -1626,11 +1626,11 @@ namespace AppManager
                             // the catch below shows the message.
                             using (FileStream fs = System.IO.File.Create(Main.pDS4w.Remove(Main.pDS4w.Length - 14) + @"\Profiles\Default.xml"))
                             {
-                                fs.Write(DefaultProfile, 0, Convert.ToInt32(DefaultProfile.Length));
+                                fs.Write(DefaultProfile, 0, DefaultProfile.Length);
                             }
                             using (FileStream fs = System.IO.File.Create(Main.pDS4w.Remove(Main.pDS4w.Length - 14) + @"\Profiles\xbox.xml"))
                             {
-                                fs.Write(XboxProfile, 0, Convert.ToInt32(XboxProfile.Length));
+                                fs.Write(XboxProfile, 0, XboxProfile.Length);
                             }
                             new Notyfication().Loading("Профили для DS4Windows\nбыли загружены", false, 3500);
                         }                        
