@@ -1846,51 +1846,51 @@ namespace AppManager
                                 // The result replaces the local list and is the source for the
                                 // sorted lists below.
                                 Main.installedSteamApps = Main.GetMissingElements(Main.installedSteamApps, Main.UserApps);
-                                List<(string, string, int, int, string)> tempList1 = new List<(string, string, int, int, string)>();
-                                List<(string, string, int, int, string)> tempList2 = new List<(string, string, int, int, string)>();
-                                List<(string, string, int, int, string)> tempList3 = new List<(string, string, int, int, string)>();
+                                List<(string, string, int, int, string)> sortedApps = new List<(string, string, int, int, string)>();
+                                List<(string, string, int, int, string)> installedApps = new List<(string, string, int, int, string)>();
+                                List<(string, string, int, int, string)> notInstalledApps = new List<(string, string, int, int, string)>();
 
                                 for (int i = 0; i < Main.installedSteamApps.Count; i++)
                                 {
-                                    tempList1.Add(Main.installedSteamApps[i]);
-                                    tempList2.Add(Main.installedSteamApps[i]);
-                                    tempList3.Add(Main.installedSteamApps[i]);
+                                    sortedApps.Add(Main.installedSteamApps[i]);
+                                    installedApps.Add(Main.installedSteamApps[i]);
+                                    notInstalledApps.Add(Main.installedSteamApps[i]);
                                 }
 
                                 #region FilterNotInstall
                                 // The final list is installed apps sorted by name, then the rest
-                                // sorted by name. tempList2 drops entries whose flag is 0, and
-                                // tempList3 drops entries whose flag is 1. So the flag must be 0
-                                // or 1 for every app to appear exactly once.
-                                tempList2.Sort((x, y) => x.Item2.CompareTo(y.Item2));
-                                for (int i = 0; i < tempList2.Count; i++)
+                                // sorted by name. installedApps drops entries whose flag is 0, and
+                                // notInstalledApps drops entries whose flag is 1. So the flag must be
+                                // 0 or 1 for every app to appear exactly once.
+                                installedApps.Sort((x, y) => x.Item2.CompareTo(y.Item2));
+                                for (int i = 0; i < installedApps.Count; i++)
                                 {
-                                    if (tempList2[i].Item3 == 0) { tempList2.Remove(tempList2[i]); i--; }
+                                    if (installedApps[i].Item3 == 0) { installedApps.Remove(installedApps[i]); i--; }
                                 }
                                 #endregion
 
                                 #region FilterInstall
-                                for (int i = 0; i < tempList3.Count; i++)
+                                for (int i = 0; i < notInstalledApps.Count; i++)
                                 {
-                                    if (tempList3[i].Item3 == 1) { tempList3.Remove(tempList3[i]); i--; }
+                                    if (notInstalledApps[i].Item3 == 1) { notInstalledApps.Remove(notInstalledApps[i]); i--; }
                                 }
-                                tempList3.Sort((x, y) => x.Item2.CompareTo(y.Item2));
+                                notInstalledApps.Sort((x, y) => x.Item2.CompareTo(y.Item2));
                                 #endregion
 
                                 #region FilterDebug
-                                tempList1.Clear();
-                                foreach (var item in tempList2)
+                                sortedApps.Clear();
+                                foreach (var item in installedApps)
                                 {
-                                    tempList1.Add(item);
+                                    sortedApps.Add(item);
                                 }
-                                tempList2.Clear();
-                                foreach (var item in tempList3)
+                                installedApps.Clear();
+                                foreach (var item in notInstalledApps)
                                 {
-                                    tempList1.Add(item);
+                                    sortedApps.Add(item);
                                 }
-                                tempList3.Clear();
+                                notInstalledApps.Clear();
                                 #endregion
-                                Main.installedSteamApps = tempList1;
+                                Main.installedSteamApps = sortedApps;
                                 // This count is taken before favourites are taken out of
                                 // installedSteamApps, so it covers favourites as well.
                                 Main.countOfAllSteamApps = Main.installedSteamApps.Count;
