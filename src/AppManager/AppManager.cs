@@ -1904,22 +1904,22 @@ namespace AppManager
                                     // example, "730|570|" splits into "730", "570" and "". Empty
                                     // pieces are removed, and GroupBy keeps the first copy of each
                                     // repeated id.
-                                    string? q1 = RegWork.GetValue(RegWork.RegistryMode.CurrentUser, "favoriteSteamApps");
+                                    string? favoriteIdsText = RegWork.GetValue(RegWork.RegistryMode.CurrentUser, "favoriteSteamApps");
                                     Main.favoriteSteamApps.Clear();
-                                    List<string> qwer = q1.Split('|').ToList();
+                                    List<string> favoriteIds = favoriteIdsText.Split('|').ToList();
 
-                                    for (int i = 0; i < qwer.Count; i++)
+                                    for (int i = 0; i < favoriteIds.Count; i++)
                                     {
-                                        if (qwer[i] == "") qwer.Remove(qwer[i]);
+                                        if (favoriteIds[i] == "") favoriteIds.Remove(favoriteIds[i]);
                                     }
 
-                                    qwer = qwer.GroupBy(q => q).Select(q => q.First()).ToList();
+                                    favoriteIds = favoriteIds.GroupBy(q => q).Select(q => q.First()).ToList();
 
                                     foreach (var item in Main.installedSteamApps) 
                                     {
-                                        foreach (string qq in qwer)
+                                        foreach (string favoriteId in favoriteIds)
                                         {
-                                            if (item.Item1 == qq) 
+                                            if (item.Item1 == favoriteId) 
                                             {
                                                 Main.favoriteSteamApps.Add(item);
                                             }
