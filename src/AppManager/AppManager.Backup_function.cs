@@ -83,29 +83,29 @@ namespace AppManager
                             else
                             {
                                 //Регистрация текущего пользователя в программе, если пользователя нету в списке пользователей
-                                using (RegistryKey registryKey1 =
+                                using (RegistryKey activeProcessKey =
                                     Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Valve\Steam\ActiveProcess"))
                                 {
-                                    if (registryKey1 != null)
+                                    if (activeProcessKey != null)
                                     {
-                                        string profNum = registryKey1?.GetValue("ActiveUser")?.ToString();
+                                        string profNum = activeProcessKey?.GetValue("ActiveUser")?.ToString();
 
                                         // When ActiveUser is "0", the remembered
                                         // CurrentSteamProfile is sent as is, with no offset added.
                                         // This works because it already holds an API steamid.
                                         if (profNum == "0")
                                         {
-                                            string profi =
+                                            string storedProfile =
                                                 RegWork.GetValue(RegWork.RegistryMode.CurrentUser, "CurrentSteamProfile",
                                                     true, "");
                                             responseFromServer = Main.GetData(
                                                 @"http://api.steampowered.com/ISteamUser/GetPlayerSummaries/v0002/?key=YOUR_STEAM_API_KEY&steamids=" +
-                                                profi);
+                                                storedProfile);
                                             obj = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<dynamic>(
                                                 responseFromServer);
 
                                             Main.profilesSteam.Add((obj["response"]["players"][0]["personaname"],
-                                                profi));
+                                                storedProfile));
 
                                             Main.profilesSteam = Main.profilesSteam
                                                 .GroupBy(x => x.Item1)
@@ -144,12 +144,12 @@ namespace AppManager
                                     }
                                     else
                                     {
-                                        string profi =
+                                        string storedProfile =
                                             RegWork.GetValue(RegWork.RegistryMode.CurrentUser, "CurrentSteamProfile",
                                                 true, "");
                                         responseFromServer = Main.GetData(
                                             @"http://api.steampowered.com/ISteamUser/GetPlayerSummaries/v0002/?key=YOUR_STEAM_API_KEY&steamids=" +
-                                            profi);
+                                            storedProfile);
                                         obj = new System.Web.Script.Serialization.JavaScriptSerializer().Deserialize<dynamic>(
                                             responseFromServer);
 
