@@ -209,18 +209,18 @@ namespace AppManager
                                 }
                             }
                         case RegistryMode.CurrentUser:
-                            using(RegistryKey regEditor2 = Registry.CurrentUser.OpenSubKey(path))
+                            using(RegistryKey regEditor = Registry.CurrentUser.OpenSubKey(path))
                             {
-                                string[] _value2 = regEditor2?.GetValueNames();
-                                if(_value2.Length == 0)
+                                string[] _values = regEditor?.GetValueNames();
+                                if(_values.Length == 0)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    foreach(string value_2 in _value2)
+                                    foreach(string _value in _values)
                                     {
-                                        if(value_2 == name)
+                                        if(_value == name)
                                         {
                                             vle = name;
                                             break;
@@ -237,18 +237,18 @@ namespace AppManager
                                 }
                             }
                         case RegistryMode.LocalMachine:
-                            using(RegistryKey regEditor3 = Registry.LocalMachine.OpenSubKey(path))
+                            using(RegistryKey regEditor = Registry.LocalMachine.OpenSubKey(path))
                             {
-                                string[] _value3 = regEditor3?.GetValueNames();
-                                if(_value3.Length == 0)
+                                string[] _values = regEditor?.GetValueNames();
+                                if(_values.Length == 0)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    foreach(string value_3 in _value3)
+                                    foreach(string _value in _values)
                                     {
-                                        if(value_3 == name)
+                                        if(_value == name)
                                         {
                                             vle = name;
                                             break;
@@ -265,18 +265,18 @@ namespace AppManager
                                 }
                             }
                         case RegistryMode.Users:
-                            using(RegistryKey regEditor4 = Registry.Users.OpenSubKey(path))
+                            using(RegistryKey regEditor = Registry.Users.OpenSubKey(path))
                             {
-                                string[] _value4 = regEditor4?.GetValueNames();
-                                if(_value4.Length == 0)
+                                string[] _values = regEditor?.GetValueNames();
+                                if(_values.Length == 0)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    foreach(string value_4 in _value4)
+                                    foreach(string _value in _values)
                                     {
-                                        if(value_4 == name)
+                                        if(_value == name)
                                         {
                                             vle = name;
                                             break;
@@ -293,18 +293,18 @@ namespace AppManager
                                 }
                             }
                         case RegistryMode.CurrentConfig:
-                            using(RegistryKey regEditor5 = Registry.CurrentConfig.OpenSubKey(path))
+                            using(RegistryKey regEditor = Registry.CurrentConfig.OpenSubKey(path))
                             {
-                                string[] _value5 = regEditor5?.GetValueNames();
-                                if(_value5.Length == 0)
+                                string[] _values = regEditor?.GetValueNames();
+                                if(_values.Length == 0)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    foreach(string value_5 in _value5)
+                                    foreach(string _value in _values)
                                     {
-                                        if(value_5 == name)
+                                        if(_value == name)
                                         {
                                             vle = name;
                                             break;
@@ -333,19 +333,19 @@ namespace AppManager
                     switch(mode)
                     {
                         case RegistryMode.ClassesRoot:
-                            using(RegistryKey regEditor6 = Registry.ClassesRoot.OpenSubKey(path))
+                            using(RegistryKey regEditor = Registry.ClassesRoot.OpenSubKey(path))
                             {
-                                string[] _key6 = regEditor6?.GetSubKeyNames();
+                                string[] _keys = regEditor?.GetSubKeyNames();
                                 // A key with no subkeys answers false without scanning.
-                                if(_key6.Length == 0)
+                                if(_keys.Length == 0)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    foreach(string key_6 in _key6)
+                                    foreach(string _key in _keys)
                                     {
-                                        if(key_6 == name)
+                                        if(_key == name)
                                         {
                                             key = name;
                                             break;
@@ -364,18 +364,18 @@ namespace AppManager
                                 }
                             }
                         case RegistryMode.CurrentUser:
-                            using(RegistryKey regEditor7 = Registry.CurrentUser.OpenSubKey(path))
+                            using(RegistryKey regEditor = Registry.CurrentUser.OpenSubKey(path))
                             {
-                                string[] _key7 = regEditor7?.GetSubKeyNames();
-                                if(_key7.Length == 0)
+                                string[] _keys = regEditor?.GetSubKeyNames();
+                                if(_keys.Length == 0)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    foreach(string key_7 in _key7)
+                                    foreach(string _key in _keys)
                                     {
-                                        if(key_7 == name)
+                                        if(_key == name)
                                         {
                                             key = name;
                                             break;
@@ -392,18 +392,18 @@ namespace AppManager
                                 }
                             }
                         case RegistryMode.LocalMachine:
-                            using(RegistryKey regEditor8 = Registry.LocalMachine.OpenSubKey(path))
+                            using(RegistryKey regEditor = Registry.LocalMachine.OpenSubKey(path))
                             {
-                                string[] _key8 = regEditor8?.GetSubKeyNames();
-                                if(_key8.Length == 0)
+                                string[] _keys = regEditor?.GetSubKeyNames();
+                                if(_keys.Length == 0)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    foreach(string key_8 in _key8)
+                                    foreach(string _key in _keys)
                                     {
-                                        if(key_8 == name)
+                                        if(_key == name)
                                         {
                                             key = name;
                                             break;
@@ -420,18 +420,18 @@ namespace AppManager
                                 }
                             }
                         case RegistryMode.Users:
-                            using(RegistryKey regEditor9 = Registry.Users.OpenSubKey(path))
+                            using(RegistryKey regEditor = Registry.Users.OpenSubKey(path))
                             {
-                                string[] _key9 = regEditor9?.GetSubKeyNames();
-                                if(_key9.Length == 0)
+                                string[] _keys = regEditor?.GetSubKeyNames();
+                                if(_keys.Length == 0)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    foreach(string key_9 in _key9)
+                                    foreach(string _key in _keys)
                                     {
-                                        if(key_9 == name)
+                                        if(_key == name)
                                         {
                                             key = name;
                                             break;
@@ -448,18 +448,18 @@ namespace AppManager
                                 }
                             }
                         case RegistryMode.CurrentConfig:
-                            using(RegistryKey regEditor10 = Registry.CurrentConfig.OpenSubKey(path))
+                            using(RegistryKey regEditor = Registry.CurrentConfig.OpenSubKey(path))
                             {
-                                string[] _key10 = regEditor10?.GetSubKeyNames();
-                                if(_key10.Length == 0)
+                                string[] _keys = regEditor?.GetSubKeyNames();
+                                if(_keys.Length == 0)
                                 {
                                     return false;
                                 }
                                 else
                                 {
-                                    foreach(string key_10 in _key10)
+                                    foreach(string _key in _keys)
                                     {
-                                        if(key_10 == name)
+                                        if(_key == name)
                                         {
                                             key = name;
                                             break;
@@ -670,24 +670,24 @@ namespace AppManager
                             return regEditor?.GetValue(name);
                         }
                     case RegistryMode.CurrentUser:
-                        using(RegistryKey regEditor2 = Registry.CurrentUser.OpenSubKey(path))
+                        using(RegistryKey regEditor = Registry.CurrentUser.OpenSubKey(path))
                         {
-                            return regEditor2?.GetValue(name);
+                            return regEditor?.GetValue(name);
                         }
                     case RegistryMode.LocalMachine:
-                        using(RegistryKey regEditor3 = Registry.LocalMachine.OpenSubKey(path))
+                        using(RegistryKey regEditor = Registry.LocalMachine.OpenSubKey(path))
                         {
-                            return regEditor3?.GetValue(name);
+                            return regEditor?.GetValue(name);
                         }
                     case RegistryMode.Users:
-                        using(RegistryKey regEditor4 = Registry.Users.OpenSubKey(path))
+                        using(RegistryKey regEditor = Registry.Users.OpenSubKey(path))
                         {
-                            return regEditor4?.GetValue(name);
+                            return regEditor?.GetValue(name);
                         }
                     case RegistryMode.CurrentConfig:
-                        using(RegistryKey regEditor5 = Registry.CurrentConfig.OpenSubKey(path))
+                        using(RegistryKey regEditor = Registry.CurrentConfig.OpenSubKey(path))
                         {
-                            return regEditor5?.GetValue(name);
+                            return regEditor?.GetValue(name);
                         }
                     default:
                         return null;
