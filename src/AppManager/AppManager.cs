@@ -83,7 +83,7 @@ namespace AppManager
             // panels.
             Paint += (s, e) =>
             {
-                using (Pen blackPen = new Pen(Color.Red)) e.Graphics.DrawLine(blackPen, 145, 40, 145, 252);
+                using (Pen redPen = new Pen(Color.Red)) e.Graphics.DrawLine(redPen, 145, 40, 145, 252);
             };
             notifyIcon1.Visible = true;
             timerFade.Start();
@@ -495,12 +495,12 @@ namespace AppManager
                                 // to 24; for example, 8 is DIMM and 12 is SODIMM. With several
                                 // modules the last one read wins. A code above 24 keeps the
                                 // previous value.
-                                string[] arrstr = { "Неизвестно", "Другое", "SIP", "DIP", "ZIP", "SOJ", "Особый", "SIMM", "DIMM", "TSOP", "PGA", "RIMM", "SODIMM", "SRIMM", "SMD", "SSMP", "QFP", "TQFP", "SOIC", "LCC", "PLCC", "BGA", "FPBGA", "LGA", "FB-DIMM" };
-                                for (int i = 0; i < arrstr.Length; i++)
+                                string[] formFactorNames = { "Неизвестно", "Другое", "SIP", "DIP", "ZIP", "SOJ", "Особый", "SIMM", "DIMM", "TSOP", "PGA", "RIMM", "SODIMM", "SRIMM", "SMD", "SSMP", "QFP", "TQFP", "SOIC", "LCC", "PLCC", "BGA", "FPBGA", "LGA", "FB-DIMM" };
+                                for (int i = 0; i < formFactorNames.Length; i++)
                                 {
                                     if ((UInt16)getResult["FormFactor"] == i)
                                     {
-                                        formFactor = arrstr[i];
+                                        formFactor = formFactorNames[i];
                                     }
                                 }
                             }                           
@@ -606,10 +606,10 @@ namespace AppManager
 
             lblNetSpeed.Click += async (s, y) =>
             {
-                string? test;
-                test = await Internet.GetInternetSpeedAsync(true);
-                if (test == null) return;
-                lblNetSpeed.Text = test;
+                string? speedText;
+                speedText = await Internet.GetInternetSpeedAsync(true);
+                if (speedText == null) return;
+                lblNetSpeed.Text = speedText;
             };
 
             comboBox1.SelectedValueChanged += (s, y) =>
@@ -1626,11 +1626,11 @@ namespace AppManager
                             // the catch below shows the message.
                             using (FileStream fs = System.IO.File.Create(Main.pDS4w.Remove(Main.pDS4w.Length - 14) + @"\Profiles\Default.xml"))
                             {
-                                fs.Write(DefaultProfile, 0, Convert.ToInt32(DefaultProfile.Length));
+                                fs.Write(DefaultProfile, 0, DefaultProfile.Length);
                             }
                             using (FileStream fs = System.IO.File.Create(Main.pDS4w.Remove(Main.pDS4w.Length - 14) + @"\Profiles\xbox.xml"))
                             {
-                                fs.Write(XboxProfile, 0, Convert.ToInt32(XboxProfile.Length));
+                                fs.Write(XboxProfile, 0, XboxProfile.Length);
                             }
                             new Notyfication().Loading("Профили для DS4Windows\nбыли загружены", false, 3500);
                         }                        
@@ -1846,51 +1846,51 @@ namespace AppManager
                                 // The result replaces the local list and is the source for the
                                 // sorted lists below.
                                 Main.installedSteamApps = Main.GetMissingElements(Main.installedSteamApps, Main.UserApps);
-                                List<(string, string, int, int, string)> tempList1 = new List<(string, string, int, int, string)>();
-                                List<(string, string, int, int, string)> tempList2 = new List<(string, string, int, int, string)>();
-                                List<(string, string, int, int, string)> tempList3 = new List<(string, string, int, int, string)>();
+                                List<(string, string, int, int, string)> sortedApps = new List<(string, string, int, int, string)>();
+                                List<(string, string, int, int, string)> installedApps = new List<(string, string, int, int, string)>();
+                                List<(string, string, int, int, string)> notInstalledApps = new List<(string, string, int, int, string)>();
 
                                 for (int i = 0; i < Main.installedSteamApps.Count; i++)
                                 {
-                                    tempList1.Add(Main.installedSteamApps[i]);
-                                    tempList2.Add(Main.installedSteamApps[i]);
-                                    tempList3.Add(Main.installedSteamApps[i]);
+                                    sortedApps.Add(Main.installedSteamApps[i]);
+                                    installedApps.Add(Main.installedSteamApps[i]);
+                                    notInstalledApps.Add(Main.installedSteamApps[i]);
                                 }
 
                                 #region FilterNotInstall
                                 // The final list is installed apps sorted by name, then the rest
-                                // sorted by name. tempList2 drops entries whose flag is 0, and
-                                // tempList3 drops entries whose flag is 1. So the flag must be 0
-                                // or 1 for every app to appear exactly once.
-                                tempList2.Sort((x, y) => x.Item2.CompareTo(y.Item2));
-                                for (int i = 0; i < tempList2.Count; i++)
+                                // sorted by name. installedApps drops entries whose flag is 0, and
+                                // notInstalledApps drops entries whose flag is 1. So the flag must be
+                                // 0 or 1 for every app to appear exactly once.
+                                installedApps.Sort((x, y) => x.Item2.CompareTo(y.Item2));
+                                for (int i = 0; i < installedApps.Count; i++)
                                 {
-                                    if (tempList2[i].Item3 == 0) { tempList2.Remove(tempList2[i]); i--; }
+                                    if (installedApps[i].Item3 == 0) { installedApps.Remove(installedApps[i]); i--; }
                                 }
                                 #endregion
 
                                 #region FilterInstall
-                                for (int i = 0; i < tempList3.Count; i++)
+                                for (int i = 0; i < notInstalledApps.Count; i++)
                                 {
-                                    if (tempList3[i].Item3 == 1) { tempList3.Remove(tempList3[i]); i--; }
+                                    if (notInstalledApps[i].Item3 == 1) { notInstalledApps.Remove(notInstalledApps[i]); i--; }
                                 }
-                                tempList3.Sort((x, y) => x.Item2.CompareTo(y.Item2));
+                                notInstalledApps.Sort((x, y) => x.Item2.CompareTo(y.Item2));
                                 #endregion
 
                                 #region FilterDebug
-                                tempList1.Clear();
-                                foreach (var item in tempList2)
+                                sortedApps.Clear();
+                                foreach (var item in installedApps)
                                 {
-                                    tempList1.Add(item);
+                                    sortedApps.Add(item);
                                 }
-                                tempList2.Clear();
-                                foreach (var item in tempList3)
+                                installedApps.Clear();
+                                foreach (var item in notInstalledApps)
                                 {
-                                    tempList1.Add(item);
+                                    sortedApps.Add(item);
                                 }
-                                tempList3.Clear();
+                                notInstalledApps.Clear();
                                 #endregion
-                                Main.installedSteamApps = tempList1;
+                                Main.installedSteamApps = sortedApps;
                                 // This count is taken before favourites are taken out of
                                 // installedSteamApps, so it covers favourites as well.
                                 Main.countOfAllSteamApps = Main.installedSteamApps.Count;
@@ -1904,22 +1904,22 @@ namespace AppManager
                                     // example, "730|570|" splits into "730", "570" and "". Empty
                                     // pieces are removed, and GroupBy keeps the first copy of each
                                     // repeated id.
-                                    string? q1 = RegWork.GetValue(RegWork.RegistryMode.CurrentUser, "favoriteSteamApps");
+                                    string? favoriteIdsText = RegWork.GetValue(RegWork.RegistryMode.CurrentUser, "favoriteSteamApps");
                                     Main.favoriteSteamApps.Clear();
-                                    List<string> qwer = q1.Split('|').ToList();
+                                    List<string> favoriteIds = favoriteIdsText.Split('|').ToList();
 
-                                    for (int i = 0; i < qwer.Count; i++)
+                                    for (int i = 0; i < favoriteIds.Count; i++)
                                     {
-                                        if (qwer[i] == "") qwer.Remove(qwer[i]);
+                                        if (favoriteIds[i] == "") favoriteIds.Remove(favoriteIds[i]);
                                     }
 
-                                    qwer = qwer.GroupBy(q => q).Select(q => q.First()).ToList();
+                                    favoriteIds = favoriteIds.GroupBy(q => q).Select(q => q.First()).ToList();
 
                                     foreach (var item in Main.installedSteamApps) 
                                     {
-                                        foreach (string qq in qwer)
+                                        foreach (string favoriteId in favoriteIds)
                                         {
-                                            if (item.Item1 == qq) 
+                                            if (item.Item1 == favoriteId) 
                                             {
                                                 Main.favoriteSteamApps.Add(item);
                                             }
