@@ -26,9 +26,9 @@ namespace APPManager {
                                 // The tray timer is disposed and then set to null. That way a
                                 // later pass that sees a null timer does not dispose it a second
                                 // time.
-                                if ((this.vy.sysTrayTimer != null)) {
-                                    this.vy.sysTrayTimer.Dispose();
-                                    this.vy.sysTrayTimer = null;
+                                if ((this.owner.sysTrayTimer != null)) {
+                                    this.owner.sysTrayTimer.Dispose();
+                                    this.owner.sysTrayTimer = null;
                                 }
                                 if ((m_notifyIcon != null)) {
                                     // The tray icon is set back to the application logo. A missing
@@ -51,14 +51,14 @@ namespace APPManager {
                         // shown here. The -1 arguments are passed through to ShowMainWindow as
                         // they are.
                         if ((extern_login == false)) {
-                            this.vy.ShowMainWindow(false, -1D, -1D);
+                            this.owner.ShowMainWindow(false, -1D, -1D);
                         }
                         // The property is compared as a string. "1" means show the disclosure and
                         // "0" means skip it. Any other value skips both the disclosure and the
                         // auto-run branch below.
                         string showRiskDisclosure = I4Framework.Func.GetAppCommonProperty("ShowRiskDisclosure", "0").ToString();
                         try {
-                            I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Debug, this.vy, "ShowRiskDisclosure = " + showRiskDisclosure + " Common.autoLogin = " + Common.autoLogin.ToString());
+                            I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Debug, this.owner, "ShowRiskDisclosure = " + showRiskDisclosure + " Common.autoLogin = " + Common.autoLogin.ToString());
                             // Auto-login never shows the disclosure. So with ShowRisk Disclosure =
                             // "1" and autoLogin true, neither branch runs, and apps are not
                             // auto-run even if StartAutoRunMC is "1".
@@ -81,11 +81,11 @@ namespace APPManager {
                                         // called directly. It then runs after the current layout
                                         // and input work, once the main window is enabled again
                                         // below.
-                                        this.vy.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ContextIdle, new System.Threading.ThreadStart(this.AutoRunAfterDisclosure));
+                                        this.owner.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ContextIdle, new System.Threading.ThreadStart(this.AutoRunAfterDisclosure));
                                     }
                                 }
                                 else {
-                                    this.vy.CloseSystem(false, false, true);
+                                    this.owner.CloseSystem(false, false, true);
                                 }
                                 System.Windows.Application.Current.MainWindow.IsEnabled = true;
                             }
@@ -95,12 +95,12 @@ namespace APPManager {
                                 // auto-login, no auto-run is queued.
                                 if (((showRiskDisclosure == "0") 
                                             && (I4Framework.Func.GetAppGlobalPermanentData("StartAutoRunMC", "0", false) == "1"))) {
-                                    this.vy.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ContextIdle, new System.Threading.ThreadStart(this.AutoRunWithoutDisclosure));
+                                    this.owner.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.ContextIdle, new System.Threading.ThreadStart(this.AutoRunWithoutDisclosure));
                                 }
                             }
                         }
                         catch (System.Exception ex) {
-                            I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                            I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                         }
                         // Every non-empty key in hash_cgi_data is forwarded to the member API.
                         // Empty keys are skipped. Values are passed through ToString, so a null
@@ -108,13 +108,13 @@ namespace APPManager {
                         foreach (string key in Common.hash_cgi_data.Keys) {
                             if ((key != "")) {
                                 MainContent.memberAPI.SetGeneralService(key, Common.hash_cgi_data[key].ToString());
-                                I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Debug, this.vy, "[SetGeneralService] " + key);
+                                I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Debug, this.owner, "[SetGeneralService] " + key);
                             }
                         }
                     }
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -124,10 +124,10 @@ namespace APPManager {
             /// </summary>
             internal void AutoRunAfterDisclosure() {
                 try {
-                    this.vy.AutoRunMC();
+                    this.owner.AutoRunMC();
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -137,10 +137,10 @@ namespace APPManager {
             /// </summary>
             internal void AutoRunWithoutDisclosure() {
                 try {
-                    this.vy.AutoRunMC();
+                    this.owner.AutoRunMC();
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -167,7 +167,7 @@ namespace APPManager {
                     }
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -177,11 +177,11 @@ namespace APPManager {
             /// </summary>
             internal void EnableContent() {
                 try {
-                    this.vy.IsEnabled = true;
+                    this.owner.IsEnabled = true;
                     MainContent.GrayWindow(false);
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -193,7 +193,7 @@ namespace APPManager {
                 try {
                     if ((I4Framework.Func.GetAppCommonProperty("AutoUpdateApp", "0").ToString() == "1")) {
                         if ((MainContent.update_queue.Count > 0)) {
-                            this.vy.SetAutoUpdateTimer(0);
+                            this.owner.SetAutoUpdateTimer(0);
                         }
                         else {
                             // isFirstLoadDefaultAppLayout is cleared before loading, so the
@@ -203,9 +203,9 @@ namespace APPManager {
                             if ((MainContent.isFirstLoadDefaultAppLayout == true)) {
                                 MainContent.isFirstLoadDefaultAppLayout = false;
                                 if ((login_id != "")) {
-                                    this.vy.LoadDefaultAppLayout();
+                                    this.owner.LoadDefaultAppLayout();
                                 }
-                                I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Debug, this.vy, "LoadDefaultAppLayout...........2");
+                                I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Debug, this.owner, "LoadDefaultAppLayout...........2");
                             }
                         }
                     }
@@ -213,14 +213,14 @@ namespace APPManager {
                         if ((MainContent.isFirstLoadDefaultAppLayout == true)) {
                             MainContent.isFirstLoadDefaultAppLayout = false;
                             if ((login_id != "")) {
-                                this.vy.LoadDefaultAppLayout();
+                                this.owner.LoadDefaultAppLayout();
                             }
-                            I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Debug, this.vy, "LoadDefaultAppLayout...........3");
+                            I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Debug, this.owner, "LoadDefaultAppLayout...........3");
                         }
                     }
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -258,7 +258,7 @@ namespace APPManager {
                     }
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -267,7 +267,7 @@ namespace APPManager {
                     Common.LoadSavedPwd();
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -283,7 +283,7 @@ namespace APPManager {
                     }
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -309,7 +309,7 @@ namespace APPManager {
                     dialogWin.ShowDialog();
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -340,7 +340,7 @@ namespace APPManager {
                     }
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -356,7 +356,7 @@ namespace APPManager {
                     }
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -394,7 +394,7 @@ namespace APPManager {
                     }
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -417,7 +417,7 @@ namespace APPManager {
                     dialogWin.ShowDialog();
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -452,7 +452,7 @@ namespace APPManager {
                     }
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
             
@@ -462,10 +462,10 @@ namespace APPManager {
             /// </summary>
             internal void ShowMemberActivatePage() {
                 try {
-                    this.vy.ShowWebPage(loginWin, I4Framework.Func.GetAppGlobalPermanentData("MemberActivateUrl", "", false), true, false);
+                    this.owner.ShowWebPage(loginWin, I4Framework.Func.GetAppGlobalPermanentData("MemberActivateUrl", "", false), true, false);
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
         }
@@ -519,7 +519,7 @@ namespace APPManager {
                     }
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.loginHandlers.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.loginHandlers.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
         }
@@ -548,7 +548,7 @@ namespace APPManager {
                     dialogWin.ShowDialog();
                 }
                 catch (System.Exception ex) {
-                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.loginHandlers.vy, ex.Message + System.Environment.NewLine + ex.StackTrace);
+                    I4Framework.Func.SystemLogger(I4Framework.Define.LogStatus.Error, this.loginHandlers.owner, ex.Message + System.Environment.NewLine + ex.StackTrace);
                 }
             }
         }
@@ -797,7 +797,7 @@ namespace APPManager {
                                 I4Framework.Win32.ShowWindow(this.hwnd, 5);
                                 I4Framework.Win32.SetForegroundWindow(this.hwnd);
                                 if ((this.checkWindowHandler == null)) {
-                                    this.checkWindowHandler = new System.Threading.ThreadStart(this.zr);
+                                    this.checkWindowHandler = new System.Threading.ThreadStart(this.CheckWindow);
                                 }
                                 // Further window checking runs on its own thread so this method
                                 // can go on to its cleanup.
