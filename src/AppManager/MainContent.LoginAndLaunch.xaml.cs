@@ -333,9 +333,9 @@ namespace APPManager {
                     dialogWin.Width = 350D;
                     dialogWin.ShowDialog();
                     if ((dialogWin.DialogResult == true)) {
-                        TCoreLoginWindow4 obj = (loginWin as TCoreLoginWindow4);
-                        if ((obj != null)) {
-                            obj.DoLogin(true, 1, true);
+                        TCoreLoginWindow4 loginWin4 = (loginWin as TCoreLoginWindow4);
+                        if ((loginWin4 != null)) {
+                            loginWin4.DoLogin(true, 1, true);
                         }
                     }
                 }
@@ -381,14 +381,14 @@ namespace APPManager {
                     if ((dialogWin.DialogResult == true)) {
                         // The "as" casts pick the login window type. If loginWin is neither type,
                         // nothing happens and the retry is silently dropped.
-                        TCoreLoginWindow3 obj1 = (loginWin as TCoreLoginWindow3);
-                        if ((obj1 != null)) {
-                            obj1.DoLogin(true, 1);
+                        TCoreLoginWindow3 loginWin3 = (loginWin as TCoreLoginWindow3);
+                        if ((loginWin3 != null)) {
+                            loginWin3.DoLogin(true, 1);
                         }
                         else {
-                            TCoreLoginWindow4 obj2 = (loginWin as TCoreLoginWindow4);
-                            if ((obj2 != null)) {
-                                obj2.DoLogin(true, 1, false);
+                            TCoreLoginWindow4 loginWin4 = (loginWin as TCoreLoginWindow4);
+                            if ((loginWin4 != null)) {
+                                loginWin4.DoLogin(true, 1, false);
                             }
                         }
                     }
@@ -439,14 +439,14 @@ namespace APPManager {
                     dialogWin.Width = 350D;
                     dialogWin.ShowDialog();
                     if ((dialogWin.DialogResult == true)) {
-                        TCoreLoginWindow3 obj1 = (loginWin as TCoreLoginWindow3);
-                        if ((obj1 != null)) {
-                            obj1.DoLogin(true, 1);
+                        TCoreLoginWindow3 loginWin3 = (loginWin as TCoreLoginWindow3);
+                        if ((loginWin3 != null)) {
+                            loginWin3.DoLogin(true, 1);
                         }
                         else {
-                            TCoreLoginWindow4 obj2 = (loginWin as TCoreLoginWindow4);
-                            if ((obj2 != null)) {
-                                obj2.DoLogin(true, 1, false);
+                            TCoreLoginWindow4 loginWin4 = (loginWin as TCoreLoginWindow4);
+                            if ((loginWin4 != null)) {
+                                loginWin4.DoLogin(true, 1, false);
                             }
                         }
                     }
