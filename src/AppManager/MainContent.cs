@@ -209,9 +209,9 @@ namespace APPManager
                                                     if (MainWindowPostfix == "4")
                                                         dialog.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
                                                 }
-                                                catch (Exception ex1)
+                                                catch (Exception ex)
                                                 {
-                                                    Func.SystemLogger(Define.LogStatus.STATUS_LOG, Application.Current, new string[] { ex1.Message + Environment.NewLine + ex1.StackTrace });
+                                                    Func.SystemLogger(Define.LogStatus.STATUS_LOG, Application.Current, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
 
                                                     dialog.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
                                                     dialog.ShowInTaskbar = true;
@@ -227,9 +227,9 @@ namespace APPManager
                                                     SystemManager.ConnectionWindow.self.DisconnectAndConnect(BrokerID, LoginID);
                                                 }
                                             }
-                                            catch (Exception ex1)
+                                            catch (Exception ex)
                                             {
-                                                Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex1.Message + Environment.NewLine + ex1.StackTrace });
+                                                Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                             }
                                         }));
                                     }
@@ -264,9 +264,9 @@ namespace APPManager
                                                         TradeAccountAPI.ResetAccountPassword(connData.SelectBrokerID, connData.InventorID);
                                                         Func.SystemLogger(Define.LogStatus.STATUS_DEBUG, this, new string[] { "ResetAccountPassword BrokerID=" + connData.SelectBrokerID + " InventorID=" + connData.InventorID });
                                                     }
-                                                    catch (Exception ex1)
+                                                    catch (Exception ex)
                                                     {
-                                                        Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex1.Message + Environment.NewLine + ex1.StackTrace });
+                                                        Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                                     }
                                                 }));
 
@@ -291,9 +291,9 @@ namespace APPManager
                                                         TradeAccountAPI.ResetAccountPassword(connData.SelectBrokerID, connData.InventorID);
                                                         Func.SystemLogger(Define.LogStatus.STATUS_DEBUG, this, new string[] { "ResetAccountPassword BrokerID=" + connData.SelectBrokerID + " InventorID=" + connData.InventorID });
                                                     }
-                                                    catch (Exception ex1)
+                                                    catch (Exception ex)
                                                     {
-                                                        Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex1.Message + Environment.NewLine + ex1.StackTrace });
+                                                        Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                                     }
                                                 }));
 
@@ -538,9 +538,9 @@ namespace APPManager
                                                 // that is still playing.
                                                 soundPlayer_ordercum.Play();
                                             }
-                                            catch (Exception ex1)
+                                            catch (Exception ex)
                                             {
-                                                Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex1.Message + Environment.NewLine + ex1.StackTrace });
+                                                Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                             }
                                         }
                                     }
@@ -576,9 +576,9 @@ namespace APPManager
                                                 }
                                                 soundPlayer_orderfail.Play();
                                             }
-                                            catch (Exception ex1)
+                                            catch (Exception ex)
                                             {
-                                                Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex1.Message + Environment.NewLine + ex1.StackTrace });
+                                                Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                             }
                                         }
                                     }
@@ -627,9 +627,9 @@ namespace APPManager
                                                 }
                                                 soundPlayer_orderok.Play();
                                             }
-                                            catch (Exception ex1)
+                                            catch (Exception ex)
                                             {
-                                                Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex1.Message + Environment.NewLine + ex1.StackTrace });
+                                                Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                             }
                                         }
                                     }
@@ -725,10 +725,9 @@ namespace APPManager
                             }
                             else if (msg_code == -262)//改成 尚未開盤 通知格式
                             {
-                                string ex = MsgText;
                                 // The resource text for -262 contains an [EXCHANGE] placeholder,
                                 // which is filled with MsgText.
-                                msg2 += ((string)Func.GetResource("TCoreEventLog.k" + msg_code, "")).Replace("[EXCHANGE]", ex);
+                                msg2 += ((string)Func.GetResource("TCoreEventLog.k" + msg_code, "")).Replace("[EXCHANGE]", MsgText);
                             }
                             else
                             {
@@ -775,9 +774,9 @@ namespace APPManager
                                     {
                                         ShowAnnouncement(date, time, MsgTitle, msg2, URL);
                                     }
-                                    catch (Exception ex1)
+                                    catch (Exception ex)
                                     {
-                                        Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex1.Message + Environment.NewLine + ex1.StackTrace });
+                                        Func.SystemLogger(Define.LogStatus.STATUS_LOG, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                     }
                                 }));
                             }
@@ -799,9 +798,9 @@ namespace APPManager
                         ShowSystemTrayMessage(caption, msg, "", "", "", false, (int)MsgActionType.MsgTypeTrade, 11, "", "", "", "", true);
                 }
             }
-            catch (Exception ex1)
+            catch (Exception ex)
             {
-                Func.SystemLogger(Define.LogStatus.STATUS_LOG, Application.Current, new string[] { ex1.Message + Environment.NewLine + ex1.StackTrace });
+                Func.SystemLogger(Define.LogStatus.STATUS_LOG, Application.Current, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
             }
         }
     }
