@@ -149,13 +149,13 @@ namespace APPManager
 
                             // This prefix names the broker, login and account. Most branches below
                             // append to it. Announcements replace it entirely.
-                            string msg2 = "";
+                            string alertText = "";
                             if (BrokerName != "")
-                                msg2 += BrokerName + " ";
+                                alertText += BrokerName + " ";
                             if (LoginID != "")
-                                msg2 += LoginID + " ";
+                                alertText += LoginID + " ";
                             if (Account != "")
-                                msg2 += Account + " ";
+                                alertText += Account + " ";
 
                             bool ShowMsg = true;
 
@@ -352,7 +352,7 @@ namespace APPManager
                             // sequences, not real line breaks. These are turned into real
                             // newlines, and the broker/login prefix is discarded.
                             if (msg_type == (int)MsgActionType.MsgTypeAnnouncement)
-                                msg2 = MsgText.Replace("\\r\\n", Environment.NewLine);
+                                alertText = MsgText.Replace("\\r\\n", Environment.NewLine);
                             else if (msg_type == (int)MsgActionType.MsgTypeOrderStatus)
                             {
                                 string Symbol = "";
@@ -509,7 +509,7 @@ namespace APPManager
                                     if (ExecType == "3" && AllCumCancel == "0")
                                         ShowMsg = false;
 
-                                    msg2 += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
+                                    alertText += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3106", "Order") + "：" + (Side == "1" ? (string)Func.GetResource("APPM.k3107", "Buy") : (Side == "2" ? (string)Func.GetResource("APPM.k3108", "Sell") : "")) + " " +
                         orderTypeText + (string)Func.GetResource("APPM.k3109", "") + " " + OrderQty + unit +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3111", "Status") + "：" + (ExecType == "3" ? (string)Func.GetResource("APPM.k3112", "All filled") : (string)Func.GetResource("APPM.k3113", "Partial filled")) +
@@ -554,7 +554,7 @@ namespace APPManager
                                     if (AlertOrderFail == "0")
                                         ShowMsg = false;
 
-                                    msg2 += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
+                                    alertText += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3106", "Order") + "：" + (Side == "1" ? (string)Func.GetResource("APPM.k3107", "Buy") : (Side == "2" ? (string)Func.GetResource("APPM.k3108", "Sell") : "")) + " " +
                         orderTypeText + (string)Func.GetResource("APPM.k3109", "") + " " + OrderQty + unit +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3111", "Status") + "：" + (ExecType == "12" ? (string)Func.GetResource("APPM.k3126", "Delete/edit order failed") : (string)Func.GetResource("APPM.k3116", "Order fail")) +
@@ -594,7 +594,7 @@ namespace APPManager
 
                                     TCTradeAdvAPILib.OrderStatusItems o = APPManager.SystemManager.Setting.GetOrderStatusAlert();
 
-                                    msg2 += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
+                                    alertText += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3106", "Order") + "：" + (Side == "1" ? (string)Func.GetResource("APPM.k3107", "Buy") : (Side == "2" ? (string)Func.GetResource("APPM.k3108", "Sell") : "")) + " " +
                         orderTypeText + (string)Func.GetResource("APPM.k3109", "") + " " + OrderQty + unit +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3111", "Status") + "：" + (string)Func.GetResource("APPM.k3119", "Order") + " " + OrderID + " " +
@@ -606,7 +606,7 @@ namespace APPManager
                                     if (AlertOrderSuccess == "0")
                                         ShowMsg = false;
 
-                                    msg2 += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
+                                    alertText += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3106", "Order") + "：" + (Side == "1" ? (string)Func.GetResource("APPM.k3107", "Buy") : (Side == "2" ? (string)Func.GetResource("APPM.k3108", "Sell") : "")) + " " +
                         orderTypeText + (string)Func.GetResource("APPM.k3109", "") + " " + OrderQty + unit +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3111", "Status") + "：" + (string)Func.GetResource("APPM.k3123", "Order Success") +
@@ -641,7 +641,7 @@ namespace APPManager
                                         return;
 
                                     TCTradeAdvAPILib.OrderStatusItems o = APPManager.SystemManager.Setting.GetOrderStatusAlert();
-                                    msg2 += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
+                                    alertText += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3106", "Order") + "：" + (Side == "1" ? (string)Func.GetResource("APPM.k3107", "Buy") : (Side == "2" ? (string)Func.GetResource("APPM.k3108", "Sell") : "")) + " " +
                         orderTypeText + (string)Func.GetResource("APPM.k3109", "") + " " + OrderQty + unit +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3111", "Status") + "：" + (string)Func.GetResource("APPM.k3120", "Market") + " " + OrderID + " " +
@@ -657,7 +657,7 @@ namespace APPManager
                                         return;
 
                                     TCTradeAdvAPILib.OrderStatusItems o = APPManager.SystemManager.Setting.GetOrderStatusAlert();
-                                    msg2 += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
+                                    alertText += Environment.NewLine + (string)Func.GetResource("APPM.k3105", "Contract") + "：" + Symbol_Name +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3106", "Order") + "：" + (Side == "1" ? (string)Func.GetResource("APPM.k3107", "Buy") : (Side == "2" ? (string)Func.GetResource("APPM.k3108", "Sell") : "")) + " " +
                         orderTypeText + (string)Func.GetResource("APPM.k3109", "") + " " + OrderQty + unit +
                         Environment.NewLine + (string)Func.GetResource("APPM.k3111", "Status") + "：" + (string)Func.GetResource("APPM.k3127", "Edit/delete order") + " " + OrderID + " " +
@@ -681,17 +681,17 @@ namespace APPManager
                                 {
                                     if (ReadINI.ErrCode.dict_broker_errCode[code].ContainsKey(number))
                                     {
-                                        msg2 += ReadINI.ErrCode.dict_broker_errCode[code][number];
+                                        alertText += ReadINI.ErrCode.dict_broker_errCode[code][number];
                                     }
                                     else
-                                        msg2 += MsgText;
+                                        alertText += MsgText;
                                 }
                                 else
-                                    msg2 += MsgText;
+                                    alertText += MsgText;
                             }
                             else if (msg_code == -777)
                             {
-                                msg2 += MsgText;
+                                alertText += MsgText;
                             }
                             else if (msg_code == -218)
                             {
@@ -707,7 +707,7 @@ namespace APPManager
                                 if (m_218 == "")
                                     m_218 = (string)Func.GetResource("TCoreEventLog.k-218", "");
 
-                                msg2 += m_218 + " (" + MsgText + ")";
+                                alertText += m_218 + " (" + MsgText + ")";
                             }
                             else if (msg_code == -219)
                             {
@@ -721,13 +721,13 @@ namespace APPManager
                                 if (m_219 == "")
                                     m_219 = (string)Func.GetResource("TCoreEventLog.k-219", "");
 
-                                msg2 += m_219 + " (" + MsgText + ")";
+                                alertText += m_219 + " (" + MsgText + ")";
                             }
                             else if (msg_code == -262)//改成 尚未開盤 通知格式
                             {
                                 // The resource text for -262 contains an [EXCHANGE] placeholder,
                                 // which is filled with MsgText.
-                                msg2 += ((string)Func.GetResource("TCoreEventLog.k" + msg_code, "")).Replace("[EXCHANGE]", MsgText);
+                                alertText += ((string)Func.GetResource("TCoreEventLog.k" + msg_code, "")).Replace("[EXCHANGE]", MsgText);
                             }
                             else
                             {
@@ -744,22 +744,22 @@ namespace APPManager
                                     {
                                         v_symbol = TCoreAPI.Util.GetSymbolName(strSymbol);
                                         if (v_symbol != "")
-                                            msg2 += v_symbol + " ";
+                                            alertText += v_symbol + " ";
                                         else
-                                            msg2 += strSymbol + " ";
+                                            alertText += strSymbol + " ";
                                     }
                                 }
 
                                 // Code 2000 reuses the -104 event text and drops MsgText.
                                 if (msg_code == 2000)
-                                    msg2 += (string)Func.GetResource("TCoreEventLog.k-104", "");
+                                    alertText += (string)Func.GetResource("TCoreEventLog.k-104", "");
                                 else
                                 {
                                     // Any other code looks up TCoreEventLog.k<code>. An unknown
                                     // code therefore shows only the prefix plus MsgText.
-                                    msg2 += (string)Func.GetResource("TCoreEventLog.k" + msg_code, "");
+                                    alertText += (string)Func.GetResource("TCoreEventLog.k" + msg_code, "");
                                     if (MsgText.Trim() != "")
-                                        msg2 += Environment.NewLine + MsgText;
+                                        alertText += Environment.NewLine + MsgText;
                                 }
                             }
 
@@ -772,7 +772,7 @@ namespace APPManager
                                 {
                                     try
                                     {
-                                        ShowAnnouncement(date, time, MsgTitle, msg2, URL);
+                                        ShowAnnouncement(date, time, MsgTitle, alertText, URL);
                                     }
                                     catch (Exception ex)
                                     {
@@ -790,7 +790,7 @@ namespace APPManager
                                     cap = "MultiCharts";
                                 else
                                     cap = caption;
-                                ShowSystemTrayMessage(cap, msg2, URL, "", "", false, msg_type, msg_code, BrokerName, LoginID, date, time, isToday);
+                                ShowSystemTrayMessage(cap, alertText, URL, "", "", false, msg_type, msg_code, BrokerName, LoginID, date, time, isToday);
                             }
                         }
                     }
