@@ -112,11 +112,11 @@ namespace APPManager {
               psi.Verb = "runas";
             }
 
-            Process GetCpuSnpProcess = Process.Start(psi);
+            Process regApiProcess = Process.Start(psi);
             // Blocks the calling thread until the batch file exits, so callers see the
             // registration finished before continuing.
-            GetCpuSnpProcess.WaitForExit();
-            GetCpuSnpProcess.Close();
+            regApiProcess.WaitForExit();
+            regApiProcess.Close();
 
             Func.SystemLogger(LogStatus.DEBUG, null, "end register " + batfile);
           }
