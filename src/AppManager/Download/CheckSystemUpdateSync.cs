@@ -128,8 +128,8 @@ namespace APPManager.Download
                 string ids = "";
 
                 ids = uptm_id + "," + tcore_id + "," + appm_id + "," + PermanentDataKey + "," + FilesKey;
-                AppManagerInfoSync obj = new AppManagerInfoSync();
-                Dictionary<String, String> results = obj.CheckAndDownload(ids);
+                AppManagerInfoSync infoSync = new AppManagerInfoSync();
+                Dictionary<String, String> results = infoSync.CheckAndDownload(ids);
 
                 if (!results.ContainsKey(uptm_id) || !results.ContainsKey(tcore_id) || !results.ContainsKey(appm_id) || !results.ContainsKey(PermanentDataKey))
                 {
@@ -332,8 +332,8 @@ namespace APPManager.Download
         {
             try
             {
-                string str = "";
-                string onlineVersion = "";
+                string updateManagerKey = "";
+                string currentVersion = "";
                 string serverVersion = "";
 
                 string xmlPath = Prop.AppRootPath + "update.xml";
@@ -353,10 +353,10 @@ namespace APPManager.Download
                     switch (dataCollection[0].Value)
                     {
                         case "UpdateManagerKey":
-                            str = dataCollection[1].Value;
+                            updateManagerKey = dataCollection[1].Value;
                             break;
                         case "UpdateManagerCurrVer":
-                            onlineVersion = dataCollection[1].Value;
+                            currentVersion = dataCollection[1].Value;
                             break;
                         case "UpdateManagerNewVer":
                             serverVersion = dataCollection[1].Value;
@@ -366,16 +366,16 @@ namespace APPManager.Download
 
                 doc.Save(xmlPath);
 
-                if (str != "" && serverVersion != "")
+                if (updateManagerKey != "" && serverVersion != "")
                 {
-                    if (onlineVersion != serverVersion)
+                    if (currentVersion != serverVersion)
                     {
                         string appRootPath = Prop.AppRootPath;
 
-                        string filePath = Prop.AppRootPath + "Update";
+                        string updateDir = Prop.AppRootPath + "Update";
                         string unzipDir = Prop.AppRootPath + @"Update\Unzip";
 
-                        string zipPath = filePath + "\\" + str + "." + serverVersion + ".zip";
+                        string zipPath = updateDir + "\\" + updateManagerKey + "." + serverVersion + ".zip";
                         FileInfo fileInfo = new FileInfo(zipPath);
 
                         if (File.Exists(zipPath))

@@ -109,8 +109,8 @@ namespace APPManager.Download
         {
             try
             {
-                AppManagerInfo obj = sender as AppManagerInfo;
-                tcore_server_ver = obj.version;
+                AppManagerInfo info = sender as AppManagerInfo;
+                tcore_server_ver = info.version;
 
                 if (MainContent.CompareVersion(tcore_server_ver, tcore_new_ver))
                 {
