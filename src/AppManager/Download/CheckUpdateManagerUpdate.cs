@@ -31,7 +31,7 @@ namespace APPManager.Download
 
         public void CheckAvailableUpdateManager()
         {
-            Thread UpdateThread = new Thread((ThreadStart)(() =>
+            Thread UpdateThread = new Thread(() =>
             {
                 try {
                     string update_path = Prop.AppRootPath + "update.xml";
@@ -52,23 +52,23 @@ namespace APPManager.Download
                 }
                 catch (Exception ex)
                 {
-                    Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                    Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                 }
-            }));
+            });
             UpdateThread.SetApartmentState(ApartmentState.MTA);
             UpdateThread.Start();
         }
 
         private void updateManagerInfo_OnFailedEvent(object sender, EventArgs e)
         {
-            Func.SystemLogger(Define.LogStatus.Warning, (object)this, new string[] { "updateManagerInfo_OnFailedEvent" });
+            Func.SystemLogger(Define.LogStatus.Warning, this, new string[] { "updateManagerInfo_OnFailedEvent" });
         }
 
         public void DownloadBinary(string id, string version, string curr_version)
         {
             this.update_manager_server_ver = version;
             this.update_manager_new_ver = curr_version;
-            Thread DownloaderThread = new Thread((ThreadStart)(() =>
+            Thread DownloaderThread = new Thread(() =>
             {
                 try {
                     AppManagerBinary ExtDown = new AppManagerBinary();
@@ -78,9 +78,9 @@ namespace APPManager.Download
                 }
                 catch (Exception ex)
                 {
-                    Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                    Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                 }
-            }));
+            });
             DownloaderThread.SetApartmentState(ApartmentState.MTA);
             DownloaderThread.Start();
         }
@@ -100,7 +100,7 @@ namespace APPManager.Download
                     if (this.update_manager_new_ver != this.update_manager_ver)
                     {
                         // 다운로드 
-                        Thread DownloaderThread = new Thread((ThreadStart)(() =>
+                        Thread DownloaderThread = new Thread(() =>
                         {
                             try
                             {
@@ -111,9 +111,9 @@ namespace APPManager.Download
                             }
                             catch (Exception ex)
                             {
-                                Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                                Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                             }
-                        }));
+                        });
                         DownloaderThread.SetApartmentState(ApartmentState.MTA);
                         DownloaderThread.Start();
                     }
@@ -123,7 +123,7 @@ namespace APPManager.Download
 
         private void updateManagerBinary_OnFailedEvent(object sender, EventArgs e)
         {
-            Func.SystemLogger(Define.LogStatus.Warning, (object)this, new string[] { "updateManagerBinary_OnFailedEvent" });
+            Func.SystemLogger(Define.LogStatus.Warning, this, new string[] { "updateManagerBinary_OnFailedEvent" });
         }
 
         private void updateManagerBinary_OnCompletedEvent(object sender, EventArgs e)
@@ -230,7 +230,7 @@ namespace APPManager.Download
                                             }
                                             catch (Exception ex)
                                             {
-                                                Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                                                Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                             }
                                         }
                                         #endregion
@@ -254,14 +254,14 @@ namespace APPManager.Download
                                             }
                                             catch (Exception ex)
                                             {
-                                                Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                                                Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                             }
                                         }
                                         #endregion
                                     }
                                     catch (Exception ex)
                                     {
-                                        Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                                        Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                         if (File.Exists(zip_file))
                                         {
                                             File.Delete(zip_file);
@@ -280,7 +280,7 @@ namespace APPManager.Download
                             }
                             catch (Exception ex)
                             {
-                                Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                                Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                             }
                         }
                         else
@@ -293,7 +293,7 @@ namespace APPManager.Download
             }
             catch (Exception ex)
             {
-                Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
             }
         }
     }
