@@ -36,14 +36,14 @@ namespace APPManager.Download
                 try {
                     string update_path = Prop.AppRootPath + "update.xml";
                     if (!File.Exists(update_path)) { return; }
-                    Property<string, string> AssemblyKey = new Property<string, string>();
+                    Property<string, string> property = new Property<string, string>();
                     using (XmlTextReader r = new XmlTextReader(update_path))
                     {
-                        AssemblyKey.ReadXml(r);
+                        property.ReadXml(r);
                     }
-                    this.update_manager_id = AssemblyKey["UpdateManagerKey"];
-                    this.update_manager_ver = AssemblyKey["UpdateManagerCurrVer"];
-                    this.update_manager_new_ver = AssemblyKey["UpdateManagerNewVer"];
+                    this.update_manager_id = property["UpdateManagerKey"];
+                    this.update_manager_ver = property["UpdateManagerCurrVer"];
+                    this.update_manager_new_ver = property["UpdateManagerNewVer"];
 
                     AppManagerInfo ExtInfo = new AppManagerInfo();
                     ExtInfo.OnCompletedEvent += new AppManagerInfo.DownloadCompletedDelegate(updateManagerInfo_OnCompletedEvent);
@@ -173,7 +173,7 @@ namespace APPManager.Download
                 {
                     #region 파일 업데이트
 
-                    string file_path = Prop.AppRootPath;
+                    string app_root_path = Prop.AppRootPath;
                     string update_dir = Prop.AppRootPath + "Update";
                     string update_unzip_dir = Prop.AppRootPath + "Update\\Unzip";
                     string zip_file = update_dir + "\\" + update_manager_key + "." + update_manager_new_ver + ".zip";
@@ -192,7 +192,7 @@ namespace APPManager.Download
                                     try
                                     {
                                         DirectoryInfo di = new DirectoryInfo(update_unzip_dir);
-                                        MainContent.CopyTo(di, file_path, true);
+                                        MainContent.CopyTo(di, app_root_path, true);
                                         if (File.Exists(zip_file))
                                         {
                                             File.Delete(zip_file);
@@ -211,8 +211,8 @@ namespace APPManager.Download
                                         UpdateDoc.Save(update_path);
 
                                         #region 환경설정 파일 버전 변경(1)
-                                        var nameUptI4Framework = file_path + "UptI4Framework.exe.config";
-                                        if (!File.Exists(nameUptI4Framework)) { nameUptI4Framework = file_path + "UpdateI4Framework.exe.config"; }
+                                        var nameUptI4Framework = app_root_path + "UptI4Framework.exe.config";
+                                        if (!File.Exists(nameUptI4Framework)) { nameUptI4Framework = app_root_path + "UpdateI4Framework.exe.config"; }
 
                                         if (File.Exists(nameUptI4Framework))
                                         {
@@ -235,8 +235,8 @@ namespace APPManager.Download
                                         }
                                         #endregion
                                         #region 환경설정 파일 버전 변경(2)
-                                        var nameUptI4Framework2 = file_path + "UptI4Framework2.exe.config";
-                                        if (!File.Exists(nameUptI4Framework2)) { nameUptI4Framework2 = file_path + "UpdateI4Framework2.exe.config"; }
+                                        var nameUptI4Framework2 = app_root_path + "UptI4Framework2.exe.config";
+                                        if (!File.Exists(nameUptI4Framework2)) { nameUptI4Framework2 = app_root_path + "UpdateI4Framework2.exe.config"; }
 
                                         if (File.Exists(nameUptI4Framework2))
                                         {                                                                                                                                                  
