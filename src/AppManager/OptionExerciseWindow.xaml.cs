@@ -222,10 +222,10 @@ namespace APPManager
         public override void OnApplyTemplate()
         {
             // Find the template parts and add event handlers.
-            Button minimize = this.GetTemplateChild("PART_Close") as Button;
-            if (minimize != null)
+            Button closeButton = this.GetTemplateChild("PART_Close") as Button;
+            if (closeButton != null)
             {
-                minimize.Click += btn_close_Click;
+                closeButton.Click += btn_close_Click;
             }
 
             Border bdr = this.GetTemplateChild("PART_TITLEBAR") as Border;
