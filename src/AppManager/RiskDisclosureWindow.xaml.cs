@@ -20,8 +20,7 @@ namespace APPManager
             this.InitializeComponent();
             // The resource stores line breaks as a literal backslash-n, which is turned into a
             // real newline here.
-            String tmp = Func.GetResource("APPM.k3801", "").ToString().Replace("\\n", Environment.NewLine);
-            textBox.Text = tmp;
+            textBox.Text = Func.GetResource("APPM.k3801", "").ToString().Replace("\\n", Environment.NewLine);
 
             string content = Func.GetResource("APPM.k3802", "").ToString();
             // A wrapping TextBlock lets long acceptance text wrap inside the checkbox instead of
