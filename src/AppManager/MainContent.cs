@@ -393,12 +393,12 @@ namespace APPManager
                                     decimal ts;
                                     if (Decimal.TryParse(TickSize, out ts))
                                     {
-                                        string ss = ts.ToString();
+                                        string tickText = ts.ToString();
                                         // The number of decimal places is worked out from the tick
                                         // size text. For example 0.25 gives 4 - 1 - 1 = 2 places,
                                         // and the formatter receives 3. A whole tick such as 1 has
                                         // no '.', so the result is 0.
-                                        AvgPrice_Length = (ss.IndexOf('.') < 0 ? 0 : ss.Length - ss.IndexOf('.') - 1);
+                                        AvgPrice_Length = (tickText.IndexOf('.') < 0 ? 0 : tickText.Length - tickText.IndexOf('.') - 1);
                                         // long.MinValue is treated as "no price" and shown as
                                         // empty.
                                         AvgPrice = (AvgPrice_long == long.MinValue ? "" : TCoreAPI.Util.ConvertToDisplay2(Symbol, AvgPrice_long, true, AvgPrice_Length + 1));
@@ -670,11 +670,11 @@ namespace APPManager
                                 // ERRCODE_X(12), which gives code "X" and number "12". If there is
                                 // no "(", IndexOf returns -1 and Substring throws, and the message
                                 // is dropped into the outer catch.
-                                string ss1 = MsgText.Replace("ERRCODE_", "");
-                                string code = ss1.Substring(0, ss1.IndexOf("("));
+                                string codeAndNumber = MsgText.Replace("ERRCODE_", "");
+                                string code = codeAndNumber.Substring(0, codeAndNumber.IndexOf("("));
                                 // Only the leading code is cut off, so a code that also appears
                                 // inside the number leaves the number whole.
-                                string number = ss1.Substring(code.Length).Replace("(", "").Replace(")", "");
+                                string number = codeAndNumber.Substring(code.Length).Replace("(", "").Replace(")", "");
                                 // If no localized text exists for the broker or the number, the
                                 // raw MsgText is shown as the fallback.
                                 if (ReadINI.ErrCode.dict_broker_errCode.Keys.Contains(code))
