@@ -20,8 +20,7 @@ namespace APPManager
             this.InitializeComponent();
             // The resource stores line breaks as a literal backslash-n, which is turned into a
             // real newline here.
-            String tmp = Func.GetResource("APPM.k3801", "").ToString().Replace("\\n", Environment.NewLine);
-            textBox.Text = tmp;
+            textBox.Text = Func.GetResource("APPM.k3801", "").ToString().Replace("\\n", Environment.NewLine);
 
             string content = Func.GetResource("APPM.k3802", "").ToString();
             // A wrapping TextBlock lets long acceptance text wrap inside the checkbox instead of
@@ -47,10 +46,10 @@ namespace APPManager
         public override void OnApplyTemplate()
         {
             // Find the template parts and add event handlers.
-            Button minimize = this.GetTemplateChild("PART_Close") as Button;
-            if (minimize != null)
+            Button closeButton = this.GetTemplateChild("PART_Close") as Button;
+            if (closeButton != null)
             {
-                minimize.Click += btn_close_Click;
+                closeButton.Click += btn_close_Click;
             }
 
             Border bdr = this.GetTemplateChild("PART_TITLEBAR") as Border;

@@ -31,19 +31,19 @@ namespace APPManager.Download
 
         public void CheckAvailableUpdateManager()
         {
-            Thread UpdateThread = new Thread((ThreadStart)(() =>
+            Thread UpdateThread = new Thread(() =>
             {
                 try {
                     string update_path = Prop.AppRootPath + "update.xml";
                     if (!File.Exists(update_path)) { return; }
-                    Property<string, string> AssemblyKey = new Property<string, string>();
+                    Property<string, string> property = new Property<string, string>();
                     using (XmlTextReader r = new XmlTextReader(update_path))
                     {
-                        AssemblyKey.ReadXml(r);
+                        property.ReadXml(r);
                     }
-                    this.update_manager_id = AssemblyKey["UpdateManagerKey"];
-                    this.update_manager_ver = AssemblyKey["UpdateManagerCurrVer"];
-                    this.update_manager_new_ver = AssemblyKey["UpdateManagerNewVer"];
+                    this.update_manager_id = property["UpdateManagerKey"];
+                    this.update_manager_ver = property["UpdateManagerCurrVer"];
+                    this.update_manager_new_ver = property["UpdateManagerNewVer"];
 
                     AppManagerInfo ExtInfo = new AppManagerInfo();
                     ExtInfo.OnCompletedEvent += new AppManagerInfo.DownloadCompletedDelegate(updateManagerInfo_OnCompletedEvent);
@@ -52,23 +52,23 @@ namespace APPManager.Download
                 }
                 catch (Exception ex)
                 {
-                    Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                    Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                 }
-            }));
+            });
             UpdateThread.SetApartmentState(ApartmentState.MTA);
             UpdateThread.Start();
         }
 
         private void updateManagerInfo_OnFailedEvent(object sender, EventArgs e)
         {
-            Func.SystemLogger(Define.LogStatus.Warning, (object)this, new string[] { "updateManagerInfo_OnFailedEvent" });
+            Func.SystemLogger(Define.LogStatus.Warning, this, new string[] { "updateManagerInfo_OnFailedEvent" });
         }
 
         public void DownloadBinary(string id, string version, string curr_version)
         {
             this.update_manager_server_ver = version;
             this.update_manager_new_ver = curr_version;
-            Thread DownloaderThread = new Thread((ThreadStart)(() =>
+            Thread DownloaderThread = new Thread(() =>
             {
                 try {
                     AppManagerBinary ExtDown = new AppManagerBinary();
@@ -78,9 +78,9 @@ namespace APPManager.Download
                 }
                 catch (Exception ex)
                 {
-                    Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                    Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                 }
-            }));
+            });
             DownloaderThread.SetApartmentState(ApartmentState.MTA);
             DownloaderThread.Start();
         }
@@ -100,7 +100,7 @@ namespace APPManager.Download
                     if (this.update_manager_new_ver != this.update_manager_ver)
                     {
                         // 다운로드 
-                        Thread DownloaderThread = new Thread((ThreadStart)(() =>
+                        Thread DownloaderThread = new Thread(() =>
                         {
                             try
                             {
@@ -111,9 +111,9 @@ namespace APPManager.Download
                             }
                             catch (Exception ex)
                             {
-                                Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                                Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                             }
-                        }));
+                        });
                         DownloaderThread.SetApartmentState(ApartmentState.MTA);
                         DownloaderThread.Start();
                     }
@@ -123,7 +123,7 @@ namespace APPManager.Download
 
         private void updateManagerBinary_OnFailedEvent(object sender, EventArgs e)
         {
-            Func.SystemLogger(Define.LogStatus.Warning, (object)this, new string[] { "updateManagerBinary_OnFailedEvent" });
+            Func.SystemLogger(Define.LogStatus.Warning, this, new string[] { "updateManagerBinary_OnFailedEvent" });
         }
 
         private void updateManagerBinary_OnCompletedEvent(object sender, EventArgs e)
@@ -173,7 +173,7 @@ namespace APPManager.Download
                 {
                     #region 파일 업데이트
 
-                    string file_path = Prop.AppRootPath;
+                    string app_root_path = Prop.AppRootPath;
                     string update_dir = Prop.AppRootPath + "Update";
                     string update_unzip_dir = Prop.AppRootPath + "Update\\Unzip";
                     string zip_file = update_dir + "\\" + update_manager_key + "." + update_manager_new_ver + ".zip";
@@ -192,7 +192,7 @@ namespace APPManager.Download
                                     try
                                     {
                                         DirectoryInfo di = new DirectoryInfo(update_unzip_dir);
-                                        MainContent.CopyTo(di, file_path, true);
+                                        MainContent.CopyTo(di, app_root_path, true);
                                         if (File.Exists(zip_file))
                                         {
                                             File.Delete(zip_file);
@@ -211,8 +211,8 @@ namespace APPManager.Download
                                         UpdateDoc.Save(update_path);
 
                                         #region 환경설정 파일 버전 변경(1)
-                                        var nameUptI4Framework = file_path + "UptI4Framework.exe.config";
-                                        if (!File.Exists(nameUptI4Framework)) { nameUptI4Framework = file_path + "UpdateI4Framework.exe.config"; }
+                                        var nameUptI4Framework = app_root_path + "UptI4Framework.exe.config";
+                                        if (!File.Exists(nameUptI4Framework)) { nameUptI4Framework = app_root_path + "UpdateI4Framework.exe.config"; }
 
                                         if (File.Exists(nameUptI4Framework))
                                         {
@@ -230,13 +230,13 @@ namespace APPManager.Download
                                             }
                                             catch (Exception ex)
                                             {
-                                                Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                                                Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                             }
                                         }
                                         #endregion
                                         #region 환경설정 파일 버전 변경(2)
-                                        var nameUptI4Framework2 = file_path + "UptI4Framework2.exe.config";
-                                        if (!File.Exists(nameUptI4Framework2)) { nameUptI4Framework2 = file_path + "UpdateI4Framework2.exe.config"; }
+                                        var nameUptI4Framework2 = app_root_path + "UptI4Framework2.exe.config";
+                                        if (!File.Exists(nameUptI4Framework2)) { nameUptI4Framework2 = app_root_path + "UpdateI4Framework2.exe.config"; }
 
                                         if (File.Exists(nameUptI4Framework2))
                                         {                                                                                                                                                  
@@ -254,14 +254,14 @@ namespace APPManager.Download
                                             }
                                             catch (Exception ex)
                                             {
-                                                Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                                                Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                             }
                                         }
                                         #endregion
                                     }
                                     catch (Exception ex)
                                     {
-                                        Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                                        Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                                         if (File.Exists(zip_file))
                                         {
                                             File.Delete(zip_file);
@@ -280,7 +280,7 @@ namespace APPManager.Download
                             }
                             catch (Exception ex)
                             {
-                                Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                                Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
                             }
                         }
                         else
@@ -293,7 +293,7 @@ namespace APPManager.Download
             }
             catch (Exception ex)
             {
-                Func.SystemLogger(Define.LogStatus.Error, (object)this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
+                Func.SystemLogger(Define.LogStatus.Error, this, new string[] { ex.Message + Environment.NewLine + ex.StackTrace });
             }
         }
     }
