@@ -198,9 +198,9 @@ namespace AppManager
                         {
                             continue;
                         }
-                        string text2 = item.FriendlyName.ToLower();
+                        string lowerName = item.FriendlyName.ToLower();
                         text = text + item.FriendlyName + "\n";
-                        if (!text2.Contains("headphone") && !text2.Contains("headset") && !text2.Contains("earphone") && !text2.Contains("audio jack") && !text2.Contains("sound device") && !text2.Contains("ヘッドホン") && !text2.Contains("ヘッドフォン") && !text2.Contains("ヘッドセット") && !text2.Contains("イヤホン") && !text2.Contains("イヤフォン") && !text2.Contains("bluetooth") && !text2.Contains("speakers") && !text2.Contains("comp") && !text2.Contains("asio") && !text2.Contains("スピーカー"))
+                        if (!lowerName.Contains("headphone") && !lowerName.Contains("headset") && !lowerName.Contains("earphone") && !lowerName.Contains("audio jack") && !lowerName.Contains("sound device") && !lowerName.Contains("ヘッドホン") && !lowerName.Contains("ヘッドフォン") && !lowerName.Contains("ヘッドセット") && !lowerName.Contains("イヤホン") && !lowerName.Contains("イヤフォン") && !lowerName.Contains("bluetooth") && !lowerName.Contains("speakers") && !lowerName.Contains("comp") && !lowerName.Contains("asio") && !lowerName.Contains("スピーカー"))
                         {
                             _ = item.AudioEndpointVolume.Mute;
                         }
@@ -238,16 +238,16 @@ namespace AppManager
                         {
                             continue;
                         }
-                        string text2 = item.FriendlyName.ToLower();
+                        string lowerName = item.FriendlyName.ToLower();
                         text = text + item.FriendlyName + "\t\t";
                         // Name matching is on the lowercased name. Headphone-like names are
                         // checked first, so a name matching both lists, such as "bluetooth
                         // speakers", is reported as unmuted by this app.
-                        if (text2.Contains("headphone") || text2.Contains("headset") || text2.Contains("earphone") || text2.Contains("audio jack") || text2.Contains("sound device") || text2.Contains("ヘッドホン") || text2.Contains("ヘッドフォン") || text2.Contains("ヘッドセット") || text2.Contains("イヤホン") || text2.Contains("イヤフォン") || text2.Contains("bluetooth"))
+                        if (lowerName.Contains("headphone") || lowerName.Contains("headset") || lowerName.Contains("earphone") || lowerName.Contains("audio jack") || lowerName.Contains("sound device") || lowerName.Contains("ヘッドホン") || lowerName.Contains("ヘッドフォン") || lowerName.Contains("ヘッドセット") || lowerName.Contains("イヤホン") || lowerName.Contains("イヤフォン") || lowerName.Contains("bluetooth"))
                         {
                             text += "【液晶保護アプリがミュート解除】\tFalse\n";
                         }
-                        else if (text2.Contains("speakers") || text2.Contains("comp") || text2.Contains("asio") || text2.Contains("スピーカー"))
+                        else if (lowerName.Contains("speakers") || lowerName.Contains("comp") || lowerName.Contains("asio") || lowerName.Contains("スピーカー"))
                         {
                             text += "【液晶保護アプリがミュート】\tTrue\n";
                         }
@@ -283,30 +283,30 @@ namespace AppManager
                                 // Keeps the part of the session identifier after the last backslash
                                 // and before the first dot. For example, "...\\device\\app.exe%b{...}"
                                 // becomes "app".
-                                string text3 = audioSessionControl.GetSessionIdentifier.ToLower().Split('\\').LastOrDefault()?.Split('.')
+                                string appName = audioSessionControl.GetSessionIdentifier.ToLower().Split('\\').LastOrDefault()?.Split('.')
                                     .FirstOrDefault() ?? "Unknown";
-                                string text4 = text3 + "\t\t";
+                                string sessionLine = appName + "\t\t";
                                 if (audioSessionControl.SimpleAudioVolume.Mute)
                                 {
-                                    text4 += "ミュート\tTrue\n";
+                                    sessionLine += "ミュート\tTrue\n";
                                 }
                                 else
                                 {
-                                    text4 += "ミュート解除\tFalse\n";
+                                    sessionLine += "ミュート解除\tFalse\n";
                                 }
                                 // The same app can own several sessions. A line that is already in the
                                 // report is not added again.
-                                if (!text.Contains("\n" + text4))
+                                if (!text.Contains("\n" + sessionLine))
                                 {
-                                    text += text4;
+                                    text += sessionLine;
                                 }
                             }
                         }
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    Console.WriteLine("アプリの音源の有効化中にエラーが発生しました: " + ex2.Message);
+                    Console.WriteLine("アプリの音源の有効化中にエラーが発生しました: " + ex.Message);
                 }
                 text += "\n\n";
                 text += "【ＰＣのデフォルトスピーカー：ミュート状態】";
@@ -316,22 +316,22 @@ namespace AppManager
                     MMDevice defaultAudioEndpoint = deviceEnumerator.GetDefaultAudioEndpoint(DataFlow.Render, Role.Multimedia);
                     if (defaultAudioEndpoint != null)
                     {
-                        string text5 = defaultAudioEndpoint.FriendlyName + "\t\t";
+                        string deviceLine = defaultAudioEndpoint.FriendlyName + "\t\t";
                         if (defaultAudioEndpoint.AudioEndpointVolume.Mute)
                         {
-                            text5 += "ミュート\tTrue\n";
+                            deviceLine += "ミュート\tTrue\n";
                         }
                         else
                         {
-                            text5 += "ミュート解除\tFalse\n";
+                            deviceLine += "ミュート解除\tFalse\n";
                         }
-                        text = text + text5 + "\n";
+                        text = text + deviceLine + "\n";
                         Console.WriteLine(defaultAudioEndpoint.FriendlyName + " のミュートを解除しました。");
                     }
                 }
-                catch (Exception ex3)
+                catch (Exception ex)
                 {
-                    Console.WriteLine("システムのオーディオミュート解除中にエラーが発生しました: " + ex3.Message);
+                    Console.WriteLine("システムのオーディオミュート解除中にエラーが発生しました: " + ex.Message);
                 }
                 text += "\n";
                 text += "________________________________\n";
@@ -394,18 +394,18 @@ namespace AppManager
                 // A left click or double click that lands on the dropdown arrow strip opens the
                 // menu instead of the native list. Clicks elsewhere in the box pass through to
                 // normal handling.
-                if ((m.Msg == 513 || m.Msg == 515) && !_busy)
+                if ((m.Msg == WM_LBUTTONDOWN || m.Msg == WM_LBUTTONDBLCLK) && !_busy)
                 {
                     // The low word of LParam is the client X coordinate. Casting to short keeps
                     // its sign, so a point left of the client area gives a negative value instead
                     // of a large positive one.
-                    short num = (short)(m.LParam.ToInt32() & 0xFFFF);
+                    short clickX = (short)(m.LParam.ToInt32() & 0xFFFF);
                     int width = _combo.ClientSize.Width;
                     int verticalScrollBarWidth = SystemInformation.VerticalScrollBarWidth;
                     // The arrow area is treated as the rightmost scroll-bar width of the client
                     // area. For example, with a client width of 200 and a scroll-bar width of 17,
                     // clicks at X of 183 or more open the menu.
-                    if (num >= width - verticalScrollBarWidth)
+                    if (clickX >= width - verticalScrollBarWidth)
                     {
                         ShowMenuSafely();
                         // A zero result with no call to base.WndProc swallows the message, so the
@@ -414,12 +414,12 @@ namespace AppManager
                         return;
                     }
                 }
-                if ((m.Msg == 260 || m.Msg == 256) && !_busy)
+                if ((m.Msg == WM_SYSKEYDOWN || m.Msg == WM_KEYDOWN) && !_busy)
                 {
-                    Keys val = (Keys)(int)m.WParam;
+                    Keys key = (Keys)(int)m.WParam;
                     // Alt+Down and F4 are the keyboard gestures that open a combo box list, so
                     // they are redirected to the menu as well.
-                    if ((val == Keys.Down && (Control.ModifierKeys & Keys.Alt) == Keys.Alt) || val == Keys.F4)
+                    if ((key == Keys.Down && (Control.ModifierKeys & Keys.Alt) == Keys.Alt) || key == Keys.F4)
                     {
                         ShowMenuSafely();
                         m.Result = IntPtr.Zero;
@@ -429,7 +429,7 @@ namespace AppManager
                 // CB_SHOWDROPDOWN with a nonzero WParam is a request to show the list, whether it
                 // comes from code or from the DroppedDown setter. A zero WParam closes the list
                 // and is left to the control.
-                if (m.Msg == 335 && m.WParam != IntPtr.Zero)
+                if (m.Msg == CB_SHOWDROPDOWN && m.WParam != IntPtr.Zero)
                 {
                     ShowMenuSafely();
                     m.Result = IntPtr.Zero;
@@ -513,9 +513,9 @@ namespace AppManager
                     Console.WriteLine("ログファイルに書き込めません: " + ex.Message);
                     RetryWritingLog(message, ex);
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    Console.WriteLine("予期しないエラーが発生しました: " + ex2.Message);
+                    Console.WriteLine("予期しないエラーが発生しました: " + ex.Message);
                 }
             }
 
@@ -523,11 +523,11 @@ namespace AppManager
             {
                 // The backup name has one-second resolution, so retries within the same second
                 // append to the same file.
-                string text = Path.Combine(GlobalObject_002.DataPath, $"log_backup_{DateTime.Now:yyyyMMdd_HHmmss}.txt");
+                string backupPath = Path.Combine(GlobalObject_002.DataPath, $"log_backup_{DateTime.Now:yyyyMMdd_HHmmss}.txt");
                 try
                 {
-                    File.AppendAllText(text, $"{DateTime.Now}: {message}{Environment.NewLine}");
-                    Console.WriteLine("ログメッセージをバックアップファイルに保存しました: " + text);
+                    File.AppendAllText(backupPath, $"{DateTime.Now}: {message}{Environment.NewLine}");
+                    Console.WriteLine("ログメッセージをバックアップファイルに保存しました: " + backupPath);
                 }
                 catch (Exception ex)
                 {
@@ -550,28 +550,28 @@ namespace AppManager
                     return;
                 }
                 Size clientSize = control.ClientSize;
-                float num = control.Font.Size;
+                float fontSize = control.Font.Size;
                 using (Graphics graphics = control.CreateGraphics())
                 {
-                    Font font = new Font(control.Font.FontFamily, num, control.Font.Style);
+                    Font font = new Font(control.Font.FontFamily, fontSize, control.Font.Style);
                     while (true)
                     {
                         SizeF sizeF = graphics.MeasureString(control.Text, font);
-                        if (sizeF.Width <= (float)clientSize.Width && sizeF.Height <= (float)clientSize.Height)
+                        if (sizeF.Width <= clientSize.Width && sizeF.Height <= clientSize.Height)
                         {
                             break;
                         }
-                        num -= 0.5f;
-                        if (num <= 1f)
+                        fontSize -= 0.5f;
+                        if (fontSize <= 1f)
                         {
-                            num = 1f;
+                            fontSize = 1f;
                             break;
                         }
                         font.Dispose();
-                        font = new Font(control.Font.FontFamily, num, control.Font.Style);
+                        font = new Font(control.Font.FontFamily, fontSize, control.Font.Style);
                     }
                     font.Dispose();
-                    control.Font = new Font(control.Font.FontFamily, num, control.Font.Style);
+                    control.Font = new Font(control.Font.FontFamily, fontSize, control.Font.Style);
                 }
             }
 
@@ -593,9 +593,9 @@ namespace AppManager
             public static void AdjustFontSizeForAllForms()
             {
                 // Only forms open at the time of the call are adjusted.
-                foreach (object openForm in Application.OpenForms)
+                foreach (Form openForm in Application.OpenForms)
                 {
-                    AdjustAllControlsFontSize((Form)openForm);
+                    AdjustAllControlsFontSize(openForm);
                 }
             }
         }
