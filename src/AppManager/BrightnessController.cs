@@ -66,7 +66,7 @@ namespace AppManager
             }
         }
 
-        public void SetBrightness_002(int level, Label label_1, string targetMonitorKey, bool setHardwareForInternal = true)
+        public void SetBrightness_002(int level, Label label, string targetMonitorKey, bool setHardwareForInternal = true)
         {
             // 範囲外を防ぐ
             level = Math.Max(0, Math.Min(100, level));
@@ -86,7 +86,7 @@ namespace AppManager
             {
                 // Re-enters on the UI thread with the already clamped level. The return keeps this
                 // call from touching the form off-thread.
-                target.BeginInvoke(new Action(() => SetBrightness_002(level, label_1, targetMonitorKey, setHardwareForInternal)));
+                target.BeginInvoke(new Action(() => SetBrightness_002(level, label, targetMonitorKey, setHardwareForInternal)));
                 return;
             }
 
@@ -111,7 +111,7 @@ namespace AppManager
             }
 
             // 最後にラベルを更新（対象フォームのラベル）
-            UpdateBrightnessLabelOnTarget(target, level, label_1);
+            UpdateBrightnessLabelOnTarget(target, level, label);
         }
 
         /// <summary>
@@ -173,30 +173,30 @@ namespace AppManager
         /// <summary>
         /// ラベル更新をターゲットフォーム上のラベルに対して実施
         /// </summary>
-        private void UpdateBrightnessLabelOnTarget(FormBlackScreen form, int level, Label label_1)
+        private void UpdateBrightnessLabelOnTarget(FormBlackScreen form, int level, Label label)
         {
             if (!form.Controls.ContainsKey("labelSetBrightness"))
                 return;
 
             // The label is looked up by name on the target form, so the label that gets updated is
             // the one on that form.
-            label_1 = form.Controls["labelSetBrightness"] as Label;
-            if (label_1 == null) return;
+            label = form.Controls["labelSetBrightness"] as Label;
+            if (label == null) return;
 
-            label_1.Text = " 明るさ： " + level + " ％ ";
-            label_1.AutoSize = true;
+            label.Text = " 明るさ： " + level + " ％ ";
+            label.AutoSize = true;
 
-            var inv = Application.OpenForms["CustomOption_Brightness"];
-            if (inv != null && inv.Visible)
+            var optionForm = Application.OpenForms["CustomOption_Brightness"];
+            if (optionForm != null && optionForm.Visible)
             {
                 // Same placement rule as in SetBrightness, applied to the target form.
-                label_1.Location = new Point(150, (form.Height - label_1.Size.Height) / 2);
+                label.Location = new Point(150, (form.Height - label.Size.Height) / 2);
             }
             else
             {
-                label_1.Location = new Point((form.Width - label_1.Size.Width) / 2, (form.Height - label_1.Size.Height) / 2);
+                label.Location = new Point((form.Width - label.Size.Width) / 2, (form.Height - label.Size.Height) / 2);
             }
-            label_1.Refresh();
+            label.Refresh();
         }
 
         // 明るさ設定を行って、FormBlackが表示されていたらラベルのテキストも更新するコントローラー
@@ -349,7 +349,7 @@ namespace AppManager
 
             // Looks the form up by the name "FormBlack" and updates only that one, always centring
             // the label.
-            Form form = (Form)Application.OpenForms["FormBlack"];
+            Form form = Application.OpenForms["FormBlack"];
             if (form != null && form.Visible)
             {
                 Label label = (Label)form.Controls["labelSetBrightness"];
