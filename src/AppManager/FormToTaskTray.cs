@@ -1272,8 +1272,7 @@ namespace AppManager
                 {
                     if (!FormEnabledSpeak.Instance.IsDisposed)
                     {
-                        var pt2 = System.Windows.Forms.Cursor.Position;
-                        FormEnabledSpeak.Instance.Location = pt2;
+                        FormEnabledSpeak.Instance.Location = System.Windows.Forms.Cursor.Position;
                         FormEnabledSpeak.Instance.AdjustFormSize(99);
                     }
                 }
