@@ -20,7 +20,7 @@ namespace AppManager.Tests
             Reflect.Call(Activator.CreateInstance(Controller, true), "SetBrightness", level);
         }
 
-        // Job 43: btntBrightness -> the detailed settings preview the spinners, 設定保存 keeps them
+        // btntBrightness -> the detailed settings preview the spinners, 設定保存 keeps them
         // over a restart; opened again from the tray, キャンセル puts back the level from before.
         [Fact]
         public void DetailedSettingsPreviewSaveAndCancel()
@@ -69,8 +69,8 @@ namespace AppManager.Tests
             }
         }
 
-        // Job 44: the tray item opens the quick adjustment owned by FormMain; the slider sets the
-        // level at once.
+        // The tray item opens the quick adjustment owned by FormMain; the slider sets the level at
+        // once.
         [Fact]
         public void QuickAdjustmentSetsLevel()
         {

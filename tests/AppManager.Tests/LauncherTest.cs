@@ -10,7 +10,7 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    /// <summary>Launcher mode (jobs 30 to 41): FormMain's tabLauncher with icons of programs.</summary>
+    /// <summary>Launcher mode: FormMain's tabLauncher with icons of programs.</summary>
     public class LauncherTest
     {
         // ---- helpers ----
@@ -72,7 +72,7 @@ namespace AppManager.Tests
             return File.Exists(path);
         }
 
-        // ---- jobs ----
+        // ---- tests ----
         [Fact]
         public void LauncherButton_SwitchesBetweenListAndLauncher()
         {

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    // Jobs 11, 21, 22, 58: the black screen, its release, and the off-timer's countdown.
+    // The black screen, its release, and the off-timer's countdown.
     public class LcdProtectionTest
     {
         [Fact]

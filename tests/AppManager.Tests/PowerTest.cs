@@ -10,7 +10,7 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    // Jobs 24, 25, 27, 63, 68, 69: sleep, hotkey, display power, monitor panels and the options.
+    // Sleep, hotkey, display power, monitor panels and the options.
     public class PowerTest
     {
         private static void SendMessage(FormMain main, int msg, IntPtr wParam, IntPtr lParam)

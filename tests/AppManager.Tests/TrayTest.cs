@@ -6,8 +6,7 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    // Jobs 46, 47, 49, 52 to 57 and 61: the tray icon and menu, the licence page, the exit and the
-    // floating panel.
+    // The tray icon and menu, the licence page, the exit and the floating panel.
     public class TrayTest
     {
         private static void Click(object owner, string button) => Reflect.Field<Button>(owner, button).PerformClick();

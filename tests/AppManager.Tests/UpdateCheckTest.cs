@@ -11,7 +11,7 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    // Job 50: the update check from the tray against the stand-in's sample version files
+    // The update check from the tray against the stand-in's sample version files
     // (stubs/update-server), and the version rules of CheckVersion.
     public class UpdateCheckTest
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace AppManager.Tests
 {
-    // 音声ガイド（jobs 42, 45）: the System.Speech stand-in prints "Speak: <text>" for each text.
+    // 音声ガイド: the System.Speech stand-in prints "Speak: <text>" for each text.
     public class VoiceGuideTest
     {
         // A user's right-click on the control.

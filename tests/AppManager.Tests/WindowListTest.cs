@@ -10,7 +10,7 @@ using Xunit;
 namespace AppManager.Tests
 {
     /// <summary>
-    /// Jobs 1 to 20: FormMain's list of window layouts and its dialogs.
+    /// FormMain's list of window layouts and its dialogs.
     /// </summary>
     public class WindowListTest
     {
