@@ -1,6 +1,6 @@
 #!/bin/sh
 # Stand-in for the author's update server, which FormCheckUpdate asks for its version file at
-# VersionInfoUrlBase (http://updates.example/public/AppVersion/AppManager_Version.json).
+# VersionInfoUrlBase (https://updates.example/public/AppVersion/AppManager_Version.json).
 # It serves one case folder of this directory on this machine only, at the same path:
 #   new      latest_version 1.0.1 (newer than the program's 1.0.0.0): "最新バージョン [ 1.0.1 ] が利用可能です"
 #   same     latest_version 1.0.0.0 (the program's own version):       "最新バージョン [ 1.0.0.0 ] を使用中です"
