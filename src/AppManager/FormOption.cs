@@ -38,12 +38,12 @@ namespace AppManager
 
 			try
 			{
-				bool useFormMonitorPanel = cbDo_not_Use_the_FormMonitorPanel_Func.Checked = false;
+				bool doNotUseFormMonitorPanel = cbDo_not_Use_the_FormMonitorPanel_Func.Checked = false;
 				bool usePrevention = cbFormOption_UseFormBlackScreenAsScreensaver.Checked;
 				bool burnInMeasure = cbImplement_Measures_to_Prevent_BurnIn_on_External_Displays.Checked;
 
 				// 「外部モニターの液晶保護」と「外部モニターのデスクトップ整頓」は同時に選択できない
-				if (useFormMonitorPanel && usePrevention)
+				if (doNotUseFormMonitorPanel && usePrevention)
 				{
 					if (changedControl == cbDo_not_Use_the_FormMonitorPanel_Func)
 					{
@@ -53,13 +53,13 @@ namespace AppManager
 					else
 					{
 						cbDo_not_Use_the_FormMonitorPanel_Func.Checked = false;
-						useFormMonitorPanel = false;
+						doNotUseFormMonitorPanel = false;
 					}
 				}
 
 				// The burn-in checkbox can be operated only while the screensaver is on and
 				// monitor panels are not turned off. Otherwise both boxes are cleared.
-				bool canOperateBurnInCheckBox = !useFormMonitorPanel && usePrevention;
+				bool canOperateBurnInCheckBox = !doNotUseFormMonitorPanel && usePrevention;
 
 				// 操作できない場合はチェックを外す
 				if (!canOperateBurnInCheckBox)
