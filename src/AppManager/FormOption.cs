@@ -162,9 +162,9 @@ namespace AppManager
 			FormMain.cbImplement_Measures_to_Prevent_BurnIn_on_External_Displays = GlobalObject_002.Instance.SerializeVar.cbImplement_Measures_to_Prevent_BurnIn_on_External_Displays;
 
 			// デフォルトの時計サイズ
-			var d = GlobalObject_002.Instance.SerializeVar.SetDefaultClockSizePreset;
+			var clockPreset = GlobalObject_002.Instance.SerializeVar.SetDefaultClockSizePreset;
 			// An unknown or empty stored preset falls back to Small, the same as the save side.
-			switch (d)
+			switch (clockPreset)
 			{
 				case "Small": SmallClock.Checked = true; break;
 				case "Medium": MediumClock.Checked = true; break;
@@ -183,13 +183,13 @@ namespace AppManager
 
 
 			// マウスカーソル・画面スリープ時間・値（分）
-			int chek_Value1 = GlobalObject_002.Instance.SerializeVar.FormOption_numericUpDown_For_FormBlackScreen;
+			int savedMinutes = GlobalObject_002.Instance.SerializeVar.FormOption_numericUpDown_For_FormBlackScreen;
 
 			// NumericUpDown throws if Value is set outside Minimum..Maximum. A stored value such
 			// as 120, or 0, falls back to 10 minutes.
-			if (chek_Value1 >= numericUpDown_For_FormBlack.Minimum && chek_Value1 <= numericUpDown_For_FormBlack.Maximum)
+			if (savedMinutes >= numericUpDown_For_FormBlack.Minimum && savedMinutes <= numericUpDown_For_FormBlack.Maximum)
 			{
-				numericUpDown_For_FormBlack.Value = chek_Value1;
+				numericUpDown_For_FormBlack.Value = savedMinutes;
 			}
 			else
 			{   // 範囲外
@@ -377,11 +377,11 @@ namespace AppManager
 		private void btnCurFolderOpen_Click(object sender, EventArgs e)
 		{
 			// フェード処理
-			ConfirmStatusFrame f1 = new ConfirmStatusFrame();
+			ConfirmStatusFrame frm = new ConfirmStatusFrame();
 			// The fade message runs before the folder opens. The frame is disposed straight after
 			// DoFade returns.
-			f1.DoFade("設定フォルダを開きます", null);
-			f1.Dispose();
+			frm.DoFade("設定フォルダを開きます", null);
+			frm.Dispose();
 
 			// The trailing separator makes the path a folder, and the folder is created if it is
 			// missing, so explorer always has a target.
@@ -683,11 +683,11 @@ namespace AppManager
 			{
 				// Prefer the main form's manager and fall back to the singleton. If both are null,
 				// the lock is simply left as it is.
-				MonitorPanelManager pm0 = FormMain.Instance?.MonitorPanelMgr;
-				if (pm0 == null)
-					pm0 = MonitorPanelManager.Instance;
+				MonitorPanelManager panelManager = FormMain.Instance?.MonitorPanelMgr;
+				if (panelManager == null)
+					panelManager = MonitorPanelManager.Instance;
 
-				pm0?.SuspendAutoBuild_UserFunc(false);
+				panelManager?.SuspendAutoBuild_UserFunc(false);
 			}
 			catch
 			{
