@@ -52,7 +52,7 @@ namespace AppLauncher_003
             entry.MonitorId = _targetMonitorId;
             entry.DeviceName = _targetScreen.DeviceName;
             entry.Icons = ToIconPositions_UserFunc(icons, _targetScreen);
-            _store.AddOrInsert(entry);
+            if (!UpdateStore_UserFunc(() => _store.AddOrInsert(entry))) return;
 
             MonitorIdDisplayMapStore.Upsert(_targetMonitorId, MakeDisplayName_UserFunc(_targetScreen));
 
@@ -81,10 +81,25 @@ namespace AppLauncher_003
 
                 MonitorIdDisplayMapStore.Upsert(monitorId, MakeDisplayName_UserFunc(s));
             }
-            _store.AddOrInsert(entry);
+            if (!UpdateStore_UserFunc(() => _store.AddOrInsert(entry))) return;
 
             RefreshList_UserFunc(entry.Id);
             labelStatus.Text = "保存しました（アイコン " + entry.Displays.Sum(d => d.Icons.Count) + " 個）";
+        }
+
+        // 履歴ファイルが読めない（壊れている、使用中）時は書き換えず、ステータスに出して false
+        private bool UpdateStore_UserFunc(Action update)
+        {
+            try
+            {
+                update();
+                return true;
+            }
+            catch
+            {
+                labelStatus.Text = "履歴ファイルを読み込めなかったため、保存しませんでした";
+                return false;
+            }
         }
 
         // 新しい履歴：名前は保存した日時、今のアイコンの大きさ（間隔）を持つ
@@ -131,7 +146,7 @@ namespace AppLauncher_003
             // 画面の外に出たアイコンを仮想画面の中に戻す
             DesktopIconRecovery.ClampAllIconsIntoVirtualScreen();
 
-            _store.TouchUsed(entry.Id);
+            if (!UpdateStore_UserFunc(() => _store.TouchUsed(entry.Id))) return;
             RefreshList_UserFunc(entry.Id);
             labelStatus.Text = "「" + entry.DisplayName + "」の配置に戻しました";
         }
@@ -146,7 +161,7 @@ namespace AppLauncher_003
 
             // 同じ Id の項目は置き換えられる
             entry.DisplayName = name;
-            _store.AddOrInsert(entry);
+            if (!UpdateStore_UserFunc(() => _store.AddOrInsert(entry))) return;
 
             RefreshList_UserFunc(entry.Id);
             labelStatus.Text = "名前を変更しました";
@@ -157,7 +172,7 @@ namespace AppLauncher_003
             DesktopLayoutEntry entry = FindSelectedEntry_UserFunc();
             if (entry == null) return;
 
-            _store.Delete(entry.Id);
+            if (!UpdateStore_UserFunc(() => _store.Delete(entry.Id))) return;
 
             txtName.Text = "";
             RefreshList_UserFunc(null);

@@ -48,7 +48,7 @@ namespace AppManager.Tests
             }
         }
 
-        // A half-written monitor-name map or history is kept: 保存 leaves it as it was.
+        // A half-written monitor-name map or history is kept: 保存 leaves it as it was and says so.
         [Fact]
         public void SaveKeepsAHalfWrittenMapAndHistory()
         {
@@ -64,7 +64,8 @@ namespace AppManager.Tests
                     var f = Application.OpenForms.OfType<FormDesktopLayoutManager>().Single();
                     Find<Button>(f, "btnSave").PerformClick();
                     File.WriteAllText(history, brokenHistory);
-                    Assert.ThrowsAny<InvalidOperationException>(() => Find<Button>(f, "btnSave").PerformClick());
+                    Find<Button>(f, "btnSave").PerformClick();
+                    Assert.Contains("保存しませんでした", Find<Label>(f, "labelStatus").Text);
                 });
                 Assert.Equal(brokenMap, File.ReadAllText(Path.Combine(app.DataFolder, "MonitorIdDisplayMap.xml")));
                 Assert.Equal(brokenHistory, File.ReadAllText(history));
